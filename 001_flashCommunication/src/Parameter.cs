@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Collections;
 using System.Windows.Forms;
-using AxShockwaveFlashObjects;
 namespace flashCommunication{
 	 //解析和初始化参数
 	public class Parameter

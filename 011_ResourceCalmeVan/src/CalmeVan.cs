@@ -7,21 +7,21 @@ using System.Drawing;
 namespace Resource.CalmeVan
 {
    #region CalmeVanManager CalmeVan管理
-   public class CalmeVanManager
+   public class HJResourceManager
    {
-      private static CalmeVanManager instance;
+      private static HJResourceManager instance;
       private Assembly assembly;
       private string AsspmblyName;
 
       /// <summary>
       /// CalmeVan單一實例
       /// </summary>
-      public static CalmeVanManager Instance
+      public static HJResourceManager Instance
       {
          get
          {
             if (instance == null)
-               instance = new CalmeVanManager();
+               instance = new HJResourceManager();
 
             return instance;
          }
@@ -128,7 +128,7 @@ namespace Resource.CalmeVan
 
       }
 
-      private CalmeVanManager()
+      private HJResourceManager()
       {
          // 取得自己assemble
          assembly = Assembly.GetAssembly(typeof(ProjectResource));
