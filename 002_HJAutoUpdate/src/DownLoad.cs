@@ -1,5 +1,5 @@
 namespace HJAutoUpdate {
-  using HJAutoUpdate.AutoLoad;
+  using HJInAutoUpdate.AutoLoad;
   using System;
   using System.ComponentModel;
   using System.Drawing;

@@ -8,6 +8,7 @@ using HJCommon.Helper;
 using HJCommon.HJBusiness;
 using HJCommon.Communication;
 using HJCommon.DataAccess ;
+using HJEnum = HJCommon.HJEnum;
 using HJBusiness.HJBusinessFunLab;
 
 namespace HJBusiness
@@ -133,7 +134,7 @@ namespace HJBusiness
         {
             // The handler is copied to a local first so a subscriber removed on another thread
             // between the check and the call cannot cause a null invocation.
-            DownloadLoginInitializeDataEventHandler evDownloadLoginInitializeData = c;
+            DownloadLoginInitializeDataEventHandler evDownloadLoginInitializeData = DownloadLoginInitializeData;
             if (evDownloadLoginInitializeData != null)
             {
                 InvokeEvents(evDownloadLoginInitializeData, dsData, commandID);

@@ -3,7 +3,6 @@ using System.Web;
 using System.Windows.Forms;
 using HJCommon;
 using HJCommon.Communication;
-using HJCommon.Business;
 using HJCommon.DataAccess;
 using HJCommon.Helper;
 using HJCommon.HJBusiness;
@@ -572,8 +571,8 @@ namespace HJBusiness
             // Every On... method below checks for a null delegate before calling InvokeEvents;
             // InvokeEvents already returns on null, so the check only saves the argument array
             // being built.
-            if (dh != null)
-                InvokeEvents(dh, way);
+            if (OnReConnectFlagsign != null)
+                InvokeEvents(OnReConnectFlagsign, way);
         }
 
         /// <summary>
@@ -581,8 +580,8 @@ namespace HJBusiness
         /// </summary>
         public void OnVideoInviteMsgComing(string groupid, string roomid, string fromId, string toId)
         {
-            if (di != null)
-                InvokeEvents(di,groupid, roomid, fromId, toId);
+            if (VideoInviteMsgComing != null)
+                InvokeEvents(VideoInviteMsgComing,groupid, roomid, fromId, toId);
         }
 
         /// <summary>
@@ -590,8 +589,8 @@ namespace HJBusiness
         /// </summary>
         public  void OnVideoInviteResoultMsg(string groupid, string roomid, string fromId, string toId, string state)
         {
-            if (dj != null)
-                InvokeEvents(this.dj,groupid, roomid, fromId, toId, state);
+            if (VideoInviteResoultMsg != null)
+                InvokeEvents(this.VideoInviteResoultMsg,groupid, roomid, fromId, toId, state);
         }
 
         /// <summary>
@@ -599,8 +598,8 @@ namespace HJBusiness
         /// </summary>
         public void OnExitVideoChat(string groupid, string fromId)
         {
-            if(dk!=null)
-                InvokeEvents(dk, groupid, fromId);
+            if(ExitVideoChat!=null)
+                InvokeEvents(ExitVideoChat, groupid, fromId);
         }
 
         /// <summary>
@@ -610,8 +609,8 @@ namespace HJBusiness
         {
             // Passing null as the params array sends no arguments, so the subscribed delegate must
             // take no parameters.
-            if (df != null)
-                InvokeEvents(df, null);
+            if (OnConnectedOrReConnected != null)
+                InvokeEvents(OnConnectedOrReConnected, null);
         }
 
         /// <summary>
@@ -619,8 +618,8 @@ namespace HJBusiness
         /// </summary>
         public void OnInitAudioChatGroup(string groupid, string roomId, string[] userids)
         {
-            if (dd != null)
-                InvokeEvents(dd, groupid, roomId, userids);
+            if (InitAudioChatGroup != null)
+                InvokeEvents(InitAudioChatGroup, groupid, roomId, userids);
         }
 
         /// <summary>
@@ -628,8 +627,8 @@ namespace HJBusiness
         /// </summary>
         public void OnEnterOrOutAudioChat(string groupid, string command, string userid)
         {
-            if (dc != null)
-                InvokeEvents(dc,groupid, command, userid);
+            if (EnterOrOutAudioChat != null)
+                InvokeEvents(EnterOrOutAudioChat,groupid, command, userid);
         }
 
 
@@ -639,41 +638,41 @@ namespace HJBusiness
         public void OnAudioInviteMsgComing(string groupid, string roomId, string inviterId, string replay)
         {
 
-            if (db != null)
+            if (AudioInviteMsgComing != null)
             {
-                InvokeEvents(db, groupid, roomId, inviterId, replay);
+                InvokeEvents(AudioInviteMsgComing, groupid, roomId, inviterId, replay);
                 
             }
         }
 
         public virtual void OnInviteVisiterResult(bool result, string SNID, string PageId)
         {
-            if (da != null)
-                InvokeEvents(da,result, SNID, PageId);
+            if (InviteVisiterResult != null)
+                InvokeEvents(InviteVisiterResult,result, SNID, PageId);
         }
 
         public virtual void OnVisiterInputProView(string GroupId, string Msg)
         {
-            if (cy != null)
-                InvokeEvents(cy, GroupId, Msg);
+            if (VisiterInputProView != null)
+                InvokeEvents(VisiterInputProView, GroupId, Msg);
         }
 
         public virtual void OnBlankVisiter(string errMsg, string SNID, string ID, string Version, string BBTime, string BETime, string BReason, string ipAddress, string visitorName, string address)
         {
-            if (br != null)
-                InvokeEvents(br, errMsg, SNID, ID, Version, BBTime, BETime, BReason, ipAddress, visitorName, address);
+            if (BlankVisiter != null)
+                InvokeEvents(BlankVisiter, errMsg, SNID, ID, Version, BBTime, BETime, BReason, ipAddress, visitorName, address);
         }
 
         public virtual void OnVisiterChangeName(string SNID, string newName)
         {
-            if (cs != null)
-                InvokeEvents(cs, SNID, newName);
+            if (VisiterChangeName != null)
+                InvokeEvents(VisiterChangeName, SNID, newName);
         }
 
         public virtual void OnFlashControlResult(string SNID, string ControlID, string ErrId, string Nick, string Note, string pname, string pTime)
         {
-            if (cz != null)
-                InvokeEvents(cz, SNID, ControlID, ErrId, Nick, Note, pname, pTime);
+            if (FlashControResult != null)
+                InvokeEvents(FlashControResult, SNID, ControlID, ErrId, Nick, Note, pname, pTime);
         }
 
         /// <summary>
@@ -681,14 +680,14 @@ namespace HJBusiness
         /// </summary>
         public void OnVisiterEPaperSubmit(string Snid, string Infos,string groupid)
         {
-            if (de != null)
-                InvokeEvents(de, Snid, Infos, groupid);
+            if (VisiterEPaperSubmit != null)
+                InvokeEvents(VisiterEPaperSubmit, Snid, Infos, groupid);
         }
 
         public virtual void OnFileAndPageSendingMsg(string groupId, string SendingType, string fromId, string toId, string Data)
         {
-            if (cw != null)
-                InvokeEvents(cw, groupId, SendingType, fromId, toId, Data);
+            if (FileAndPageSendingMsg != null)
+                InvokeEvents(FileAndPageSendingMsg, groupId, SendingType, fromId, toId, Data);
         }
     }
 }

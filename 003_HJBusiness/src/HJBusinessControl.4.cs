@@ -128,8 +128,8 @@ namespace HJBusiness
         {
             // The event is named LoginFSLSRejectMSG, with a different casing from this method. The
             // server key is its only argument.
-            if (LoginFSLSRejectMSG != null)
-                InvokeEvents(LoginFSLSRejectMSG, new object[] { serverKey });
+            if (LoginFSLSRejectMsg != null)
+                InvokeEvents(LoginFSLSRejectMsg, new object[] { serverKey });
         }
 
         /// <summary>
@@ -395,8 +395,8 @@ namespace HJBusiness
             string id, string name, string email, string password,
             string mobile, string tel, string duty, string remark)
         {
-            if (PersonalSettingModifyOperator != null)
-                InvokeEvents(PersonalSettingModifyOperator, new object[] {
+            if (PersonalSettingModifyOperatorCompleted != null)
+                InvokeEvents(PersonalSettingModifyOperatorCompleted, new object[] {
                     errMsg, id, name, email, password, mobile, tel,
                     duty, remark });
         }
@@ -449,8 +449,8 @@ namespace HJBusiness
         /// </summary>
         public void OnNodeMessageBind(string processtype, string errMsg)
         {
-            if (NodeMessageBind != null)
-                InvokeEvents(NodeMessageBind, new object[] { processtype, errMsg });
+            if (NoteMessageBindedCompleted != null)
+                InvokeEvents(NoteMessageBindedCompleted, new object[] { processtype, errMsg });
         }
 
         /// <summary>
@@ -460,8 +460,8 @@ namespace HJBusiness
         public void OnDownloadNodeMessageBind(string errMsg, string telphone,
           string systemtip, string requesttip, string leavewordtip, string questiontip, string logintip, string advantagetip)
         {
-            if (DownloadNodeMessageBind != null)
-                InvokeEvents(DownloadNodeMessageBind, new object[] { errMsg, telphone, systemtip
+            if (DownloadNoteMessageCompleted != null)
+                InvokeEvents(DownloadNoteMessageCompleted, new object[] { errMsg, telphone, systemtip
                 , requesttip, leavewordtip, questiontip, logintip, advantagetip });
         }
 
@@ -501,8 +501,8 @@ namespace HJBusiness
         /// </summary>
         public void OnMonitorPagNameTypeModify(string errMsg)
         {
-            if (MonitorPageGetNameTypeChanged != null)
-                InvokeEvents(MonitorPageGetNameTypeChanged, new object[] { errMsg });
+            if (MonitorPageGetNameTypeChangedCompleted != null)
+                InvokeEvents(MonitorPageGetNameTypeChangedCompleted, new object[] { errMsg });
         }
 
         public void OnMonitorPageAddCompleted(string errMsg, string ID)

@@ -4,6 +4,7 @@ using HJCommon.Helper;
 
 using HJCommon.HJBusiness;
 using HJCommon; 
+using HJEnum = HJCommon.HJEnum;
 
 
 namespace HJBusiness

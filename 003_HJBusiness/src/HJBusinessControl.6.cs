@@ -1,14 +1,12 @@
 using System;
-using HJCommon.Business;
 using System.Threading;
 using HJCommon.HJBusiness;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 using HJCommon.HJEnum;
 using HJCommon.Communication;
 using HJCommon.Helper;
 using HJCommon;
-using HJCommon.HJSession;
-using HJCommon.Model;
+using static HJCommon.HJSession;
 
 namespace HJBusiness
 {
@@ -16,25 +14,25 @@ namespace HJBusiness
 	{
 		public void OnBroadCastVoipOperatorAdd(string id, string opid, string Number800)
 		{
-			if (eg != null)
+			if (BroadCastVoipOperatorAdd != null)
 			{
-				InvokeEvents(eg, new object[] { id, opid, Number800 });
+				InvokeEvents(BroadCastVoipOperatorAdd, new object[] { id, opid, Number800 });
 			}
 		}
 
 		public void OnBroadCastVoipOperatorModify(string id, string opid, string Number800)
 		{
-			if (eh != null)
+			if (BroadCastVoipOperatorModify != null)
 			{
-				InvokeEvents(eh, new object[] { id, opid, Number800 });
+				InvokeEvents(BroadCastVoipOperatorModify, new object[] { id, opid, Number800 });
 			}
 		}
 
 		public void OnBroadCastVoipOperatorDelete(string id)
 		{
-			if (ei != null)
+			if (BroadCastVoipOperatorDelete != null)
 			{
-				InvokeEvents(ei, new object[] { id });
+				InvokeEvents(BroadCastVoipOperatorDelete, new object[] { id });
 			}
 		}
 
@@ -42,21 +40,21 @@ namespace HJBusiness
 		{
 			add
 			{
-				ej += value;
+				OnReceiveBulletinEvent += value;
 			}
 			remove
 			{
-				ej -= value;
+				OnReceiveBulletinEvent -= value;
 			}
 		}
 
 		public void OnReceiveBulletinCompleted(string[] fields)
 		{
-			if (ej != null)
+			if (OnReceiveBulletinEvent != null)
 			{
 				// The bulletin payload is read from fields 1 through 6, skipping field 0, so the
 				// array needs at least seven entries.
-				InvokeEvents(ej, new object[] { fields[1], fields[2], fields[3], fields[4], fields[5], fields[6] });
+				InvokeEvents(OnReceiveBulletinEvent, new object[] { fields[1], fields[2], fields[3], fields[4], fields[5], fields[6] });
 			}
 		}
 
@@ -64,19 +62,19 @@ namespace HJBusiness
 		{
 			add
 			{
-				ek += value;
+				OnUpdataBulletinEvent += value;
 			}
 			remove
 			{
-				ek -= value;
+				OnUpdataBulletinEvent -= value;
 			}
 		}
 
 		public void OnUpdataBulletinCompleted(string[] fields)
 		{
-			if (ek != null)
+			if (OnUpdataBulletinEvent != null)
 			{
-				InvokeEvents(ek, new object[] { fields[1], fields[2], fields[3], fields[4], fields[5], fields[6] });
+				InvokeEvents(OnUpdataBulletinEvent, new object[] { fields[1], fields[2], fields[3], fields[4], fields[5], fields[6] });
 			}
 		}
 
@@ -139,11 +137,11 @@ namespace HJBusiness
 		{
 			add
 			{
-				el += value;
+				ModifyTipsTimeCompletedEvent += value;
 			}
 			remove
 			{
-				el -= value;
+				ModifyTipsTimeCompletedEvent -= value;
 			}
 		}
 
@@ -151,19 +149,19 @@ namespace HJBusiness
 		{
 			add
 			{
-				em += value;
+				RequestTipsTimeCompletedEvent += value;
 			}
 			remove
 			{
-				em -= value;
+				RequestTipsTimeCompletedEvent -= value;
 			}
 		}
 
 		public void OnModifyTipsTimeCompleted(string errMsg, string time)
 		{
-			if (el != null)
+			if (ModifyTipsTimeCompletedEvent != null)
 			{
-				InvokeEvents(el, new object[] { errMsg, time });
+				InvokeEvents(ModifyTipsTimeCompletedEvent, new object[] { errMsg, time });
 			}
 		}
 
@@ -201,9 +199,9 @@ namespace HJBusiness
 			}
 			// Listeners are notified whether or not the request succeeded, with the result code,
 			// message and time passed in that order.
-			if (em != null)
+			if (RequestTipsTimeCompletedEvent != null)
 			{
-				InvokeEvents(em, new object[] { result, errorMessage, time });
+				InvokeEvents(RequestTipsTimeCompletedEvent, new object[] { result, errorMessage, time });
 			}
 		}
 

@@ -101,97 +101,17 @@ namespace HJBusiness
         public event BroadCastMonitorPageAddedEventHandler BroadCastMonitorPageAdded;
         //37-5 广播修改监控页面完成
         public event BroadCastMonitorPageModifiedEventHandler BroadCastMonitorPageModified;
-        //37-6 广播删除监控页面完成
-        public event BroadCastMonitorPageDeletedEventHandler BroadCastMonitorPageDeleted;
-        //37-7 监控页面改变名称类型完成
-        public event MonitorPageGetNameTypeChangedCompletedEventHandler MonitorPageGetNameTypeChangedCompleted;
  
-        //41-1 下载过滤信息完成
-        public event DownloadMonitorFilterCompletedEventHandler DownloadMonitorFilterCompleted;
-        //41-2 增加过滤完成
-        public event MonitorFilterAddCompletedEventHandler MonitorFilterAddCompleted;
-        //41-3 修改过滤完成
-        public event MonitorFilterModifyCompletedEventHandler MonitorFilterModifyCompleted;
-        //41-4 删除过滤完成
-        public event MonitorFilterDeleteCompletedEventHandler MonitorFilterDeleteCompleted;
-        //41-5 广播增加过滤条件
-        public event BroadCastMonitorFilterAddedEventHandler BroadCastMonitorFilterAdded;
-        //41-6 广播修改过滤条件
-        public event BroadCastMonitorFilterModifiedEventHandler BroadCastMonitorFilterModified;
-        //41-7 广播删除过滤条件
-        public event BroadCastMonitorFilterDeletedEventHandler BroadCastMonitorFilterDeleted;
 
-        //46-1 多语言问候语下载完成
-        public event DownloadLanguageHelloMessageCompletedEventHandler DownloadLanguageHelloMessageCompleted;
-        //46-2 多语言问候语修改完成
-        public event LanguageHelloMessageModifyCompletedEventHandler LanguageHelloMessageModifyCompleted;
         //46-2 广播多语言问候语修改完成
         public event BroadCastLanguageHelloMessageModifyCompletedEventHandler BroadCastLanguageHelloMessageModifyCompleted;
-        //46-3 多语言问候语增加完成
-        public event LanguageHelloMessageAddedCompletedEventHandler LanguageHelloMessageAddedCompleted;
-        //46-4 多语言问候语删除完成
-        public event LanguageHelloMessageDeletedCompletedEventHandler LanguageHelloMessageDeletedCompleted;
         
-        //49-1 邀请语增加完成
-        public event InviteWordAddedCompletedEventHandler InviteWordAddedCompleted;
-        //49-2 邀请语集增加完成
-        public event InviteWordSetAddedCompletedEventHandler InviteWordSetAddedCompleted;
-        //49-3 邀请语集删除完成
-        public event InviteWordDeletedCompletedEventHandler InviteWordDeletedCompleted;
-        //49-4 邀请语集修改完成
-        public event InviteWordModifyCompletedEventHandler InviteWordModifyCompleted;
 
-        //54-2 黑名单下载完成
-        public event DownloadBlankIPCompletedEventHandler DownloadBlankIPCompleted;
-        //54-2 黑名单解禁完成
-        public event BlankIPUnBlankCompletedEventHandler BlankIPUnBlankCompleted;
-        //54-3 广播黑名单解禁完成
-        public event BroadCastBlankIPUnBlankCompletedEventHandler BroadCastBlankIPUnBlankCompleted;
-        //54-3 广播黑名单
-        public event BroadCastBlankIPCompletedEventHandler BroadCastBlankIPCompleted;
         //54-4 黑名单
         public event BlankVisiterHandler BlankVisiterEvent;
         //54-5 拉客户黑名单
         public event BlankIPCompletedEventHandler BlankIPCompletedEvent;
 
-        //59-1 留言下载完成
-        public event DownloadLeaveWordCompletedEventHandler DownloadLeaveWordCompleted;
-        //59-2 留言标记为已读完成
-        public event LeaveWordChangeReaderCompletedEventHandler LeaveWordChangeReaderCompleted;
-        //59-3 留言移动完成
-        public event LeaveWordMoveCompletedEventHandler LeaveWordMoveCompleted;
-        //59-4 留言文件下载完成
-        public event LeaveWordFileDownloadCompletedEventHandler LeaveWordFileDownloadCompleted;
-        //59-5 留言回复完成
-        public event LeaveWordResponseCompletedEventHandler LeaveWordResponseCompleted;
-        //61-1 留言删除完成
-        public event LeaveWordDeletedCompletedEventHandler LeaveWordDeletedCompleted;
-        //60-1 留言添加备注完成
-        public event LeaveWordAddRemarkCompletedEventHandler LeaveWordAddRemarkCompleted;
-        //59-6 广播留言回复
-        public event BroadCastLeaveWordResponsedEventHandler BroadCastLeaveWordResponsed;
-        //59-7 广播留言移动
-        public event BroadCastLeaveWordMovedEventHandler BroadCastLeaveWordMoved;
-        //59-8 广播留言增加
-        public event BroadCastLeaveWordAddedEventHandler BroadCastLeaveWordAdded;
-        //62-1 留言回复批量下载完成
-        public event LeaveWordNewResponseCompletedEventHandler LeaveWordNewResponseCompleted;
-        //62-2 留言回复下载完成
-        public event DownloadLeaveWordResponseCompletedEventHandler DownloadLeaveWordResponseCompleted;
-        //62-3 广播留言回复下载完成
-        public event BroadCastLeaveWordResponseAddedEventHandler BroadCastLeaveWordResponseAdded;
-        //62-4 企业信息下载完成
-        public event DownloadCompanyInformationCompletedEventHandler DownloadCompanyInformationCompleted;
-        //62-5 企业信息修改完成
-        public event CompanyModifyCompletedEventHandler CompanyModifyCompleted;
-        //68-1 修改个人信息
-        public event PersonalSettingModifyOperatorCompletedEventHandler PersonalSettingModifyOperator;
-        //69-1 获取产品用户信息完成
-        public event DownloadProductUserInfoCompletedEventHandler DownloadProductUserInfoCompleted;
-        //86-1 留言便笺添加完成
-        public event NoteMessageBindedCompletedEventHandler NoteMessageBindedCompleted;
-        //86-2 获取留言便笺完成
-        public event DownloadNoteMessageCompletedEventHandler DownloadNoteMessageCompleted;
         //73-1 访客进入页面
         public event VisitPageMonitorInCommingHandler VisitPageMonitorInCommingEvent;
         //73-2 访客离开页面
@@ -245,53 +165,13 @@ namespace HJBusiness
         //97-2 中止视频
         public event ExitVideoChatHandler ExitVideoChatEvent;
 
-        //95-1 自动弹出设置完成
-        public event MovePromptModifyCompletedEventHandler MovePromptModifyCompleted;
-        //95-2 广播自动弹出设置修改
-        public event BroadCastMovePromptModifyEventHandler BroadCastMovePromptModify;
 
-        //97-1 自动分配设置完成
-        public event AutoDistributeModifyCompletedEventHandler AutoDistributeModifyCompleted;
-        //97-2 广播自动分配设置修改
-        public event BroadCastAutoDistributeModifyEventHandler BroadCastAutoDistributeModify;
 
         //100-1 客户端信息下载完成
         public event DownloadClientInforCompletedEventHandler DownloadClientInforCompleted;
-        //100-2 客户端信息修改完成
-        public event ModifyClientInforCompletedEventHandler ModifyClientInforCompleted;
-        //100-3 客户端信息删除完成
-        public event DeleteClientInforCompletedEventHandler DeleteClientInforCompleted;
         //101-1 取得最新的留言个数
         public event GetNewLeaveWordNumEventHandler GetNewLeaveWordNumEvent;
 
-        //118-1 下载通讯状态信息完成
-        public event DownloadVoipPhoneCompletedEventHandler DownloadVoipPhoneCompleted;
-        //118-2 增加通讯状态信息
-        public event VoipTelAddCompletedEventHandler VoipTelAddCompleted;
-        //118-3 修改通讯状态信息
-        public event VoipTelModifyCompletedEventHandler VoipTelModifyCompleted;
-        //118-4 删除通讯状态信息
-        public event VoipTelDeleteCompletedEventHandler VoipTelDeleteCompleted;
-        //118-6 广播增加通话号码完成
-        public event BroadCastVoipTelAddEventHandler BroadCastVoipTelAdd;
-        //118-7 广播修改通话号码信息
-        public event BroadCastVoipTelModifyEventHandler BroadCastVoipTelModify;
-        //118-8 广播删除通话号码信息
-        public event BroadCastVoipTelDeleteEventHandler BroadCastVoipTelDelete;
-        //118-5 通话记录查询完成
-        public event VoipRecordDownloadCompletedEventHandler VoipRecordDownloadCompleted;
-        //118-9 话务员增加通话完成
-        public event VoipOperatorAddCompletedEventHandler VoipOperatorAddCompleted;
-        //118-10 话务员修改通话完成
-        public event VoipOperatorModifyCompletedEventHandler VoipOperatorModifyCompleted;
-        //118-11 话务员删除通话完成
-        public event VoipOperatorDeleteCompletedEventHandler VoipOperatorDeleteCompleted;
-        //118-12 广播话务员增加通话完成
-        public event BroadCastVoipOperatorAddEventHandler BroadCastVoipOperatorAdd;
-        //118-13 广播话务员修改通话完成
-        public event BroadCastVoipOperatorModifyEventHandler BroadCastVoipOperatorModify;
-        //118-14 广播话务员删除通话完成
-        public event BroadCastVoipOperatorDeleteEventHandler BroadCastVoipOperatorDelete;
  
         //公告
         //gonggao-1 接收公告 

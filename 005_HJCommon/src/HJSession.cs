@@ -10,8 +10,8 @@ namespace HJCommon
     /// 事件句柄
     /// </summary>
     /// <param name="code">当前工作状态码</param>
-    public delegate void WorkingStateCodeChangedHandler(string code);
-    public delegate void SocketStateChangedHandler(HJCommon.HJEnum.SocketState state);
+    //public delegate void WorkingStateCodeChangedHandler(string code);
+    //public delegate void SocketStateChangedHandler(HJCommon.HJEnum.SocketState state);
 
 	/// <summary>
 	/// 用于封装当前用户状态信息，生成对象实例持久化在内存中

@@ -13,6 +13,12 @@ namespace HJCommon
 		/// <summary>
 		/// 自动
 		/// </summary>
-		Auto
+		Auto,
+
+		// 调用方使用的别名
+		HandChange = Hand,
+		StyleNormal = Hand,
+		AutoChange = Auto,
+		StyleChanged = Auto
 	}
 }

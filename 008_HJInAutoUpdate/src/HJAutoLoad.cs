@@ -225,16 +225,16 @@ namespace HJInAutoUpdate
 		private static string CombineInside(string baseFolder, string relativePath)
 		{
 			string basePath = Path.GetFullPath(baseFolder);
-			if(!basePath.EndsWith("\\"))
-				basePath += "\\";
+			if(!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				basePath += Path.DirectorySeparatorChar;
 			string fullPath = Path.GetFullPath(Path.Combine(basePath, relativePath));
-			if(!(fullPath + "\\").StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
+			if(!(fullPath + Path.DirectorySeparatorChar).StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
 				throw new IOException("Path is outside of " + basePath);
 			return fullPath;
 		}
 		private string GetFileName(string filePath)
 		{
-			string [] str = filePath.Split('\\');
+			string [] str = filePath.Split('\\', Path.DirectorySeparatorChar);
 			return str[str.Length-1];
 		}
 		private long GetFileLength(string filePath)

@@ -38,7 +38,7 @@ namespace HJLiveChat
                             //更新检查版本-服务器配置文件
                             string checkvervion = System.Configuration.ConfigurationSettings.AppSettings["ServerVersion"].Trim();
                             //最新的大版本和小版本 -更新版本
-                            HJAutoUpdate.HJAutoLoad hjLoad = new HJAutoUpdate.HJAutoLoad();
+                            HJInAutoUpdate.HJAutoLoad hjLoad = new HJInAutoUpdate.HJAutoLoad();
                             string newVersion = hjLoad.GetServerVersion();
                             // succ stays true unless a replacement is attempted and fails.
                             bool succ = true;
@@ -177,7 +177,7 @@ namespace HJLiveChat
             Thread.Sleep(1000 * 60 * 1);
             while (flag)
             {
-                HJAutoUpdate.HJAutoLoad hjLoad = new HJAutoUpdate.HJAutoLoad();
+                HJInAutoUpdate.HJAutoLoad hjLoad = new HJInAutoUpdate.HJAutoLoad();
                 hjLoad.DowloadFiles();
                 Thread.Sleep(1000 * 60 * 60);
             }

@@ -1,4 +1,8 @@
+using System;
 using System.Collections;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.IO;
 
 using Resource.CalmeVan;
 using HJCommon;
@@ -143,10 +147,35 @@ namespace HJSystemParams
         {
         }
 
-        public string LSHost = "203.0.113.10";
-        public string LSPort = "8080";
+        private static NameValueCollection appSettings = null;
 
-        public string FtpHost = "cs.livechat-vendor.example";
+        /// <summary>
+        /// 程序目录下 HJLiveChat.exe.config 的 appSettings 中有该键时取其值，否则取代码中的默认值
+        /// </summary>
+        private static string Setting(string key, string defaultValue)
+        {
+            if (appSettings == null)
+            {
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HJLiveChat.exe.config");
+                if (File.Exists(file))
+                {
+                    ExeConfigurationFileMap map = new ExeConfigurationFileMap();
+                    map.ExeConfigFilename = file;
+                    appSettings = new NameValueCollection();
+                    foreach (KeyValueConfigurationElement element in ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).AppSettings.Settings)
+                        appSettings[element.Key] = element.Value;
+                }
+                else
+                    appSettings = ConfigurationManager.AppSettings;
+            }
+            string value = appSettings[key];
+            return value == null ? defaultValue : value;
+        }
+
+        public string LSHost = Setting("LSHost", "203.0.113.10");
+        public string LSPort = Setting("LSPort", "8080");
+
+        public string FtpHost = Setting("FtpHost", "cs.livechat-vendor.example");
 
         /// <summary>
         /// 返回当前的产品版本编号
@@ -171,10 +200,10 @@ namespace HJSystemParams
         /// </summary>
         public string DemoUrl
         {
-            get { return _DemoUrl; }
+            get { return Setting("DemoUrl", _DemoUrl); }
         }
 
-        private string HTTPHEAD = "http://cs.livechat-vendor.example";
+        private string HTTPHEAD = Setting("HTTPHEAD", "http://cs.livechat-vendor.example");
 
         /// <summary>
         /// 截图地址
@@ -187,10 +216,10 @@ namespace HJSystemParams
         /// <summary>
         /// 返回网站修改帐户信息的URL
         /// </summary>
-        public string CompanyModifyUrl = "http://www.livechat-vendor.example/users/login/login.php?cid="
+        public string CompanyModifyUrl { get { return Setting("CompanyModifyUrl", "http://www.livechat-vendor.example/users/login/login.php?cid=")
             + HJSession.Instance.Credential.CompanyName
             + "&uid="
-            + HJSession.Instance.Credential.UserName;
+            + HJSession.Instance.Credential.UserName; } }
 
 
         /// <summary>
@@ -293,7 +322,7 @@ namespace HJSystemParams
         /// </summary>
         public string CompanyUrl
         {
-            get { return "Http://www.livechat-vendor.example"; }
+            get { return Setting("CompanyUrl", "Http://www.livechat-vendor.example"); }
         }
 
         private string _StepLenth = "50";
@@ -335,17 +364,17 @@ namespace HJSystemParams
         /// </summary>
         public string OnLineSupport
         {
-            get { return "http://icc.livechat-vendor.example/vt/chat/chat.php?c=68&s=1"; }
+            get { return Setting("OnLineSupport", "http://icc.livechat-vendor.example/vt/chat/chat.php?c=68&s=1"); }
         }
 
-        public string CompanyContactus = "http://www.livechat-vendor.example/contact.html";
+        public string CompanyContactus = Setting("CompanyContactus", "http://www.livechat-vendor.example/contact.html");
 
         /// <summary>
         /// 得到更新的URL
         /// </summary>
         public string UpdateUrl
         {
-            get { return "http://update.livechat-vendor.example/AutoLoad/HJAutoUpload.asmx"; }
+            get { return Setting("UpdateUrl", "http://update.livechat-vendor.example/AutoLoad/HJAutoUpload.asmx"); }
         }
 
         /// <summary>
@@ -353,7 +382,7 @@ namespace HJSystemParams
         /// </summary>
         public string ResetPasswordUrl
         {
-            get { return "http://www.livechat-vendor.example/agent/getuserpwd.php"; }
+            get { return Setting("ResetPasswordUrl", "http://www.livechat-vendor.example/agent/getuserpwd.php"); }
         }
 
         /// <summary>
@@ -377,7 +406,7 @@ namespace HJSystemParams
         /// </summary>
         public string FakeProxySendUrl
         {
-            get { return "http://proxy.livechat-vendor.example/chatproxy/client/sendMsg.php"; }
+            get { return Setting("FakeProxySendUrl", "http://proxy.livechat-vendor.example/chatproxy/client/sendMsg.php"); }
         }
 
         /// <summary>
@@ -385,7 +414,7 @@ namespace HJSystemParams
         /// </summary>
         public string FakeProxyReceiveUrl
         {
-            get { return "http://proxy.livechat-vendor.example/chatproxy/client/getMsg.php"; }
+            get { return Setting("FakeProxyReceiveUrl", "http://proxy.livechat-vendor.example/chatproxy/client/getMsg.php"); }
         }
     }
 

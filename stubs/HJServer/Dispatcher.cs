@@ -167,8 +167,8 @@ namespace HJServer
                         int max; int.TryParse(CoGet("MaxOperators"), out max);
                         if (op.Rows.Count >= max) { reply(new object[] { "1903" }); break; }
                         if (op.Where("Username", m.A(1)).Any()) { reply(new object[] { "1001" }); break; }
-                        var o = op.Add(m.A(1), m.A(2), m.A(3), m.A(4), m.A(5), "1", CoGet("CompanyID"), StatusId("A"));
-                        var links = m.Rows.Select(r => od.Add(o[0], r.ElementAtOrDefault(0), r.ElementAtOrDefault(1), "0")).ToList();
+                        var o = op.Add(m.A(1), m.A(2), m.A(3), m.A(4), m.A(5), "1", CoGet("CompanyID")); op.Set(o, "Status", StatusId("A"));
+                        var links = m.Rows.Select(r => od.Add(o[0], r.ElementAtOrDefault(0), r.ElementAtOrDefault(1), CoGet("CompanyID"))).ToList();
                         var rows = links.Select(l => new[] { l[2], l[3], l[0] }).ToList();
                         var rep = R("9190", new object[] { "0", o[0], Ver("operator"), Ver("operdept") });
                         var bc = R("9191", new object[] { o[0], m.A(1), m.A(2), m.A(3), m.A(4), m.A(5), Ver("operator"), Ver("operdept") });
@@ -184,7 +184,7 @@ namespace HJServer
                         for (int i = 0; i < cols.Length; i++) op.Set(o, cols[i], m.A(i + 1));
                         op.Version++;
                         od.Rows.RemoveAll(r => r[1] == o[0]);
-                        var links = m.Rows.Select(r => od.Add(o[0], r.ElementAtOrDefault(0), r.ElementAtOrDefault(1), r.ElementAtOrDefault(3) ?? "0")).ToList();
+                        var links = m.Rows.Select(r => od.Add(o[0], r.ElementAtOrDefault(0), r.ElementAtOrDefault(1), CoGet("CompanyID"))).ToList();
                         var rows = links.Select(l => new[] { l[2], l[3], l[0], l[4] }).ToList();
                         var rep = R("9192", new object[] { "0", o[0], Ver("operator"), Ver("operdept") });
                         var bc = R("9193", m.Args.Take(7).Concat(new[] { Ver("operator"), Ver("operdept") }).ToArray<object>());

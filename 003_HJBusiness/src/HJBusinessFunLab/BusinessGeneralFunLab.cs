@@ -9,7 +9,6 @@ using HJCommon.HJEnum;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Web;
-using HJCommon.Configuration;
 
 namespace HJBusiness.HJBusinessFunLab
 {

@@ -5,7 +5,7 @@ using HJCommon.Communication;
 using HJEnum = HJCommon.HJEnum;
 using HJCommon;
 using System.Windows.Forms;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 using HJCommon.Helper;
 using System.Web;
 using System.Text;

@@ -3,9 +3,9 @@ using System.Text;
 using HJCommon.Helper;
 using HJCommon;
 using System.Data;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 using HJCommon.Communication;
-using HJBusinessControl;
+using static HJBusiness.HJBusinessControl;
 using HJCommon.DataAccess;
 using HJCommon.HJEnum;
 

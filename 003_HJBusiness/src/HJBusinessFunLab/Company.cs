@@ -1,7 +1,7 @@
 using System.Text;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 using HJCommon.Communication;
-using HJBusinessControl;
+using static HJBusiness.HJBusinessControl;
 
 namespace HJBusiness.HJBusinessFunLab
 {

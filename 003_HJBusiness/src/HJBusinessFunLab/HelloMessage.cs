@@ -1,8 +1,8 @@
 using System;
 using System.Text;
 using HJCommon.Helper;
-using HJBusinessControl;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessControl;
+using static HJBusiness.HJBusinessMsgProcess;
 using HJCommon.Communication;
 using HJCommon.DataAccess;
 

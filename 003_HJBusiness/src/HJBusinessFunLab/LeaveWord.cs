@@ -1,7 +1,7 @@
 namespace HJBusiness.HJBusinessFunLab
 {
     using HJBusiness;
-    using HJBusinessMsgProcess;
+    using static HJBusiness.HJBusinessMsgProcess;
     using HJCommon;
     using HJCommon.Communication;
     using HJCommon.DataAccess;

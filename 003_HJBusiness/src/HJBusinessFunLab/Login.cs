@@ -1,11 +1,12 @@
 namespace HJBusiness.HJBusinessFunLab
 {
     using HJBusiness;
-    using HJBusinessMsgProcess;
+    using static HJBusiness.HJBusinessMsgProcess;
     using HJCommon;
     using HJCommon.Communication;
     using HJCommon.DataAccess;
     using HJCommon.Helper;
+    using HJEnum = HJCommon.HJEnum;
     using System;
     using System.Collections;
     using System.Data;
@@ -351,7 +352,7 @@ namespace HJBusiness.HJBusinessFunLab
                 DataAccessHelper.Instance.AccessCenter.FSServerList.Add(new ServerInformation(hostByName.AddressList[0].ToString(), msgPack.commandArgs[2]));
                 // The LS parser is removed before the FS connection, so that further LS messages
                 // are no longer parsed.
-                CommunicationHelper.IXmlParse.RemoveIMsgParse("LS");
+                CommunicationHelper.IXmlParse.RemoveIMsgParse(HJEnum.ServerEnum.FS.ToString());
                 HJBusinessControl.HjBusinessControlInstance.OnLSLoginOK(true, msgPack.commandArgs[1], msgPack.commandArgs[2], msgPack.commandArgs[3]);
                 if (BusinessGeneralFunLab.Instance.ConnectedToServer(HJEnum.ServerEnum.FrontServer.ToString(), (ServerInformation[]) DataAccessHelper.Instance.AccessCenter.FSServerList.ToArray(typeof(ServerInformation))))
                 {
@@ -399,7 +400,7 @@ namespace HJBusiness.HJBusinessFunLab
                 else
                 {
                     ExceptionHelper.Instance.WriteConsoleLog("断线重连FS失败，重新从LS登录。");
-                    CommunicationHelper.CommunicationInstance.RemoveCommunictionSystem("FS");
+                    CommunicationHelper.CommunicationInstance.RemoveCommunictionSystem(HJEnum.ServerEnum.FS.ToString());
                     HJSession.Instance.SocketState = HJEnum.SocketState.Disconnected;
                     // Waits 5000 ms after dropping FS before starting a full login again through
                     // LS.

@@ -4,7 +4,7 @@ using HJCommon;
 using HJCommon.Communication;
 using HJCommon.DataAccess;
 using HJCommon.Helper;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 
 namespace HJBusiness.HJBusinessFunLab
 {

@@ -3,7 +3,7 @@ using System.Text;
 using HJCommon.Communication;
 using HJCommon.DataAccess;
 using HJCommon.Helper;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 
 namespace HJBusiness.HJBusinessFunLab
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 using HJCommon.Communication;
 using HJCommon.DataAccess;
 using HJCommon.HJEnum;

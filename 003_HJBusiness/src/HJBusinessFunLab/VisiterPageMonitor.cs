@@ -6,7 +6,7 @@ using System.Web;
 
 using HJCommon;
 using HJCommon.Communication;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 using HJCommon.Helper;
 using HJCommon.DataAccess;
 using System.Windows.Forms;

@@ -1,9 +1,8 @@
 using System;
 using HJCommon.DataAccess;
 using HJCommon.Communication;
-using HJCommon.CommonControls;
 using HJCommon.Helper;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 using System.Windows.Forms;
 using HJCommon;
 

@@ -1,9 +1,8 @@
 using System.Text;
 using HJCommon.DataAccess;
 using HJCommon.Communication;
-using HJCommon.CommonControls;
 using HJCommon.Helper;
-using HJBusinessMsgProcess;
+using static HJBusiness.HJBusinessMsgProcess;
 using System.Windows.Forms;
 
 namespace HJBusiness.HJBusinessFunLab

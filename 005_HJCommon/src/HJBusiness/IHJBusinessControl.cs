@@ -47,7 +47,7 @@ namespace HJCommon.HJBusiness
     /// The initial data arrives packed in a CompressedDataFormatter; when isOk is false the
     /// formatter should not be read.
     /// </summary>
-    public delegate void DownloadLoginInitializeDataEventHandler(bool isOk, CompressedDataFormatter cmppackedFormatter);
+    //public delegate void DownloadLoginInitializeDataEventHandler(bool isOk, CompressedDataFormatter cmppackedFormatter);
     public delegate void ReLoginEventHandler();
     /// <summary>
     /// Lists every user already in the audio room when the group is set up.
@@ -55,37 +55,37 @@ namespace HJCommon.HJBusiness
     public delegate void InitAudioChatGroupHandler(string groupid, string roomId, string[] userids);
     //chat list 消息操作
 
-    public delegate void DeleteChatRecordCompletedEventHandler(string errMsg, string recordID);
+    //public delegate void DeleteChatRecordCompletedEventHandler(string errMsg, string recordID);
 
     /// <summary>
     /// Completion callbacks in this file report failure through errMsg; a handler should check it
     /// before using the returned ID or date.
     /// </summary>
-    public delegate void AddRemarkCompletedEventHandler(string errMsg, string ID);
+    //public delegate void AddRemarkCompletedEventHandler(string errMsg, string ID);
 
     /// <summary>
     /// fileContent carries the chat file body as text, not a path.
     /// </summary>
-    public delegate void DownloadChatFileCompletedEventHandler(string errMsg, string chatID, string fileContent);
+    //public delegate void DownloadChatFileCompletedEventHandler(string errMsg, string chatID, string fileContent);
 
     /// <summary>
     /// The packed file is keyed by its pack date rather than by a chat ID.
     /// </summary>
-    public delegate void DownloadPackedChatFileCompletedEventHandler(string errMsg, string packDate, string fileContent);
+    //public delegate void DownloadPackedChatFileCompletedEventHandler(string errMsg, string packDate, string fileContent);
 
     /// <summary>
     /// Broadcasts tell other operators about a change made elsewhere, so they name the operator who
     /// made it.
     /// </summary>
-    public delegate void BroadCastChatRecordDeletedEventHandler(string opID, string recordID);
+    //public delegate void BroadCastChatRecordDeletedEventHandler(string opID, string recordID);
 
     /// <summary>
     /// Carries the full remark state, so receivers can overwrite their copy instead of merging.
     /// </summary>
-    public delegate void BroadCastChatRecordAddRemorkEventHandler(string chatID, string remark, string filePath, string state, string Puber, string PubTime);
+    //public delegate void BroadCastChatRecordAddRemorkEventHandler(string chatID, string remark, string filePath, string state, string Puber, string PubTime);
 
     //预设信息操作事件
-    public delegate void DownloadProvisionMessageCompletedEventHandler(bool isUpToDate);
+    //public delegate void DownloadProvisionMessageCompletedEventHandler(bool isUpToDate);
     /// <summary>
     /// The server returns the new ID and modify date; the local row should take them so later edits
     /// match the server copy.
@@ -93,9 +93,9 @@ namespace HJCommon.HJBusiness
     public delegate void ProvisionMessageAddCompletedEventHandler(string errMsg, string msgType, string ID, string modifyDate);
     public delegate void ProvisionMessageDeleteCompletedEventHandler(string errMsg, string msgType, string id);
     public delegate void ProvisionMessageModifyCompletedEventHandler(string errMsg, string msgType, string ID, string modifyDate);
-    public delegate void BroadCastProvisionMessageAddedEventHandler(string provisionType);
-    public delegate void BroadCastProvisionMessageDeletedEventHandler(string provisionType);
-    public delegate void BroadCastProvisionMessageModifiedEventHandler(string provisionType);
+    //public delegate void BroadCastProvisionMessageAddedEventHandler(string provisionType);
+    //public delegate void BroadCastProvisionMessageDeletedEventHandler(string provisionType);
+    //public delegate void BroadCastProvisionMessageModifiedEventHandler(string provisionType);
     /// <summary>
     /// Only the message type is passed; listeners reload that type rather than receiving the
     /// changed rows.
@@ -114,9 +114,9 @@ namespace HJCommon.HJBusiness
     /// Department, operator and page broadcasts pass one raw message string that the handler has to
     /// parse.
     /// </summary>
-    public delegate void BroadCastDepartmentAddedEventHandler(string broadCastMsg);
-    public delegate void BroadCastDepartmentModifiedEventHandler(string broadCastMsg);
-    public delegate void BroadCastDepartmentDeletedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastDepartmentAddedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastDepartmentModifiedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastDepartmentDeletedEventHandler(string broadCastMsg);
 
     //在线人员操作事件
     public delegate void SysOperatorAddCompletedEventHandler(string errMsg, string operID, DataSetOperDept.OperDeptRow[] operDeptRow);
@@ -127,37 +127,37 @@ namespace HJCommon.HJBusiness
     public delegate void SysOperatorModifyCompletedEventHandler(string errMsg, DataSetOperDept.OperDeptRow[] operDeptRow);
     public delegate void SysOperatorModifyHelloWordCompletedEventHandler(string errMsg, string ID, string welcomeMsg, string goodByMsg);
     public delegate void SysOperatorDeletedCompletedEventHandler(string errMsg, string delOperID);
-    public delegate void BroadCastOperatorAddedEventHandler(string broadCastMsg);
-    public delegate void BroadCastOperatorModifyEventHandler(string broadCastMsg);
-    public delegate void BoradCastOperatorDeleteEventHandler(string broadCastMsg);
+    //public delegate void BroadCastOperatorAddedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastOperatorModifyEventHandler(string broadCastMsg);
+    //public delegate void BoradCastOperatorDeleteEventHandler(string broadCastMsg);
     /// <summary>
     /// Download callbacks that take one bool report whether the local cache was already current;
     /// true means nothing new was loaded.
     /// </summary>
-    public delegate void DownloadOperatorLoginTimeCompletedEventHandler(bool isUptodate);
+    //public delegate void DownloadOperatorLoginTimeCompletedEventHandler(bool isUptodate);
     //域名绑定
-    public delegate void DownloadDomainBindingCompletedEventHandler(bool isUptoDate);
-    public delegate void BroadCastDomainBindingAddedEventHandler(string cmdMsg);
-    public delegate void BroadCastDomainBindingModifiedEventHandler(string cmdMsg);
-    public delegate void BroadCastDomainBindingDeletedEventHandler(string cmdMsg);
+    //public delegate void DownloadDomainBindingCompletedEventHandler(bool isUptoDate);
+    //public delegate void BroadCastDomainBindingAddedEventHandler(string cmdMsg);
+    //public delegate void BroadCastDomainBindingModifiedEventHandler(string cmdMsg);
+    //public delegate void BroadCastDomainBindingDeletedEventHandler(string cmdMsg);
     //系统功能
-    public delegate void DownloadSystemFunctionCompletedEventHandler(bool isUpToDate);
+    //public delegate void DownloadSystemFunctionCompletedEventHandler(bool isUpToDate);
     //监控页面中文名称
     public delegate void MonitorPageGetNameTypeChangedCompletedEventHandler(string errMsg);
     //onlinestatus
     public delegate void MonitorPageAddCompletedEventHandler(string errMsg, string ID);
     public delegate void MonitorPageModifyCompletedEventHandler(string errMsg, string ID);
     public delegate void MonitorPageDeleteCompletedEventHandler(string errMsg, string ID);
-    public delegate void BroadCastMonitorPageAddedEventHandler(string broadCastMsg);
-    public delegate void BroadCastMonitorPageModifiedEventHandler(string broadCastMsg);
-    public delegate void BroadCastMonitorPageDeletedEventHandler(string broadCastMsg);
-    public delegate void DownloadMonitorFilterCompletedEventHandler(bool isUpToDate);
+    //public delegate void BroadCastMonitorPageAddedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastMonitorPageModifiedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastMonitorPageDeletedEventHandler(string broadCastMsg);
+    //public delegate void DownloadMonitorFilterCompletedEventHandler(bool isUpToDate);
     public delegate void MonitorFilterAddCompletedEventHandler(string errMsg, string ID);
     public delegate void MonitorFilterModifyCompletedEventHandler(string errMsg, string ID);
     public delegate void MonitorFilterDeleteCompletedEventHandler(string errMsg, string ID);
-    public delegate void BroadCastMonitorFilterAddedEventHandler(string broadCastMsg);
-    public delegate void BroadCastMonitorFilterModifiedEventHandler(string broadCastMsg);
-    public delegate void BroadCastMonitorFilterDeletedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastMonitorFilterAddedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastMonitorFilterModifiedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastMonitorFilterDeletedEventHandler(string broadCastMsg);
 
     //访客页面监控
     public delegate void VisitPageMonitorChangePageStateHandler(string SNID, string PageId, object[] itemsArray);
@@ -169,8 +169,8 @@ namespace HJCommon.HJBusiness
     public delegate void VisitPageMonitorLeftHandler(DataSetVisitPageMonitor.VisitPageMonitorRow VPMR);
 
     //自动问候设置
-    public delegate void DownloadLanguageHelloMessageCompletedEventHandler(bool isUpToDate);
-    public delegate void BroadCastLanguageHelloMessageModifyCompletedEventHandler(string broadMsg);
+    //public delegate void DownloadLanguageHelloMessageCompletedEventHandler(bool isUpToDate);
+    //public delegate void BroadCastLanguageHelloMessageModifyCompletedEventHandler(string broadMsg);
     /// <summary>
     /// Add and modify return the row itself, so callers get the server's copy including any ID it
     /// assigned.
@@ -193,50 +193,50 @@ namespace HJCommon.HJBusiness
 
     //黑名单
 
-    public delegate void BlankIPCompletedEventHandler(string errMsg, string Id,string SNID);
+    //public delegate void BlankIPCompletedEventHandler(string errMsg, string Id,string SNID);
     /// <summary>
     /// A block is undone by both record ID and SNID, so both have to be kept from the download.
     /// </summary>
-    public delegate void DownloadBlankIPCompletedEventHandler(bool isUpToDate);
-    public delegate void BlankIPUnBlankCompletedEventHandler(string errMsg, string ID, string SNID);
-    public delegate void BroadCastBlankIPUnBlankCompletedEventHandler(string broadCastMsg);
-    public delegate void BroadCastBlankIPCompletedEventHandler(string broadCastMsg);
+    //public delegate void DownloadBlankIPCompletedEventHandler(bool isUpToDate);
+    //public delegate void BlankIPUnBlankCompletedEventHandler(string errMsg, string ID, string SNID);
+    //public delegate void BroadCastBlankIPUnBlankCompletedEventHandler(string broadCastMsg);
+    //public delegate void BroadCastBlankIPCompletedEventHandler(string broadCastMsg);
 
     //留言管理
 
-    public delegate void DownloadLeaveWordCompletedEventHandler(string errMsg, DataSetLeaveWord dsLeaveWord,int newLeaveWordCount ,string DownloadType);
+    //public delegate void DownloadLeaveWordCompletedEventHandler(string errMsg, DataSetLeaveWord dsLeaveWord,int newLeaveWordCount ,string DownloadType);
     public delegate void LeaveWordChangeReaderCompletedEventHandler(string errMsg, string ID);
     public delegate void LeaveWordMoveCompletedEventHandler(string errMsg, string ID, string receiveOpID);
     public delegate void LeaveWordFileDownloadCompletedEventHandler(string errMsg, string ID, string fileContent);
     public delegate void LeaveWordResponseCompletedEventHandler(string errMsg, string ID, string responseDate, string respsoneRemark);
     public delegate void LeaveWordDeletedCompletedEventHandler(string errMsg, string ID);
     public delegate void LeaveWordAddRemarkCompletedEventHandler(string errMsg, string ID);
-    public delegate void BroadCastLeaveWordResponsedEventHandler(string ID, string responseDate, string respsoneRemark, string state);
-    public delegate void BroadCastLeaveWordMovedEventHandler(string ID, string receiveOpID);
-    public delegate void BroadCastLeaveWordAddedEventHandler(string ID, string toOpID);
+    //public delegate void BroadCastLeaveWordResponsedEventHandler(string ID, string responseDate, string respsoneRemark, string state);
+    //public delegate void BroadCastLeaveWordMovedEventHandler(string ID, string receiveOpID);
+    //public delegate void BroadCastLeaveWordAddedEventHandler(string ID, string toOpID);
 
     /// <summary>
     /// A new response reports both its own ID and the ID of the message it answers.
     /// </summary>
     public delegate void LeaveWordNewResponseCompletedEventHandler(string errMsg, string ID, string leaveWordID, string responseDate, string responseSubject, string responseContent);
-    public delegate void DownloadLeaveWordResponseCompletedEventHandler(string errMsg, DataSetLeaveWord.LeaveWordResponseDataTable newTable);
-    public delegate void BroadCastLeaveWordResponseAddedEventHandler(string ruleID, string leaveWordID);
+    //public delegate void DownloadLeaveWordResponseCompletedEventHandler(string errMsg, DataSetLeaveWord.LeaveWordResponseDataTable newTable);
+    //public delegate void BroadCastLeaveWordResponseAddedEventHandler(string ruleID, string leaveWordID);
 
     //个人及公司信息
 
-    public delegate void DownloadCompanyInformationCompletedEventHandler(bool isUpToDate);
+    //public delegate void DownloadCompanyInformationCompletedEventHandler(bool isUpToDate);
     /// <summary>
     /// The company change comes wrapped in AutoModifyEventArgs rather than as a row.
     /// </summary>
-    public delegate void CompanyModifyCompletedEventHandler(string errMsg, AutoModifyEventArgs modifyRow);
+    //public delegate void CompanyModifyCompletedEventHandler(string errMsg, AutoModifyEventArgs modifyRow);
     /// <summary>
     /// Echoes every edited personal field, so the handler can update its view without reloading.
     /// </summary>
     public delegate void PersonalSettingModifyOperatorCompletedEventHandler(string errMsg, string id, string name, string email, string password, string mobile, string tel, string duty, string remark);
-    public delegate void DownloadProductUserInfoCompletedEventHandler(string dataXml);
+    //public delegate void DownloadProductUserInfoCompletedEventHandler(string dataXml);
 
     //排名小助手
-    public delegate void DownloadClientInforCompletedEventHandler(string errMsg, DataSetClientInfor dsClientInfo);
+    //public delegate void DownloadClientInforCompletedEventHandler(string errMsg, DataSetClientInfor dsClientInfo);
     /// <summary>
     /// module echoes the value passed to ModifyClientInfor so that the caller can tell which view
     /// sent the request.
@@ -245,17 +245,17 @@ namespace HJCommon.HJBusiness
     /// <summary>
     /// sender is passed back so the handler can tell which screen asked for the delete.
     /// </summary>
-    public delegate void DeleteClientInforCompletedEventHandler(string errMsg, string ID, object sender);
+    //public delegate void DeleteClientInforCompletedEventHandler(string errMsg, string ID, object sender);
 
 
     /// <summary>
     /// The count arrives as a string and is not parsed here.
     /// </summary>
-    public delegate void GetNewLeaveWordNumEventHandler(string newNum);
+    //public delegate void GetNewLeaveWordNumEventHandler(string newNum);
 
 
     //VoIP电话
-    public delegate void DownloadVoipPhoneCompletedEventHandler(string errMsg, string serial,string number800, string modifiedTime, string telType);
+    //public delegate void DownloadVoipPhoneCompletedEventHandler(string errMsg, string serial,string number800, string modifiedTime, string telType);
     public delegate void VoipTelAddCompletedEventHandler(string errMsg, string number800, string modifiedTime);
     public delegate void VoipTelModifyCompletedEventHandler(string errMsg, string modifiedTime);
     public delegate void VoipTelDeleteCompletedEventHandler(string errMsg);
@@ -264,17 +264,17 @@ namespace HJCommon.HJBusiness
     /// VoIP broadcasts identify a number or an operator link only by its key; receivers reload the
     /// details.
     /// </summary>
-    public delegate void BroadCastVoipTelAddEventHandler(string number800);
-    public delegate void BroadCastVoipTelModifyEventHandler(string number800);
-    public delegate void BroadCastVoipTelDeleteEventHandler(string number800);
+    //public delegate void BroadCastVoipTelAddEventHandler(string number800);
+    //public delegate void BroadCastVoipTelModifyEventHandler(string number800);
+    //public delegate void BroadCastVoipTelDeleteEventHandler(string number800);
 
     public delegate void VoipOperatorAddCompletedEventHandler(string errMsg, string id);
     public delegate void VoipOperatorModifyCompletedEventHandler(string errMsg);
     public delegate void VoipOperatorDeleteCompletedEventHandler(string errMsg, string id);
 
-    public delegate void BroadCastVoipOperatorAddEventHandler(string id);
-    public delegate void BroadCastVoipOperatorModifyEventHandler(string id);
-    public delegate void BroadCastVoipOperatorDeleteEventHandler(string id);
+    //public delegate void BroadCastVoipOperatorAddEventHandler(string id);
+    //public delegate void BroadCastVoipOperatorModifyEventHandler(string id);
+    //public delegate void BroadCastVoipOperatorDeleteEventHandler(string id);
 
     public delegate void VoipRecordDownloadCompletedEventHandler(string errMsg, DatasetVoipRecord dsRecord);
 
@@ -310,12 +310,12 @@ namespace HJCommon.HJBusiness
     /// <summary>
     /// The same event reports both blocking and unblocking; isBlank tells which.
     /// </summary>
-    public delegate void BlankVisiterHandler(string IP, bool isBlank, string msg);
+    //public delegate void BlankVisiterHandler(string IP, bool isBlank, string msg);
     public delegate void VisiterChangeNameHandler(string SNID, string newName);
     /// <summary>
     /// visterState and errMsg let one event report both a sent file or page and a failed send.
     /// </summary>
-    public delegate void FileAndPageSendingMsgHandler(string groupId, string title, string PageUrl, string filePath, string closeTime, bool visterState, string errMsg);
+    //public delegate void FileAndPageSendingMsgHandler(string groupId, string title, string PageUrl, string filePath, string closeTime, bool visterState, string errMsg);
     public delegate void InviteVisiterResultHandler(bool result, string SNID, string PageId);
     public delegate void OperatorInOrOutChatGroupHandler(string groupId, bool InOrOut, string opId, string opName);
     public delegate void ReceiveChatMsgsHandler(string groupId, string chatType, string formId, string toId, string text);

@@ -28,6 +28,12 @@ namespace HJCommon.HJEnum
         DataSetCompany,
         DataSetShortcut,
         DataSetClientInfor,
-        DataSetGridSetting
+        DataSetGridSetting,
+        // 003 登录下载时清除的缓存
+        ClassOperator,
+        ClassDepartment,
+        MonitorPage,
+        ClassOnlineStatus,
+        OperDept
     }
 }

@@ -11,7 +11,26 @@ namespace HJCommon.HJEnum
         连接,
         断开,
         断线重连,
-        伪代理连接
+        伪代理连接,
+
+        // 调用方使用的其他名称：同一状态的别名（值相同）
+        Connect = 连接,
+        Connected = 连接,
+        正常连接 = 连接,
+        Disconnected = 断开,
+        断线等待 = 断开,
+        正在重连 = 断线重连,
+        Proxy = 伪代理连接,
+        代理连接 = 伪代理连接,
+
+        // 调用方检查的其他状态
+        Logging,
+        LongWait,
+        ConnectedResendLoginOK,
+        HJHandleCommandCodeKey,
+        HJSetSocketKey,
+        State_Welcome_Connect,
+        State_Every_Thing_Is_Ok
     }
 
     //连接服务器类型
@@ -22,6 +41,13 @@ namespace HJCommon.HJEnum
         /// </summary>
         空连接,
         LS,
-        FS
+        FS,
+        // 调用方发送消息时使用的连接键：登录后都走同一条 FS 连接
+        FrontServer = FS,
+        BSM = FS,
+        BusinessServer = FS,
+        CommandSocket = FS,
+        IV_IS = FS,
+        MESSAGE_SERVER = FS
     }
 }

@@ -56,6 +56,47 @@ namespace HJCommon.Helper
 			}
 		}
 
+		/// <summary>
+		/// 同 CommunicationInstance
+		/// </summary>
+		public static CommunicationHelper Instance
+		{
+			get
+			{
+				return CommunicationInstance;
+			}
+		}
+
+		/// <summary>
+		/// 通过 XML 解析器向指定连接发送不含起止符的消息
+		/// </summary>
+		public void SendMsg(string communicateKey,string msgWithNoBorder)
+		{
+			IXmlParse.SendMsg(communicateKey,msgWithNoBorder);
+		}
+
+		/// <summary>
+		/// 发送通知消息，同 SendMsg
+		/// </summary>
+		public static void notifyMsg(string communicateKey,string msgWithNoBorder)
+		{
+			IXmlParse.SendMsg(communicateKey,msgWithNoBorder);
+		}
+
+		/// <summary>
+		/// 通讯服务器访问入口：Instance.SendMsg(key, msg)
+		/// </summary>
+		public class CommServerHelper
+		{
+			public static CommunicationHelper Instance
+			{
+				get
+				{
+					return CommunicationInstance;
+				}
+			}
+		}
+
 		#region 构造
 		public static CommunicationHelper CommunicationInstance
 		{

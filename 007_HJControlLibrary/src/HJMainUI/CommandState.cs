@@ -12,6 +12,15 @@ namespace HJMainUI
         GridViewSelectedIndexChange=4,
         AddButton=5,
         EditButton=6,
-        None = 7 
+        None = 7,
+        // 010 的视图使用的名称
+        Add = AddButton,
+        AddClicked = AddButton,
+        SetStateAdd = AddButton,
+        Edit = EditButton,
+        EditClicked = EditButton,
+        SetStateEdit = EditButton,
+        Next = NextStepButton,
+        NextStep = NextStepButton
     }
 }

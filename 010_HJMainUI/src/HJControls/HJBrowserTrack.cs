@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using HJCommon.DataAccess.DataSetVisitorTrace;
+using static HJCommon.DataAccess.DataSetVisitorTrace;
 using System.Text.RegularExpressions;
 namespace HJMainUI.HJControls
 {

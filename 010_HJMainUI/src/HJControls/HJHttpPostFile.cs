@@ -12,7 +12,6 @@ using Excel;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using HJControlLibrary.HJControls.BaseControl;
 
 namespace HJMainUI.HJControls
 {

@@ -3,13 +3,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Windows.Forms;
-using HJMainUI.Win32;
 using HJCommon.Helper;
 using HJCommon.DataAccess;
 using System.Data;
 using HJCommon;
-using HJCommon.HJSerialize;
-using HJCommon.Expressions;
 
 namespace HJMainUI.HJControls
 {

@@ -72,7 +72,7 @@ namespace HJMainUI.HJControls
         {
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
-            this.hjTextBoxResponseContent = new HJCommon.Helper.HJTextBox();
+            this.hjTextBoxResponseContent = new HJMainUI.HJControls.HJTextBox();
             ((System.ComponentModel.ISupportInitialize)(this.hjTextBoxResponseContent)).BeginInit();
             this.SuspendLayout();
 

@@ -10,7 +10,6 @@ namespace HJMainUI.HJControls{
 	using Resource.CalmeVan;
 	using HJCommon;
 	using HJCommon.Helper;
-	using HJCommon.HJLog;
 
 
 

@@ -1,15 +1,9 @@
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win;
-using HJCharCodeConverter;
-using HJEnvironmentOper;
-using CommonLogicOper;
 using HJInAutoUpdate;
 using HJSystemParams;
-using CWLib32.mldn;
 using Microsoft.Win32;
-using HJResource;
-using HJOutLookDataOper;
 
 namespace HJMainUI.HJOutLook
 {

@@ -1,9 +1,6 @@
 using System;
 using HJCommon;
 using HJCommon.Helper;
-using HJControlLibrary.Helper;
-using HJResource;
-using HJResource.HJResource;
 using HJSystemParams;
 
 using System.Collections;

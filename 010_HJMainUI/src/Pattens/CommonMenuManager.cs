@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using HJMainUI;
 using HJCommon;
 using Infragistics.Win.UltraWinExplorerBar;
-using HJControlLibrary.Helper;
 using HJSystemParams;
 using HJCommon.Helper;
 

@@ -5,7 +5,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 
-using ProNETCommonControl.SysParam;
 using HJCommon.Helper;
 using HJCommon.DataAccess;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ProNETCommonControl.SysParam;
 using HJCommon.Helper;
 using HJCommon.DataAccess;
 using Infragistics.Win;

@@ -1,0 +1,347 @@
+// Stands in for Infragistics NetAdvantage's Infragistics.Win.UltraWinGrid.UltraGrid, built on a WinForms
+// DataGridView: it shows the rows of the bound DataSet (its first table)/DataTable/DataView with the columns,
+// captions, widths and order set on DisplayLayout.Bands[0], raises InitializeLayout on binding, InitializeRow for
+// each row, AfterSelectChange when the selected rows change, ClickCellButton for clicks on Button-style columns and
+// CellChange while a cell is edited.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	public class UltraGrid : DataGridView
+	{
+		private readonly UltraGridLayout layout = new UltraGridLayout();
+		private readonly RowsCollection rows;
+		private readonly Selected selected;
+		private object dataSource;
+		private IBindingList boundList;
+		private bool initializing;
+		private bool layoutPending;
+		private bool binding;
+
+		public UltraGrid()
+		{
+			rows = new RowsCollection(this);
+			selected = new Selected(this);
+			AllowUserToAddRows = false;
+			AllowUserToDeleteRows = false;
+			AllowUserToResizeRows = false;
+			RowHeadersVisible = false;
+			SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			MultiSelect = false;
+			BackgroundColor = SystemColors.Window;
+			layout.Override.Changed = delegate { ApplySettings(); };
+		}
+
+		public event InitializeLayoutEventHandler InitializeLayout;
+		public event InitializeRowEventHandler InitializeRow;
+		public event AfterSelectChangeEventHandler AfterSelectChange;
+		public event CellEventHandler ClickCellButton;
+		public event CellEventHandler CellChange;
+
+		public UltraGridLayout DisplayLayout { get { return layout; } }
+		public new RowsCollection Rows { get { return rows; } }
+		public Selected Selected { get { return selected; } }
+		internal DataGridViewRowCollection BaseRows { get { return base.Rows; } }
+		public bool FlatMode { get; set; }
+		public bool SupportThemes { get; set; }
+
+		/// <summary>A DataSet (its first table is shown), DataTable or DataView.</summary>
+		public new object DataSource
+		{
+			get { return dataSource; }
+			set
+			{
+				if (boundList != null) boundList.ListChanged -= BoundListChanged;
+				dataSource = value;
+				layoutPending = true;
+				DataSet ds = value as DataSet;
+				binding = true;
+				try
+				{
+					base.DataSource = value;
+					base.DataMember = ds != null && ds.Tables.Count > 0 ? ds.Tables[0].TableName : "";
+				}
+				finally { binding = false; }
+				boundList = value == null ? null : ListBindingHelper.GetList(value, base.DataMember) as IBindingList;
+				if (boundList != null) boundList.ListChanged += BoundListChanged;
+				ClearActiveRow();
+			}
+		}
+
+		/// <summary>Binds the DataSource again and re-raises InitializeLayout and InitializeRow.</summary>
+		public void DataBind()
+		{
+			object ds = dataSource;
+			base.DataSource = null;
+			DataSource = ds;
+		}
+
+		public void BeginInit() { ((ISupportInitialize)this).BeginInit(); }
+		public void EndInit() { ((ISupportInitialize)this).EndInit(); }
+
+		/// <summary>The row with the current cell, or null.</summary>
+		public UltraGridRow ActiveRow
+		{
+			get { return CurrentRow == null || CurrentRow.Index < 0 ? null : Wrap(CurrentRow); }
+			set
+			{
+				if (value == null) { CurrentCell = null; return; }
+				foreach (DataGridViewCell cell in value.GridRow.Cells)
+					if (cell.Visible) { CurrentCell = cell; return; }
+			}
+		}
+
+		internal UltraGridRow Wrap(DataGridViewRow row)
+		{
+			UltraGridRow r = row.Tag as UltraGridRow;
+			if (r == null || r.GridRow != row)
+				row.Tag = r = new UltraGridRow(this, row);
+			return r;
+		}
+
+		#region binding: columns, InitializeLayout, InitializeRow
+		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+		{
+			base.OnDataBindingComplete(e);
+			if (initializing || e.ListChangedType != ListChangedType.Reset || Columns.Count == 0) return;
+			initializing = true;
+			try
+			{
+				ApplyLayout();
+				if (layoutPending)
+				{
+					layoutPending = false;
+					OnInitializeLayout(new InitializeLayoutEventArgs(layout));
+				}
+				for (int i = 0; i < base.Rows.Count; i++)
+					RaiseInitializeRow(i);
+			}
+			finally { initializing = false; }
+			ClearActiveRow();
+		}
+
+		/// <summary>As in the original, a freshly bound grid has no active or selected row.</summary>
+		private void ClearActiveRow()
+		{
+			bool was = initializing;
+			initializing = true;
+			try
+			{
+				CurrentCell = null;
+				ClearSelection();
+			}
+			finally { initializing = was; }
+		}
+
+		/// <summary>A row added to the bound list gets its InitializeRow (the DataGridView has added it by now).</summary>
+		private void BoundListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (initializing || e.ListChangedType != ListChangedType.ItemAdded || e.NewIndex < 0 || e.NewIndex >= base.Rows.Count) return;
+			initializing = true;
+			try { RaiseInitializeRow(e.NewIndex); }
+			finally { initializing = false; }
+		}
+
+		private void RaiseInitializeRow(int index)
+		{
+			UltraGridRow row = Wrap(base.Rows[index]);
+			OnInitializeRow(new InitializeRowEventArgs(row, false));
+			DataRowView view = row.ListObject as DataRowView;
+			if (view != null && view.IsEdit) view.EndEdit();
+		}
+
+		/// <summary>Links Bands[0]'s columns to the generated DataGridView columns and puts the grid-wide settings on.</summary>
+		private void ApplyLayout()
+		{
+			if (layout.Bands.Count == 0) layout.Bands.Add(new UltraGridBand("Band 0", -1));
+			UltraGridBand band = layout.Bands[0];
+			foreach (DataGridViewColumn c in Columns)
+			{
+				string key = c.DataPropertyName.Length > 0 ? c.DataPropertyName : c.Name;
+				UltraGridColumn col = band.Columns.Find(key) ?? band.Columns.Add(new UltraGridColumn(key));
+				col.Attach(c);
+			}
+			ReorderColumns();
+
+			ApplySettings();
+		}
+
+		/// <summary>Puts the layout's selection, editing and row colour settings on the DataGridView.</summary>
+		private void ApplySettings()
+		{
+			UltraGridOverride o = layout.Override;
+			CellClickAction click = layout.Bands.Count > 0 && layout.Bands[0].Override.CellClickAction != CellClickAction.Default
+				? layout.Bands[0].Override.CellClickAction : o.CellClickAction;
+			ReadOnly = click == CellClickAction.RowSelect || o.AllowUpdate == DefaultableBoolean.False;
+			MultiSelect = o.SelectTypeRow == SelectType.Extended;
+			AllowUserToAddRows = o.AllowAddNew == AllowAddNew.Yes;
+			AllowUserToDeleteRows = o.AllowDelete == DefaultableBoolean.True;
+			if (!o.RowAlternateAppearance.BackColor.IsEmpty) AlternatingRowsDefaultCellStyle.BackColor = o.RowAlternateAppearance.BackColor;
+			if (!o.SelectedRowAppearance.BackColor.IsEmpty) DefaultCellStyle.SelectionBackColor = o.SelectedRowAppearance.BackColor;
+			if (!o.SelectedRowAppearance.ForeColor.IsEmpty) DefaultCellStyle.SelectionForeColor = o.SelectedRowAppearance.ForeColor;
+			AutoSizeColumnsMode = layout.AutoFitColumns ? DataGridViewAutoSizeColumnsMode.Fill
+				: o.ColumnAutoSizeMode == ColumnAutoSizeMode.AllRowsInBand ? DataGridViewAutoSizeColumnsMode.AllCells : DataGridViewAutoSizeColumnsMode.None;
+			if (layout.Bands.Count > 0)
+				foreach (UltraGridColumn col in layout.Bands[0].Columns)
+					col.Apply();
+		}
+
+		/// <summary>The place of a field among the bound list's fields, or -1.</summary>
+		internal int DataIndexOf(string key)
+		{
+			ITypedList typed = boundList as ITypedList;
+			if (typed == null) return -1;
+			PropertyDescriptorCollection props = typed.GetItemProperties(null);
+			for (int i = 0; i < props.Count; i++)
+				if (string.Equals(props[i].Name, key, StringComparison.OrdinalIgnoreCase)) return i;
+			return -1;
+		}
+
+		/// <summary>
+		/// Puts the columns with a Header.VisiblePosition in that order, the others after them. The columns are moved
+		/// (not only given a DisplayIndex), so the order holds on Mono's DataGridView too.
+		/// </summary>
+		internal void ReorderColumns()
+		{
+			if (layout.Bands.Count == 0 || Columns.Count == 0) return;
+			List<UltraGridColumn> ordered = new List<UltraGridColumn>();
+			foreach (UltraGridColumn col in layout.Bands[0].Columns)
+				if (col.GridColumn != null && col.GridColumn.DataGridView == this && col.Header.VisiblePosition >= 0) ordered.Add(col);
+			if (ordered.Count == 0) return;
+			ordered.Sort((a, b) => a.Header.VisiblePosition.CompareTo(b.Header.VisiblePosition));
+			bool was = initializing;
+			initializing = true;
+			try
+			{
+				for (int i = 0; i < ordered.Count; i++)
+				{
+					DataGridViewColumn c = ordered[i].GridColumn;
+					if (c.Index != i)
+					{
+						Columns.Remove(c);
+						Columns.Insert(i, c);
+					}
+				}
+				foreach (DataGridViewColumn c in Columns)
+					c.DisplayIndex = c.Index;
+			}
+			finally { initializing = was; }
+		}
+
+		#endregion
+
+		#region cells: colours, display text, buttons, edits
+		private UltraGridColumn BandColumn(int columnIndex)
+		{
+			if (columnIndex < 0 || layout.Bands.Count == 0) return null;
+			DataGridViewColumn c = Columns[columnIndex];
+			return layout.Bands[0].Columns.Find(c.DataPropertyName.Length > 0 ? c.DataPropertyName : c.Name);
+		}
+
+		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+		{
+			base.OnCellFormatting(e);
+			if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+			UltraGridColumn col = BandColumn(e.ColumnIndex);
+			UltraGridRow row = base.Rows[e.RowIndex].Tag as UltraGridRow;
+			Appearance cellApp = col != null ? col.CellAppearance : null;
+			Appearance rowApp = row != null ? row.Appearance : null;
+			if (rowApp != null && !rowApp.ForeColor.IsEmpty) e.CellStyle.ForeColor = rowApp.ForeColor;
+			else if (cellApp != null && !cellApp.ForeColor.IsEmpty) e.CellStyle.ForeColor = cellApp.ForeColor;
+			if (rowApp != null && !rowApp.BackColor.IsEmpty && rowApp.BackColor.A == 255) e.CellStyle.BackColor = rowApp.BackColor;
+			if (cellApp != null)
+			{
+				Font f = cellApp.FontData.Resolve(e.CellStyle.Font ?? Font);
+				if (f != null) e.CellStyle.Font = f;
+				if (cellApp.TextHAlign != HAlign.Default)
+					e.CellStyle.Alignment = cellApp.TextHAlign == HAlign.Center ? DataGridViewContentAlignment.MiddleCenter
+						: cellApp.TextHAlign == HAlign.Right ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
+			}
+			UltraGridCell cell = row != null && col != null ? row.Cells.Peek(col.Key) : null;
+			if (cell != null && cell.Hidden)
+			{
+				e.Value = null;
+				e.FormattingApplied = true;
+			}
+			else if (col != null && col.Editor != null && !(col.Editor is CheckEditor) && Columns[e.ColumnIndex] is DataGridViewTextBoxColumn)
+			{
+				e.Value = col.Editor.GetDisplayText(e.Value);
+				e.FormattingApplied = true;
+			}
+		}
+
+		protected override void OnCellClick(DataGridViewCellEventArgs e)
+		{
+			base.OnCellClick(e);
+			if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+			UltraGridColumn col = BandColumn(e.ColumnIndex);
+			if ((col != null && col.Style == ColumnStyle.Button) || Columns[e.ColumnIndex] is DataGridViewButtonColumn)
+				OnClickCellButton(new CellEventArgs(CellAt(e.RowIndex, e.ColumnIndex)));
+		}
+
+		protected override void OnCellMouseMove(DataGridViewCellMouseEventArgs e)
+		{
+			base.OnCellMouseMove(e);
+			UltraGridColumn col = e.RowIndex >= 0 ? BandColumn(e.ColumnIndex) : null;
+			Cursor = col != null && col.CellAppearance.Cursor != null ? col.CellAppearance.Cursor : Cursors.Default;
+		}
+
+		protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
+		{
+			base.OnCurrentCellDirtyStateChanged(e);
+			if (!IsCurrentCellDirty || CurrentCell == null) return;
+			if (CurrentCell is DataGridViewCheckBoxCell || CurrentCell is DataGridViewComboBoxCell)
+				CommitEdit(DataGridViewDataErrorContexts.Commit);
+			OnCellChange(new CellEventArgs(CellAt(CurrentCell.RowIndex, CurrentCell.ColumnIndex)));
+		}
+
+		private UltraGridCell CellAt(int rowIndex, int columnIndex)
+		{
+			DataGridViewColumn c = Columns[columnIndex];
+			return Wrap(base.Rows[rowIndex]).Cells[c.DataPropertyName.Length > 0 ? c.DataPropertyName : c.Name];
+		}
+
+		protected override void OnCellMouseEnter(DataGridViewCellEventArgs e)
+		{
+			base.OnCellMouseEnter(e);
+			if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+				OnMouseEnterElement(new UIElementEventArgs(new EditorWithTextDisplayTextUIElement()));
+		}
+
+		protected override void OnCellMouseLeave(DataGridViewCellEventArgs e)
+		{
+			base.OnCellMouseLeave(e);
+			if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+				OnMouseLeaveElement(new UIElementEventArgs(new EditorWithTextDisplayTextUIElement()));
+		}
+
+		protected override void OnSelectionChanged(EventArgs e)
+		{
+			base.OnSelectionChanged(e);
+			if (!initializing && !binding)
+				OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+		}
+
+		/// <summary>Keeps data errors (e.g. a value the column's type refuses) from popping the default dialog.</summary>
+		protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
+		{
+			base.OnDataError(false, e);
+		}
+		#endregion
+
+		#region the On… methods that raise the grid's events
+		protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { if (InitializeLayout != null) InitializeLayout(this, e); }
+		protected virtual void OnInitializeRow(InitializeRowEventArgs e) { if (InitializeRow != null) InitializeRow(this, e); }
+		protected virtual void OnAfterSelectChange(AfterSelectChangeEventArgs e) { if (AfterSelectChange != null) AfterSelectChange(this, e); }
+		protected virtual void OnClickCellButton(CellEventArgs e) { if (ClickCellButton != null) ClickCellButton(this, e); }
+		protected virtual void OnCellChange(CellEventArgs e) { if (CellChange != null) CellChange(this, e); }
+		protected virtual void OnMouseEnterElement(UIElementEventArgs e) { }
+		protected virtual void OnMouseLeaveElement(UIElementEventArgs e) { }
+		#endregion
+	}
+}

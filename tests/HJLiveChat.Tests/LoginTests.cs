@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Threading;
+using HJCommon;
+using HJCommon.DataAccess;
+using HJCommon.Helper;
+using Xunit;
+
+namespace HJLiveChat.Tests
+{
+    /// <summary>
+    /// The login handshake as the program runs it: BusinessHelper → 003 HJBusinessControl.Login → 005
+    /// CommunicationHelper → 006 sockets, against the stand-in server (LS/FS on 127.0.0.1:8080, from
+    /// HJLiveChat.exe.config), ending in LoginCompleted with the reference tables filled.
+    /// </summary>
+    [Collection("server")]
+    public class LoginTests : IDisposable
+    {
+        readonly ManualResetEvent done = new ManualResetEvent(false);
+        bool success;
+        string errID;
+        readonly HJCommon.HJBusiness.LoginCompletedEventHandler onLogin;
+
+        public LoginTests()
+        {
+            TestProfile.UseTempFolder();
+            onLogin = (ok, msg, id) => { success = ok; errID = id; done.Set(); };
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
+        }
+
+        public void Dispose()
+        {
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
+            foreach (string key in new ArrayList(CommunicationHelper.IXmlParse.MPs.Keys))
+                CommunicationHelper.CommunicationInstance.RemoveCommunictionSystem(key);
+            HJSession.Instance.RemoveSession("INITDATA");
+        }
+
+        void Login(string user, string password)
+        {
+            HJSession.Instance.Credential = new UserCredential(user, password, "democo");
+            HJSession.Instance.WorkingStateCode = "C";
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
+            Assert.True(done.WaitOne(20000), "no LoginCompleted");
+        }
+
+        [Fact]
+        public void LoginFillsTheReferenceTables()
+        {
+            Login("alice", "alice");
+            Assert.True(success);
+            Assert.Equal("1001", HJSession.Instance.Credential.CompanyId);
+            Assert.Equal("2", HJSession.Instance.Credential.UserId);
+            IDataAccessCenter center = DataAccessHelper.Instance.AccessCenter;
+            Assert.Equal("alice", center.LocalOperatorList.Operator.FindByID("2").Username);
+            Assert.Equal(2, center.LocalDepartment.Department.Count);
+            Assert.Equal(4, center.LocalOnlineStatus.OnlineStatus.Count);
+            Assert.Equal(3, center.LocalOperDept.OperDept.Count);
+            Assert.Equal(2, center.LocalMonitorPage.MonitorPage.Count);
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            Login("admin", "wrong");
+            Assert.False(success);
+            Assert.Equal("7", errID);
+        }
+    }
+}

@@ -1,0 +1,114 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Xml;
+using HJInAutoUpdate;
+using Xunit;
+
+namespace HJLiveChat.Tests
+{
+    /// <summary>
+    /// The auto-update against the stand-in server's update service (HTTP 8081, versions in
+    /// bin/HJServerData/updates): 008 HJAutoLoad stages a newer version, and the program's start
+    /// (009 Program.Main with NNeedUpdate=1) puts it in place and sets NNeedUpdate back to 0.
+    /// </summary>
+    [Collection("server")]
+    public class UpdateTests
+    {
+        static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        static readonly string Staging = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HJLiveChat");
+
+        /// <summary>
+        /// Mono: in the test host's own AppDomain, System.Web's configuration (started by the first SOAP
+        /// proxy) takes over appSettings and reads them from the host program's file; the program itself
+        /// runs in its default domain and keeps its own. Put the test domain's configuration back.
+        /// </summary>
+        static HJAutoLoad NewAutoLoad()
+        {
+            BindingFlags f = BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+            object manager = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", f).GetValue(null, null);
+            HJAutoLoad load = new HJAutoLoad();
+            Type web = Type.GetType("System.Web.Configuration.WebConfigurationManager, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
+            object settings = web.GetField("oldConfig", f).GetValue(null);
+            if (settings != null)
+            {
+                typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", f).Invoke(null, new object[] { manager });
+                typeof(ConfigurationSettings).GetMethod("ChangeConfigurationSystem", f).Invoke(null, new object[] { settings });
+            }
+            return load;
+        }
+
+        [Fact]
+        public void SameVersionFetchesNothing()
+        {
+            HJAutoLoad load = NewAutoLoad();
+            Assert.Equal("6.2.0.0", load.GetServerVersion());
+            Assert.True(load.DowloadFiles());
+            Assert.False(File.Exists(Path.Combine(Staging, "HJUpdateProbe.txt")));
+        }
+
+        [Fact]
+        public void NewerVersionIsStagedThenReplacedAtStart()
+        {
+            string version = Path.Combine(Bin, "HJServerData", "updates", "6.2.0.1");
+            string program = Path.Combine(Path.GetTempPath(), "HJLiveChat.Tests", "program");
+            string testConfig = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            string savedConfig = File.ReadAllText(testConfig);
+            Directory.CreateDirectory(version);
+            File.WriteAllText(Path.Combine(version, "HJUpdateProbe.txt"), "6.2.0.1");
+            try
+            {
+                // Staged as the background thread does it.
+                Assert.True(NewAutoLoad().DowloadFiles());
+                Assert.Equal("6.2.0.1", File.ReadAllText(Path.Combine(Staging, "HJUpdateProbe.txt")));
+
+                // The next start of a copy of the program, with the versions SaveFiles wrote.
+                if (Directory.Exists(program)) Directory.Delete(program, true);
+                Directory.CreateDirectory(program);
+                foreach (string f in Directory.GetFiles(Bin))
+                    if (!f.EndsWith(".pdb")) File.Copy(f, Path.Combine(program, Path.GetFileName(f)));
+                string config = Path.Combine(program, "HJLiveChat.exe.config");
+                SetKey(config, "NNeedUpdate", "1");
+                SetKey(config, "ServerVersion", "6.2.0.1");
+                Process p = Process.Start(new ProcessStartInfo("mono", "HJLiveChat.exe") { WorkingDirectory = program, UseShellExecute = false });
+                for (int i = 0; i < 600 && !p.HasExited && Key(config, "NNeedUpdate") != "0"; i++)
+                    System.Threading.Thread.Sleep(100);
+                if (!p.HasExited) p.Kill();
+
+                Assert.Equal("0", Key(config, "NNeedUpdate"));
+                Assert.Equal("6.2.0.1", File.ReadAllText(Path.Combine(program, "HJUpdateProbe.txt")));
+            }
+            finally
+            {
+                Directory.Delete(version, true);
+                File.Delete(Path.Combine(Staging, "HJUpdateProbe.txt"));
+                File.WriteAllText(testConfig, savedConfig);
+            }
+        }
+
+        [Fact]
+        public void ConfigManagerReadsMissingKeyAsEmpty()
+        {
+            Assert.Equal("", new HJLiveChat.ConfigManager().GetKeyString("NoSuchKey"));
+            Assert.Equal("6.2.0.0", new HJLiveChat.ConfigManager().GetKeyString("ProgrameVersion"));
+        }
+
+        static string Key(string config, string key)
+        {
+            XmlDocument doc = new XmlDocument();
+            try { doc.Load(config); } catch (IOException) { return null; } catch (XmlException) { return null; }
+            XmlNode n = doc.SelectSingleNode(string.Format("//add[@key='{0}']", key));
+            return n == null ? null : n.Attributes["value"].Value;
+        }
+
+        static void SetKey(string config, string key, string value)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(config);
+            doc.SelectSingleNode(string.Format("//add[@key='{0}']", key)).Attributes["value"].Value = value;
+            doc.Save(config);
+        }
+    }
+}
