@@ -378,6 +378,14 @@ namespace HJSystemParams
         }
 
         /// <summary>
+        /// 得到HJCommunicationWeb访问的Web服务地址
+        /// </summary>
+        public string WebServiceUrl
+        {
+            get { return Setting("WebServiceUrl", HTTPHEAD + "/services/HJWebService"); }
+        }
+
+        /// <summary>
         /// 返回重置密码的URL
         /// </summary>
         public string ResetPasswordUrl

@@ -17,7 +17,7 @@ namespace HJLiveChat.Tests
             IDataAccessCenter center = DataAccessHelper.Instance.AccessCenter;
             Assert.Equal("HJDataAccess.DataAccessCenter", center.GetType().FullName);
 
-            TestProfile.UseTempFolder();
+            TestProfile.Prepare();
             if (HJSession.Instance.Credential == null)
                 HJSession.Instance.Credential = new UserCredential("tester", "pw", "C1TestCompany");
             lock (center.AsyncDataVersion)

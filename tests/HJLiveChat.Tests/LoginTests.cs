@@ -23,7 +23,7 @@ namespace HJLiveChat.Tests
 
         public LoginTests()
         {
-            TestProfile.UseTempFolder();
+            TestProfile.Prepare();
             onLogin = (ok, msg, id) => { success = ok; errID = id; done.Set(); };
             BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
         }

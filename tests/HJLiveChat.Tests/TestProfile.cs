@@ -1,4 +1,8 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using HJCommon.Helper;
 using Xunit;
 
@@ -8,15 +12,38 @@ using Xunit;
 
 namespace HJLiveChat.Tests
 {
-    /// <summary>
-    /// Under the test host, Application.StartupPath is the SDK's own folder: the local profile the client
-    /// saves (LiveChatProfile\) goes to a temporary folder instead.
-    /// </summary>
+    /// <summary>What the test host needs before the client's code runs in it.</summary>
     static class TestProfile
     {
-        public static void UseTempFolder()
+        static bool prepared;
+
+        /// <summary>
+        /// Under the test host, Application.StartupPath is the SDK's own folder: the local profile the
+        /// client saves (LiveChatProfile\) goes to a temporary folder of this run instead.
+        /// Mono: in the test host's own AppDomain, the first SOAP proxy (update service, web lists, the
+        /// login's web code request) makes System.Web's configuration take over appSettings, which then
+        /// read empty (the program runs in its default domain and keeps its own). Make that happen here,
+        /// once, and put a client configuration back; later proxies leave it alone.
+        /// </summary>
+        public static void Prepare()
         {
-            CacheHelper.Instance.directoryName = Path.Combine(Path.GetTempPath(), "HJLiveChat.Tests", "LiveChatProfile");
+            lock (typeof(TestProfile))
+            {
+                if (prepared)
+                    return;
+                CacheHelper.Instance.directoryName = Path.Combine(Path.GetTempPath(), "HJLiveChat.Tests", Process.GetCurrentProcess().Id.ToString(), "LiveChatProfile");
+                new HJInAutoUpdate.AutoLoad.HJAutoUpload();
+                BindingFlags f = BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+                Type web = Type.GetType("System.Web.Configuration.WebConfigurationManager, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
+                object settings = web.GetField("oldConfig", f).GetValue(null);
+                if (settings != null)
+                {
+                    object client = Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
+                    typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", f).Invoke(null, new object[] { client });
+                    typeof(ConfigurationSettings).GetMethod("ChangeConfigurationSystem", f).Invoke(null, new object[] { settings });
+                }
+                prepared = true;
+            }
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Xml;
 using HJInAutoUpdate;
 using Xunit;
@@ -17,33 +15,18 @@ namespace HJLiveChat.Tests
     [Collection("server")]
     public class UpdateTests
     {
+        public UpdateTests()
+        {
+            TestProfile.Prepare();
+        }
+
         static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
         static readonly string Staging = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HJLiveChat");
-
-        /// <summary>
-        /// Mono: in the test host's own AppDomain, System.Web's configuration (started by the first SOAP
-        /// proxy) takes over appSettings and reads them from the host program's file; the program itself
-        /// runs in its default domain and keeps its own. Put the test domain's configuration back.
-        /// </summary>
-        static HJAutoLoad NewAutoLoad()
-        {
-            BindingFlags f = BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-            object manager = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", f).GetValue(null, null);
-            HJAutoLoad load = new HJAutoLoad();
-            Type web = Type.GetType("System.Web.Configuration.WebConfigurationManager, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
-            object settings = web.GetField("oldConfig", f).GetValue(null);
-            if (settings != null)
-            {
-                typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", f).Invoke(null, new object[] { manager });
-                typeof(ConfigurationSettings).GetMethod("ChangeConfigurationSystem", f).Invoke(null, new object[] { settings });
-            }
-            return load;
-        }
 
         [Fact]
         public void SameVersionFetchesNothing()
         {
-            HJAutoLoad load = NewAutoLoad();
+            HJAutoLoad load = new HJAutoLoad();
             Assert.Equal("6.2.0.0", load.GetServerVersion());
             Assert.True(load.DowloadFiles());
             Assert.False(File.Exists(Path.Combine(Staging, "HJUpdateProbe.txt")));
@@ -61,7 +44,7 @@ namespace HJLiveChat.Tests
             try
             {
                 // Staged as the background thread does it.
-                Assert.True(NewAutoLoad().DowloadFiles());
+                Assert.True(new HJAutoLoad().DowloadFiles());
                 Assert.Equal("6.2.0.1", File.ReadAllText(Path.Combine(Staging, "HJUpdateProbe.txt")));
 
                 // The next start of a copy of the program, with the versions SaveFiles wrote.

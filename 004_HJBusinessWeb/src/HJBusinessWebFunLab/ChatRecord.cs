@@ -7,6 +7,7 @@ using HJCommon;
 using HJCommon.Helper;
 using HJCommon.DataAccess;
 using HJCommunicationWeb.WebReference;
+using static HJBusinessWeb.HJBusinessWeb;
 using HJCommunicationWeb;
 using System.Windows.Forms;
 

@@ -1,10 +1,10 @@
 using System.Windows.Forms;
 using HJCommon;
-using HJCommon.Functions;
 using HJCommon.DataAccess;
 using HJCommon.Helper;
 using HJCommunicationWeb;
 using HJCommunicationWeb.WebReference;
+using static HJBusinessWeb.HJBusinessWeb;
 using System.Web;
 
 

@@ -6,6 +6,7 @@ using HJCommon;
 using HJCommon.DataAccess;
 using HJCommunicationWeb;
 using HJCommunicationWeb.WebReference;
+using static HJBusinessWeb.HJBusinessWeb;
 using HJCommon.Helper;
 
 

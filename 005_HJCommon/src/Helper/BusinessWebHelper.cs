@@ -46,7 +46,7 @@ namespace HJCommon.Helper
 		/// </summary>
 		private BusinessWebHelper()
 		{
-			string fileName = Application.StartupPath + "\\HJBusinessWeb.dll";
+			string fileName = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "HJBusinessWeb.dll");
 			// This first load is outside the try, so a missing file throws here before the
 			// fallback below can run.
 			BusinessAssembly = Assembly.LoadFrom(fileName);

@@ -55,7 +55,7 @@ namespace HJCommon.Helper
 		/// </summary>
 		private CommunicationWebHelper()
 		{
-			string fileName = Application.StartupPath + "\\HJCommunicationWeb.dll";
+			string fileName = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "HJCommunicationWeb.dll");
 			CommAssembly = Assembly.LoadFrom(fileName);
 			
 			try
