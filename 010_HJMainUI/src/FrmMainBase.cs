@@ -232,8 +232,6 @@ namespace HJMainUI
         /// </summary>
         public virtual void RightAddEditButton_AddClicked(object sender, EventArgs e)
         {
-            if (CheckInputValidate())
-                SaveData();
         }
 
         /// <summary>
@@ -241,8 +239,6 @@ namespace HJMainUI
         /// </summary>
         public virtual void RightAddEditButton_EditClicked(object sender, EventArgs e)
         {
-            if (CheckInputValidate())
-                ModifyData();
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ namespace HJMainUI
     using HJMainUI.CommonClass;
     using HJMainUI.HJControls;
     using HJMainUI.HJOutLook;
-    using HJMainUI.Pattens.CommandSheet;
     using HJMainUI.Pattens.HelpCommand;
     using HJMainUI.POPWin;
     using HJMainUI.SectionChatRecord;
@@ -150,14 +149,14 @@ namespace HJMainUI
         {
             HJSession.Instance.SocketStateChanged += new SocketStateChangedHandler(this.Instance_SocketStateChanged);
             CommunicationHelper.CommunicationInstance.StartHeartBit();
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.PopMessageComing += new HJBusiness.PopMessageComingHandler(IhjBusinessControl_PopMessageComing);
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.PopMessageComing += new HJCommon.HJBusiness.PopMessageComingHandler(IhjBusinessControl_PopMessageComing);
             BusinessHelper.BusinessHelperInstance.IhjBusinessControl.ReloginEvent += new HJCommon.HJBusiness.ReLoginEventHandler(IhjBusinessControl_ReloginEvent);
             HJSession.Instance.WorkingStateCodeChanged += new WorkingStateCodeChangedHandler(this.Instance_WorkingStateCodeChanged);
             BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadProvisionMessageCompleted += new HJCommon.HJBusiness.DownloadProvisionMessageCompletedEventHandler(IhjBusinessControl_DownLoadPMCompleted);
             BusinessHelper.BusinessHelperInstance.IhjBusinessControl.GetNewLeaveWordNumCompleted += new HJCommon.HJBusiness.GetNewLeaveWordNumEventHandler(this.IhjBusinessControl_GetNewLeaveWordNum);
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.ReceiveBulletin += new HJBusiness.OnReceiveBulletinEventHandler(IhjBusinessControl_ReceiveBulletin);
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.UpdataBulletin += new HJBusiness.OnUpdataBulletinEventHandler(IhjBusinessControl_UpdataBulletinn);
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.RequestTipTimeEvent += new HJBusiness.RequestTipsTimeCompeltedHandler(IhjBusinessControl_RequestTipTimeEvent);
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.ReceiveBulletin += new HJCommon.HJBusiness.OnReceiveBulletinEventHandler(IhjBusinessControl_ReceiveBulletin);
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.UpdataBulletin += new HJCommon.HJBusiness.OnUpdataBulletinEventHandler(IhjBusinessControl_UpdataBulletinn);
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.RequestTipTimeEvent += new HJCommon.HJBusiness.RequestTipsTimeCompeltedHandler(IhjBusinessControl_RequestTipTimeEvent);
         }
 
         #region Event
@@ -862,6 +861,7 @@ namespace HJMainUI
             if (System.IO.File.Exists(fullPath))
             {
                 //拷贝临时文件进行安装，用于更新成功后，重新启动进行删除更新包
+                System.IO.Directory.CreateDirectory(Application.StartupPath + "\\tempfolder");
                 string tempFilePath = Application.StartupPath + "\\tempfolder\\tempfile" + DateTime.Now.ToLongTimeString().Replace(":", "") + filename;
                 System.IO.File.Copy(fullPath, tempFilePath);
 
@@ -932,7 +932,7 @@ namespace HJMainUI
         /// </summary>
         private void HJMainForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (HJSession.Instance.SocketState != HJEnum.SocketState.代理连接)
+            if (HJSession.Instance.SocketState != HJCommon.HJEnum.SocketState.代理连接)
             {
                 CommunicationHelper.CommunicationInstance.RemoveCommunictionSystem();
                 BusinessHelper.BusinessHelperInstance.IhjBusinessControl.StopHJBusinessControl();

@@ -131,6 +131,8 @@ namespace HJDataAccess
 				{
 					DataSetPersonalSettings.PersonalNormalRow row = personalSettings.PersonalNormal.NewPersonalNormalRow();
 					row.UserId = HJSession.Instance.Credential.UserId;
+					// 邀请过期时间(分钟)的默认值, 与个人设置窗口的默认值相同
+					row.InviteExpireTime = "5";
 					personalSettings.PersonalNormal.AddPersonalNormalRow(row);
 				}
 				return personalSettings;

@@ -191,6 +191,15 @@ namespace mshtml
 			changed();
 		}
 
+		public void setContent( object html )
+		{
+			Body.innerHTML = html == null ? "" : Convert.ToString( html );
+			changed();
+		}
+
+		// 无焦点可给: 替身不显示光标
+		public void focusMe() { }
+
 		public void insertMsg( object html ) { Append( Body, html ); }
 		public void insertMsgNoSelect( object html ) { Append( Body, html ); }
 		public void writeMsg( object html ) { Append( Body, html ); }

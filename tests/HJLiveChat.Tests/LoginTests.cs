@@ -31,8 +31,7 @@ namespace HJLiveChat.Tests
         public void Dispose()
         {
             BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
-            foreach (string key in new ArrayList(CommunicationHelper.IXmlParse.MPs.Keys))
-                CommunicationHelper.CommunicationInstance.RemoveCommunictionSystem(key);
+            TestProfile.Disconnect();
             HJSession.Instance.RemoveSession("INITDATA");
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -44,6 +45,14 @@ namespace HJLiveChat.Tests
                 }
                 prepared = true;
             }
+        }
+
+        /// <summary>Closes the client's connections and marks it disconnected, so the next Login connects again.</summary>
+        public static void Disconnect()
+        {
+            foreach (string key in new ArrayList(CommunicationHelper.IXmlParse.MPs.Keys))
+                CommunicationHelper.CommunicationInstance.RemoveCommunictionSystem(key);
+            HJCommon.HJSession.Instance.SocketState = HJCommon.HJEnum.SocketState.断开;
         }
     }
 }

@@ -330,7 +330,7 @@ namespace HJBusiness.HJBusinessFunLab
             }
             else
             {
-                string errorString = ResourceHelper.Instance.GetString(HJEnum.ErrorIDEnum.GetErrorString(msgPack.commandArgs[0]));
+                string errorString = HJEnum.ErrorIDEnum.GetErrorString(msgPack.commandArgs[0]);
                 HJBusinessControl.HjBusinessControlInstance.OnLoginCompleted(false, errorString, msgPack.commandArgs[0]);
             }
         }

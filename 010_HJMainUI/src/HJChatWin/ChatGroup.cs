@@ -5,7 +5,7 @@ using HJCommon;
 using HJCommon.Communication;
 using HJCommon.Helper;
 using MyTimer;
-using HJCommon.Helper.LogHelp;
+using static HJCommon.Helper.LogHelp;
 
 namespace HJMainUI.HJChatWin
 {

@@ -9,7 +9,6 @@ using HJCommon;
 using HJCommon.Helper;
 using HJSystemParams;
 using HJMainUI.HJControls;
-using HJMainUI.HJChatWin.Media;
 using System.Timers;
 
 namespace HJMainUI.HJChatWin

@@ -12,7 +12,6 @@ using HJCommon.DataAccess;
 using Resource;
 using Resource.CalmeVan;
 using HJCommon.Communication;
-using HJChatInterface;
 using System.Collections;
 using HJMainUI;
 
@@ -218,7 +217,7 @@ namespace HJMainUI.HJChatWin
 
             if (msgs == null && g.TrackTalk)
             {
-                SystemSay(groupId, HJResource.HJResourceManager.Instance.GetString("SWarningForChatInMonitor"));
+                SystemSay(groupId, Resource.CalmeVan.HJResourceManager.Instance.GetString("SWarningForChatInMonitor"));
                 return;
             }
             string strSendMsg = "";

@@ -19,10 +19,7 @@ using flashCommunication;
 using HJCommon.Communication;
 
 using HJCommon;
-using HJCommon.Helper.LogHelp;
-using HJCommon.Business;
-using HJCommon.HJDelegate;
-using HJCommon.Business.SystemSetting;
+using static HJCommon.Helper.LogHelp;
 using HJCommon.DataAccess;
 using HJCommon.HJEnum;
 

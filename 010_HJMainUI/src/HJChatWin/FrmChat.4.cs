@@ -517,6 +517,8 @@ namespace HJMainUI.HJChatWin
             this.SendButton.BackgroundImage = ResourceHelper.Instance.GetImage("正常.gif");
         }
         #region 截屏
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool BitBlt(IntPtr hdcDest, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc, int dwRop);
         /// <summary>
         /// Captures the primary screen only, at its full bounds.
         /// </summary>

@@ -12,6 +12,7 @@ using HJCommon;
 using HJCommon.Communication;
 using HJCommon.DataAccess;
 using HJCommon.Helper;
+using HJEnum = HJCommon.HJEnum;
 
 namespace HJMainUI.HJChatWin
 {
@@ -514,13 +515,12 @@ namespace HJMainUI.HJChatWin
         {
             if (button == MouseButtons.Right)
             {
-                openCopyMenuDelegate d = new openCopyMenuDelegate(openCopyMenu);
+                openCopyMenuDelegate d = new openCopyMenuDelegate(opencopymenuFun);
                 // The click point inside the document is shifted by the browser and group-box
                 // offsets to give form coordinates for the menu.
                 this.Invoke(d, new object[] { this.showWin.Location.X + this.groupbox_chatshow.Location.X + eventobj.clientX, this.showWin.Location.Y + this.groupbox_chatshow.Location.Y + eventobj.clientY });
             }
         }
-        delegate void openCopyMenuDelegate(int x, int y);
         private void opencopymenuFun(int x, int y)
         {
             string strSelection = (string)showWin.InvokeScript("showSelect");

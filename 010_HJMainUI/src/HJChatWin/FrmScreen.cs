@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using HJControlLibrary.Classes;
 using HJFramework;
-using HJFramework.Service;
-using HJCommon.Helper.LogHelp;
+using HJCommon.Helper;
 using HJCommon;
 
 namespace HJMainUI.HJChatWin

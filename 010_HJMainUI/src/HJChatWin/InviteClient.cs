@@ -161,19 +161,19 @@ namespace HJMainUI.HJChatWin
 			userUi = new ImageList();
 			userUi.ColorDepth = ColorDepth.Depth32Bit;
 			userUi.ImageSize = new Size(16,16);
-			userUi.Images.Add(HJResource.HJResourceManager.Instance.GetImage("chatwin_v4_ppl_online.ico"));
+			userUi.Images.Add(Resource.CalmeVan.HJResourceManager.Instance.GetImage("chatwin_v4_ppl_online.ico"));
 			users.SmallImageList = userUi;
 		}
 		private void InitSelf(bool f)
 		{
 			if(f) 
 			{
-				this.Text = HJResource.HJResourceManager.Instance.GetString("STTofInviteClientWin1");
+				this.Text = Resource.CalmeVan.HJResourceManager.Instance.GetString("STTofInviteClientWin1");
 				users.MultiSelect = true;
 			}
 			else 
 			{
-				this.Text = HJResource.HJResourceManager.Instance.GetString("STTofInviteClientWin2");
+				this.Text = Resource.CalmeVan.HJResourceManager.Instance.GetString("STTofInviteClientWin2");
 				users.MultiSelect = false;
 			}
 			// Only operators whose status is one of the IDs with code C are listed as online.

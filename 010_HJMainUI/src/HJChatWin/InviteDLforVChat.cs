@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using HJMainUI.Resource;
 using HJCommon;
 using MyTimer;
 using System.Windows.Forms;

@@ -7,8 +7,6 @@ using Infragistics.Win;
 using HJCommon.HJBusiness;
 using HJCommon.Helper;
 using HJCommon.Communication;
-using HJCommon.Resource;
-using HJCommon.HJStateObject;
 
 namespace HJMainUI.HJChatWin
 {

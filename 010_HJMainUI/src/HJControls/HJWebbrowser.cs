@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using AxSHDocVw;
 using MsHtmHstInterop;
 using HJCommon.Helper;
-using FrameworkStatic.Lang;
 using System.Diagnostics;
 using mshtml;
 using HJCommon;
@@ -169,7 +168,7 @@ namespace HJMainUI.HJControls
 			}
 		}
 
-		public Object InvokeScript( string functionName, Object[] parms )
+		public Object InvokeScript( string functionName, params Object[] parms )
 		{
 			if( HtmlWindow != null )
 				return HtmlWindow.GetType().InvokeMember( functionName, System.Reflection.BindingFlags.InvokeMethod, null, HtmlWindow, parms );
@@ -483,53 +482,6 @@ namespace HJMainUI.HJControls
 		}
 
 		/// <summary>
-		/// Wraps a delegate as an IDispatch object; MSHTML calls DispId 0 when the event fires, and
-		/// that default method forwards window.event to the delegate.
-		/// </summary>
-		public class InteropEventClass
-		{
-			private System.Delegate eventss;
-			private mshtml.HTMLDocument Doc;
-			public InteropEventClass( System.Delegate events, mshtml.HTMLDocument doc )
-			{
-				eventss = events;
-				Doc = doc;
-			}
-
-			[System.Runtime.InteropServices.DispId( 0 )]
-			public object defaultMethod()
-			{
-				mshtml.IHTMLWindow2 win = ((DispHTMLDocument)Doc).parentWindow;
-				this.eventss.DynamicInvoke( new object[] { win.@event } );
-				// The returnValue the delegate sets on the event object is passed back to MSHTML
-				// to decide whether the default action runs.
-				return win.@event.returnValue;
-			}
-
-			public System.Runtime.InteropServices.DispatchWrapper AttachEventObject()
-			{
-				System.Runtime.InteropServices.DispatchWrapper obj;
-				obj = new System.Runtime.InteropServices.DispatchWrapper( this );
-				return obj;
-			}
-
-			static public  System.Runtime.InteropServices.DispatchWrapper AttachEventObjectS( System.Delegate events, mshtml.HTMLDocument doc )
-			{
-				try
-				{
-					System.Runtime.InteropServices.DispatchWrapper obj;
-					obj = new System.Runtime.InteropServices.DispatchWrapper( new InteropEventClass( events, doc ) );
-					return obj;
-				}
-				catch( System.Exception exp )
-				{
-					LogHelp.Loghelp.trace( exp.ToString() );
-					return null;
-				}
-			}
-		}
-
-		/// <summary>
 		/// Button codes 1, 2 and 4 map to left, right and middle; any other code maps to None.
 		/// </summary>
 		public virtual void OnClick( IHTMLEventObj eventobj )
@@ -677,6 +629,53 @@ namespace HJMainUI.HJControls
 		private void HJWebbrowser_DocumentComplete( object sender, AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEvent e )
 		{
 			this.InitWEBEVENTs();
+		}
+	}
+
+	/// <summary>
+	/// Wraps a delegate as an IDispatch object; MSHTML calls DispId 0 when the event fires, and
+	/// that default method forwards window.event to the delegate.
+	/// </summary>
+	public class InteropEventClass
+	{
+		private System.Delegate eventss;
+		private mshtml.HTMLDocument Doc;
+		public InteropEventClass( System.Delegate events, mshtml.HTMLDocument doc )
+		{
+			eventss = events;
+			Doc = doc;
+		}
+
+		[System.Runtime.InteropServices.DispId( 0 )]
+		public object defaultMethod()
+		{
+			mshtml.IHTMLWindow2 win = ((DispHTMLDocument)Doc).parentWindow;
+			this.eventss.DynamicInvoke( new object[] { win.@event } );
+			// The returnValue the delegate sets on the event object is passed back to MSHTML
+			// to decide whether the default action runs.
+			return win.@event.returnValue;
+		}
+
+		public System.Runtime.InteropServices.DispatchWrapper AttachEventObject()
+		{
+			System.Runtime.InteropServices.DispatchWrapper obj;
+			obj = new System.Runtime.InteropServices.DispatchWrapper( this );
+			return obj;
+		}
+
+		static public  System.Runtime.InteropServices.DispatchWrapper AttachEventObjectS( System.Delegate events, mshtml.HTMLDocument doc )
+		{
+			try
+			{
+				System.Runtime.InteropServices.DispatchWrapper obj;
+				obj = new System.Runtime.InteropServices.DispatchWrapper( new InteropEventClass( events, doc ) );
+				return obj;
+			}
+			catch( System.Exception exp )
+			{
+				LogHelp.Loghelp.trace( exp.ToString() );
+				return null;
+			}
 		}
 	}
 }

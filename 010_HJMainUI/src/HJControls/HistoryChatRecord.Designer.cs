@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win;
-using HJControlLibrary.HJControls;
 namespace HJMainUI.HJControls
 {
     /// <summary>

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using HJCommon.DataAccess;
 using HJCommon.Helper;
-using HJControlLibrary.HJControls;
 using HJMainUI.CommonClass;
 
 namespace HJMainUI.HJControls
@@ -147,6 +146,9 @@ namespace HJMainUI.HJControls
             // Those still fill the cached content below, even when another control asked for them.
             if (hashDownFileRecords[chatID] == null && !isHistory)
                 return;
+            // 9156 gives the record page's address: the page is the record's content.
+            if (errMsg == "")
+                try { fileContent = HJMainUI.SectionChatRecord.ChatRecordFile.ReadContent(fileContent); } catch (System.Net.WebException ex) { errMsg = ex.Message; }
             if (errMsg == "")
             {
                 string chatIDColumn = DataAccessHelper.Instance.AccessCenter.LocalChatRecords.ChatRecords.cr_idColumn.ColumnName;

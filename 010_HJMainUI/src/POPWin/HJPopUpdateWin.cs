@@ -114,6 +114,9 @@ namespace HJMainUI.POPWin
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
             this.HJPopWin_Shown(this, null);
             APIFunctions.ShowWindow(this.Handle, (short)APIFunctions.ShowState.SW_SHOWNOACTIVATE);
+            // Without a Windows desktop (the native stand-in) ShowWindow shows nothing: Windows Forms shows it.
+            if (!this.Visible)
+                this.Visible = true;
         }
         private void InitializeComponent()
         {

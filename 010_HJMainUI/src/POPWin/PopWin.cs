@@ -143,6 +143,9 @@ namespace HJMainUI.POPWin
             // VisibleChanged in the expected order; firstShow keeps it from running twice.
             this.HJPopWin_Shown(this, null);
             APIFunctions.ShowWindow(base.Handle, 8);
+            // Without a Windows desktop (the native stand-in) ShowWindow shows nothing: Windows Forms shows it.
+            if (!this.Visible)
+                this.Visible = true;
         }
 
         private void InitializeComponent()

@@ -246,7 +246,7 @@ namespace HJMainUI.Pattens
             System.Windows.Forms.Application.Exit();
             // Exit returns instead of ending the process, so this line still runs and starts a new
             // client from the startup folder for the next agent to sign in.
-            System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath + "\\HJLiveChat.Exe");
+            System.Diagnostics.Process.Start(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "HJLiveChat.exe"));
         }
         #endregion 
     }

@@ -18,7 +18,6 @@ using HJCommon.Helper;
 using HJCommon.HJBusiness;
 using HJMainUI.CommonClass;
 using HJMainUI.HJOutLook;
-using HJMainUI.Helper;
 
 
 namespace HJMainUI.SectionChatRecord

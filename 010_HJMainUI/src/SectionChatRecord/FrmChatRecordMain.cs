@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinExplorerBar;
 using HJCommon;
 using HJCommon.Communication;
 using HJCommon.Helper;
-using HJUtility;
 using HJMainUI.HJOutLook;
 using System.Data;
 using HJMainUI.HJControls;
@@ -649,7 +648,7 @@ namespace HJMainUI.SectionChatRecord
 					row.UIRemark = HJCommon.Helper.ResourceHelper.Instance.GetString("SMainUIChatRecordRemark");
 					row.UIFileContent = row.UIFileContent + "<br>";
 					row.UIFileContent = row.UIFileContent + this.remarkString;
-					this.webBrowser.DocumentText = "<html><meta http-equiv='Content-Type' content='text/html; charset=UTF-8'/><body>"   + Regex.Split(row.UIFileContent, space)[5]+"</body></html>";
+					this.webBrowser.DocumentText = "<html><meta http-equiv='Content-Type' content='text/html; charset=UTF-8'/><body>"   + Regex.Split(row.UIFileContent, space)[Regex.Split(row.UIFileContent, space).Length < 6 ? 0 : 5]+"</body></html>";
 				}
 			}
 		}
@@ -665,6 +664,9 @@ namespace HJMainUI.SectionChatRecord
 			//取消等待
 			StopWorking();
 
+			//9156返回记录页面的地址，取回页面内容
+			if(errMsg == "")
+				try { fileContent = ChatRecordFile.ReadContent(fileContent); } catch (System.Net.WebException ex) { errMsg = ex.Message; }
 			if(errMsg == "")
 			{
                 string wherePath = HJCommon.Helper.DataAccessHelper.Instance.AccessCenter.LocalChatRecords.ChatRecords.cr_idColumn.ColumnName;
@@ -747,6 +749,9 @@ namespace HJMainUI.SectionChatRecord
 			}
 			//记录聊天信息		
 			string [] result = Regex.Split(fileContent,space);
+			//不分段的内容（记录页面）整页显示
+			if(result.Length < 6)
+				result = new string[] { "", "", "", "", "", fileContent };
 
 			visitorInfo.SetVisitorInformation(result[2],true);
 			trackInfo.ParseVisitorTrace(result[4]);

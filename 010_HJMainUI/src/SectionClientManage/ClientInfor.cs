@@ -4,15 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using HJMainUI.CommonClass;
-using HJMainUI.CommonClass.ClientInfor;
-using HJControlLibrary.NewCountryArea;
-using HJMainUI.HJControls.HJSystemTip;
 using HJCommon.Communication;
-using HJCommon.InfoDataStruct;
 using HJCommon.Helper;
 using HJCommon.DataAccess;
 using HJCommon;
-using HJMainUI.MainUI;
 using HJControlLibrary;
 namespace HJMainUI.SectionClientManage
 {

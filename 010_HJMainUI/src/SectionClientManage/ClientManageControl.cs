@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win;
-using HJMainUI.ParentWindow;
 using HJMainUI.HJControls.HJAreaCombox;
 using HJMainUI.HJControls;
 using HJCommon.DataAccess;
@@ -679,7 +678,7 @@ namespace HJMainUI.SectionClientManage
                 }
                 // Dates are sent in short date form. The last argument is the module tag that the
                 // completion handler matches.
-                HJCommon.Helper.BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadClientListInfor(country,province,city,realName,company,type, HJMainUI.CommonClass.FunctionUtility.Instance.FormatShortDateTime(begindate.ToString()), HJMainUI.CommonClass.FunctionUtility.Instance.FormatShortDateTime(endDate.ToString()), "ClientList");
+                HJCommon.Helper.BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadClientListInfor(country,province,city,realName,company,type, HJMainUI.FunctionUtility.Instance.FormatShortDateTime(begindate.ToString()), HJMainUI.FunctionUtility.Instance.FormatShortDateTime(endDate.ToString()), "ClientList");
                 // The control stays disabled until the download event arrives or the progress bar
                 // times out. Either path re-enables it.
                 this.Enabled = false;

@@ -1,6 +1,5 @@
 using System.Text;
 using HJMainUI.HJOutLook;
-using FlashCommunication;
 using HJCommon.Helper;
 
 namespace HJMainUI.SectionClientManage

@@ -2,9 +2,7 @@ using HJMainUI.HJOutLook;
 using System.Windows.Forms;
 using HJMainUI.HJControls;
 using HJCommon.DataAccess;
-using FlashCommunication;
 using HJCommon;
-using HJCommon.Command;
 
 namespace HJMainUI.SectionClientManage
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using HJMainUI.HJControls;
 using HJCommon.Helper;
-using HJCommon.HJOperation;
 
 namespace HJMainUI.SectionLeaveWord
 {
@@ -523,7 +522,11 @@ namespace HJMainUI.SectionLeaveWord
 					myMessage.Fields.Add("http://schemas.microsoft.com/cdo/configuration/sendpassword","<smtp-password>");
 					myMessage.Body = this.textBoxContent.Text;
 				
-					System.Web.Mail.SmtpMail.SmtpServer = "mail.mailhost.example";
+					// SMTP服务器取自程序配置(appSettings的SmtpHost/SmtpPort，与HJFramework.Mail相同的设置)
+					HJMainUI.CommonClass.ConfigManager config = new HJMainUI.CommonClass.ConfigManager();
+					if(config.GetKeyString("SmtpPort") != "")
+						myMessage.Fields.Add("http://schemas.microsoft.com/cdo/configuration/smtpserverport",config.GetKeyString("SmtpPort"));
+					System.Web.Mail.SmtpMail.SmtpServer = config.GetKeyString("SmtpHost");
 				
 					System.Web.Mail.SmtpMail.Send(myMessage);
 				

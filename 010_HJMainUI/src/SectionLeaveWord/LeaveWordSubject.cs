@@ -1,6 +1,5 @@
 using HJCommon.Helper;
 using HJSystemParams;
-using HJControlLibrary.COTs;
 using HJMainUI.HJOutLook;
 using HJCommon;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using HJControlLibrary.COTs;
 using HJControlLibrary;
 using HJSystemParams;
 using HJCommon.Helper;

@@ -346,8 +346,8 @@ namespace HJMainUI.SectionPersonalSetting
             this.hjAddEditButton1.Name = "hjAddEditButton1";
             this.hjAddEditButton1.Size = new Size(0x56, 0x18);
             this.hjAddEditButton1.TabIndex = 10;
-            this.hjAddEditButton1.AddClicked += new AddClickedHandler(this.buttonAdd_Click);
-            this.hjAddEditButton1.EditClicked += new EditClickedHandler(this.hjAddEditButton1_EditClicked);
+            this.hjAddEditButton1.AddClicked += new EventHandler(this.buttonAdd_Click);
+            this.hjAddEditButton1.EditClicked += new EventHandler(this.hjAddEditButton1_EditClicked);
 
             this.textBoxAddInvite.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.textBoxAddInvite.Location = new Point(4, 0x16a);

@@ -1,13 +1,10 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using HJCommon.Entity;
-using HJCommon.Web.WebServices;
 using HJCommon.DataAccess;
 using System.IO;
 using HJCommon;
 using HJMainUI.CommonClass;
-using HJMainUI.Helper;
 using HJMainUI.SectionPersonalSetting;
 using HJCommon.Helper;
 using Microsoft.Win32;

@@ -1,8 +1,8 @@
 namespace HJMainUI.SectionProvisionMessage
 {
     using HJCommon;
-    using HJCommon.DataAccess.DataSetProvisionMessage;
-    using HJCommon.DataAccess.DataSetShortcut;
+    using static HJCommon.DataAccess.DataSetProvisionMessage;
+    using static HJCommon.DataAccess.DataSetShortcut;
     using HJCommon.Helper;
     using HJCommon.HJBusiness;
     using HJMainUI;

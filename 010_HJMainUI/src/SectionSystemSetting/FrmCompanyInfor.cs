@@ -54,8 +54,8 @@ namespace HJMainUI.SectionSystemSetting
             // whatever was last loaded.
             if (errMsg == "")
             {
-                Helper.DataAccessHelper.Instance.AccessCenter.LocalCompany.Clear();
-                Helper.DataAccessHelper.Instance.AccessCenter.LocalCompany.Merge(dsCompany);
+                HJCommon.Helper.DataAccessHelper.Instance.AccessCenter.LocalCompany.Clear();
+                HJCommon.Helper.DataAccessHelper.Instance.AccessCenter.LocalCompany.Merge(dsCompany);
 
                 // Only the first Company row is shown; the whole set is merged into LocalCompany
                 // first, so the local cache matches the server.

@@ -10,7 +10,6 @@ using HJMainUI.HJControls.HJUserRoleControl;
 using HJCommon.Helper;
 using Infragistics.Win.UltraWinGrid;
 using HJCommon.DataAccess;
-using Infragistics.Shared;
 using HJMainUI.HJControls.HJAreaCombox;
 using HJMainUI.HJControls;
 using HJMainUI.CommonClass;

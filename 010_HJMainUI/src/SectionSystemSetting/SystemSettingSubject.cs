@@ -4,8 +4,6 @@ using System;
 using HJMainUI.HJOutLook;
 using HJMainUI.CommonClass;
 using System.Windows.Forms ;
-using ManageCenter.DataObject.DataManager;
-using ManageCenter.DataObject.Common.Commands;
 /// <summary>
 /// 系统设置对象
 

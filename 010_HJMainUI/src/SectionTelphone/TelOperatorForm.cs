@@ -30,11 +30,11 @@ namespace HJMainUI.SectionTelphone
         private HJBottomPanelToolbar hjBottomPanelToolbar1;
         private HJLabel label_Rich;
         private HJLabel label_Phone;
-        private HJUserRoleControl.HJManagedOperator cmbOperator;
+        private HJControls.HJUserRoleControl.HJManagedOperator cmbOperator;
         private HJAddEditButton btnLeftAddEdit;
         private HJNextButton btnNext;
         private HJPrivouseButton btnPreview;
-        public HJUserRoleControl.HJTelphone cmbTelphone;
+        public HJControls.HJUserRoleControl.HJTelphone cmbTelphone;
         private HJRichDataGrid dataGridVoipPhone;
         private DataView dv;
 
@@ -670,11 +670,11 @@ namespace HJMainUI.SectionTelphone
             this.pnlTop = new HJPanel();
             this.hjhSplitButton1 = new HJHSplitButton();
             this.pnlBottom = new HJPanel();
-            this.cmbTelphone = new HJUserRoleControl.HJTelphone();
+            this.cmbTelphone = new HJControls.HJUserRoleControl.HJTelphone();
             this.btnNext = new HJNextButton();
             this.btnPreview = new HJPrivouseButton();
             this.btnLeftAddEdit = new HJAddEditButton();
-            this.cmbOperator = new HJUserRoleControl.HJManagedOperator();
+            this.cmbOperator = new HJControls.HJUserRoleControl.HJManagedOperator();
             this.pnlButtons = new HJPanel();
             this.btnAddSave = new HJAddEditButton();
             this.btnCancel = new HJCancelButton();

@@ -11,8 +11,6 @@ namespace HJMainUI.SectionTelphone
     using HJCommon.HJBusiness;
     using HJCommon.Helper;
     using HJCommon.DataAccess;
-    using HJCommon.HJConstant;
-    using HJMainUI.HJInput;
     using HJMainUI.HJControls;
 
     using HJMainUI.HJOutLook;

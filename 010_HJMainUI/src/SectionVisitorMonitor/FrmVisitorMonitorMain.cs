@@ -2277,6 +2277,14 @@ namespace HJMainUI.SectionVisitorMonitor
 			HJMainUI.CommonClass.ControlCommandCenter.Instance.ChangeControlState(this.quickXP, HJMainUI.CommonClass.ControlStateEnum.Visible, 16);
 		}
 		#region WndProc
+		/// <summary>
+		/// 把菜单命令消息(1200-1204)异步交给 WndProc 处理(与 PostMessage 到本窗体相同)
+		/// </summary>
+		public void PostCommand(Message m)
+		{
+			BeginInvoke(new MethodInvoker(delegate { WndProc(ref m); }));
+		}
+
 		protected override void WndProc(ref Message m)
 		{
 			// The base handling runs first. Custom messages 1200 to 1204 act only while the

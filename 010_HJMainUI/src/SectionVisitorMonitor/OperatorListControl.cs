@@ -11,8 +11,8 @@ using HJMainUI.HJOutLook;
 using Resource.CalmeVan;
 using HJCommon.Helper;
 using HJCommon.Communication;
-using HJCommon.DataAccess.DataSetOperator;
-using HJCommon.DataAccess.DataSetOperDept;
+using static HJCommon.DataAccess.DataSetOperator;
+using static HJCommon.DataAccess.DataSetOperDept;
 using Timer = MyTimer.Timer;
 
 namespace HJMainUI.SectionVisitorMonitor
@@ -281,7 +281,7 @@ namespace HJMainUI.SectionVisitorMonitor
 			BusinessHelper.BusinessHelperInstance.IhjBusinessControl.BoradCastOperatorDelete += new HJCommon.HJBusiness.BoradCastOperatorDeleteEventHandler(IhjBusinessControl_BoradCastOperatorDelete);
 			BusinessHelper.BusinessHelperInstance.IhjBusinessControl.BroadCastOperatorAdded += new HJCommon.HJBusiness.BroadCastOperatorAddedEventHandler(IhjBusinessControl_BroadCastOperatorAdded);
 			BusinessHelper.BusinessHelperInstance.IhjBusinessControl.BroadCastOperatorModify += new HJCommon.HJBusiness.BroadCastOperatorModifyEventHandler(IhjBusinessControl_BroadCastOperatorModify);
-			HJMainUI.HJOutLook.MainUIManageCenter.Instance.OperatorChanged+=new  OperatorChangedEventHandler(Instance_OperatorChanged);
+			HJMainUI.MainUIManageCenter.Instance.OperatorChanged+=new  OperatorChangedEventHandler(Instance_OperatorChanged);
 		}
 
 		void Instance_OperatorChanged(OperatorRow operRow, EnumOperatorChangedType changedType)

@@ -6,7 +6,6 @@ using MsHtmHstInterop;
 using HJControlLibrary.HJUserListC;
 using MyTimer;
 using HJMainUI.HJOutLook;
-using HJMainUI.Mode;
 using Resource.CalmeVan;
 using HJMainUI.Pattens.PersonalSetting;
 

@@ -187,7 +187,7 @@ namespace HJMainUI.SectionVisitorMonitor
                 default:
                     break;
             }
-            PostMessage(frm.Handle, m.Msg, m.WParam, m.LParam);
+            frm.PostCommand(m);
         }
 
         private void ChangeMenuState(string menuText, HJBaseButton HJBaseButton)

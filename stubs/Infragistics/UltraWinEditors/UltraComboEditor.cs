@@ -49,6 +49,13 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 		}
 
+		/// <summary>An index outside the list selects nothing new (as Infragistics does) instead of throwing.</summary>
+		public new int SelectedIndex
+		{
+			get { return base.SelectedIndex; }
+			set { if (value < base.Items.Count) base.SelectedIndex = value; }
+		}
+
 		public new DropDownStyle DropDownStyle
 		{
 			get { return base.DropDownStyle == ComboBoxStyle.DropDownList ? Infragistics.Win.DropDownStyle.DropDownList : Infragistics.Win.DropDownStyle.DropDown; }

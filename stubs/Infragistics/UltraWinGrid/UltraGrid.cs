@@ -61,12 +61,15 @@ namespace Infragistics.Win.UltraWinGrid
 				layoutPending = true;
 				DataSet ds = value as DataSet;
 				binding = true;
+				// Mono's DataGridView fails to size cells of columns added while binding: size them after.
+				DataGridViewAutoSizeColumnsMode sizeMode = AutoSizeColumnsMode;
+				AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 				try
 				{
 					base.DataSource = value;
 					base.DataMember = ds != null && ds.Tables.Count > 0 ? ds.Tables[0].TableName : "";
 				}
-				finally { binding = false; }
+				finally { binding = false; AutoSizeColumnsMode = sizeMode; }
 				boundList = value == null ? null : ListBindingHelper.GetList(value, base.DataMember) as IBindingList;
 				if (boundList != null) boundList.ListChanged += BoundListChanged;
 				ClearActiveRow();
@@ -160,6 +163,10 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (layout.Bands.Count == 0) layout.Bands.Add(new UltraGridBand("Band 0", -1));
 			UltraGridBand band = layout.Bands[0];
+			// Layout columns with no field in the data stay as unbound columns (filled in InitializeRow).
+			foreach (UltraGridColumn bc in band.Columns)
+				if (DataIndexOf(bc.Key) < 0 && Columns[bc.Key] == null)
+					Columns.Add(new DataGridViewTextBoxColumn { Name = bc.Key });
 			foreach (DataGridViewColumn c in Columns)
 			{
 				string key = c.DataPropertyName.Length > 0 ? c.DataPropertyName : c.Name;

@@ -72,13 +72,13 @@ namespace Infragistics.Win.UltraWinGrid
 			get
 			{
 				DataRowView view = Row.GridRow.DataBoundItem as DataRowView;
-				if (view != null) return view[Key];
+				if (view != null && view.DataView.Table.Columns.Contains(Key)) return view[Key];
 				return Row.GridRow.Cells[Key].Value;
 			}
 			set
 			{
 				DataRowView view = Row.GridRow.DataBoundItem as DataRowView;
-				if (view != null) view[Key] = value ?? DBNull.Value;
+				if (view != null && view.DataView.Table.Columns.Contains(Key)) view[Key] = value ?? DBNull.Value;
 				else Row.GridRow.Cells[Key].Value = value;
 			}
 		}
@@ -138,7 +138,7 @@ namespace Infragistics.Win.UltraWinGrid
 				if (!cells.TryGetValue(key, out cell))
 				{
 					DataRowView view = row.GridRow.DataBoundItem as DataRowView;
-					if (view != null ? !view.DataView.Table.Columns.Contains(key) : row.Grid.Columns[key] == null)
+					if ((view == null || !view.DataView.Table.Columns.Contains(key)) && row.Grid.Columns[key] == null)
 						throw new ArgumentException("Key not found: " + key, "key");
 					cells[key] = cell = new UltraGridCell(row, key);
 				}

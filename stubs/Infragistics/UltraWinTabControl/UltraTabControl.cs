@@ -167,8 +167,11 @@ namespace Infragistics.Win.UltraWinTabControl
 		}
 	}
 
-	public class UltraTabControl : TabControl
+	public class UltraTabControl : TabControl, System.ComponentModel.ISupportInitialize
 	{
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		private UltraTabsCollection tabs;
 		private UltraTabSharedControlsPage sharedControlsPage;
 		private Appearance appearance;

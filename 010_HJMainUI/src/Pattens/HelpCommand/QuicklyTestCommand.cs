@@ -19,7 +19,7 @@ namespace HJMainUI.Pattens.HelpCommand
 		{
 			// The current user's company id is appended directly to the configured test URL.
 			string url=SystemParams.Instance.SQuickXPurl+HJSession.Instance.Credential.CompanyId;
-			System.Diagnostics.Process.Start("iexplore.exe",url);
+			FunctionUtility.Instance.StartExplore(url);
 
 		}
 	

@@ -1,6 +1,6 @@
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinExplorerBar;
-using HJResource.HJResource;
+using Resource.CalmeVan;
 using System.Xml;
 using HJMainUI.Pattens;
 

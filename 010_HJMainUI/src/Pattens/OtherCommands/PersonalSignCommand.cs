@@ -2,8 +2,6 @@ using HJCommon;
 using HJCommon.Helper;
 using HJMainUI.HJOthers;
 
-using HJResource;
-using HJResource.HJResource;
 using HJSystemParams;
 using System.Windows.Forms;
 

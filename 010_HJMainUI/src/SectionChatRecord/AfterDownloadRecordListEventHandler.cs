@@ -1,0 +1,7 @@
+namespace HJMainUI.SectionChatRecord
+{
+    /// <summary>
+    /// 会话记录列表下载完成
+    /// </summary>
+    public delegate void AfterDownloadRecordListEventHandler();
+}

@@ -1,0 +1,301 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Windows.Forms;
+using HJCommon;
+using HJCommon.Communication;
+using HJCommon.Helper;
+using HJMainUI.HJChatWin;
+using HJMainUI.HJControls;
+using HJSystemParams;
+using Xunit;
+
+namespace HJLiveChat.Tests
+{
+    /// <summary>
+    /// The chat window (HJMainUI FrmChat) as the program runs it, against the stand-in server (127.0.0.1:8080
+    /// from HJLiveChat.exe.config): alice is logged in through the business layer, FrmChat runs on its own UI
+    /// thread, the visitor is played through the server's visitor port, and admin is a second operator on a
+    /// plain socket that reads what the server sends him. Needs a display.
+    /// </summary>
+    [Collection("server")]
+    public class ChatWindowTests : IDisposable
+    {
+        const BindingFlags NP = BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly RawOperator admin;
+        readonly FrmChat chat;
+        Thread ui;
+
+        public ChatWindowTests()
+        {
+            TestProfile.Prepare();
+            CloseConnections();
+            // admin is online (status C) before alice logs in, so alice's operator list shows him as invitable.
+            admin = new RawOperator("admin");
+            admin.Send("9008;3");
+            admin.WaitFor("9008");
+
+            ManualResetEvent done = new ManualResetEvent(false);
+            bool ok = false;
+            HJCommon.HJBusiness.LoginCompletedEventHandler onLogin = (success, msg, id) => { ok = success; done.Set(); };
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
+            HJSession.Instance.Credential = new UserCredential("alice", "alice", "democo");
+            HJSession.Instance.WorkingStateCode = "C";
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
+            Assert.True(done.WaitOne(20000), "no LoginCompleted");
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
+            Assert.True(ok);
+
+            // What HJMainForm does once it is up: the chat window exists, then the buffered commands run.
+            FrmChat made = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            ui = new Thread(() => { made = FrmChat.Instance; ready.Set(); Application.Run(); });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(ready.WaitOne(30000));
+            chat = made;
+            HJSession.Instance.MainFormInitOK = true;
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DoBuffedCommand(null);
+        }
+
+        public void Dispose()
+        {
+            if (chat != null)
+                chat.Invoke(new Action(() => { chat.Dispose(); Application.ExitThread(); }));
+            admin.Dispose();
+            CloseConnections();
+            HJSession.Instance.MainFormInitOK = false;
+            HJSession.Instance.RemoveSession("INITDATA");
+        }
+
+        static void CloseConnections()
+        {
+            TestProfile.Disconnect();
+        }
+
+        /// <summary>One command on the server's visitor port, one answer line back.</summary>
+        static string Visitor(string command)
+        {
+            using (TcpClient c = new TcpClient(SystemParams.Instance.LSHost, int.Parse(SystemParams.Instance.LSPort) + 2))
+            {
+                StreamWriter w = new StreamWriter(c.GetStream(), new UTF8Encoding(false));
+                w.WriteLine(command);
+                w.Flush();
+                string answer = new StreamReader(c.GetStream(), Encoding.UTF8).ReadLine();
+                Assert.StartsWith("ok", answer);
+                return answer;
+            }
+        }
+
+        T OnUI<T>(Func<T> f)
+        {
+            return (T)chat.Invoke(f);
+        }
+
+        object Field(string name)
+        {
+            return typeof(FrmChat).GetField(name, NP).GetValue(chat);
+        }
+
+        string ShowText()
+        {
+            return OnUI(() =>
+            {
+                HJWebbrowser w = (HJWebbrowser)Field("showWin");
+                return w.HTMLDocument == null ? "" : ((mshtml.DispHTMLDocument)w.HTMLDocument).body.innerHTML;
+            });
+        }
+
+        static bool Wait(Func<bool> cond, int ms)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(100))
+                if (cond()) return true;
+            return cond();
+        }
+
+        /// <summary>
+        /// A visitor asks to chat and alice takes it (the 9104 the visitor monitor sends): the group opens
+        /// in the chat window on 9112. Returns the group id.
+        /// </summary>
+        string OpenChat(string snid)
+        {
+            string page = Visitor("visit " + snid).Split(' ')[3];
+            string group = Visitor("ask " + snid + " hello").Split(' ')[2];
+            MsgPack mp = new MsgPack();
+            mp.commandCode = "9104";
+            mp.commandArgs = new string[] { "0", group, HJSession.Instance.Credential.CompanyId, HJSession.Instance.Credential.UserId, snid, page };
+            CommunicationHelper.IXmlParse.SendMsg(HJSession.Instance.ServerKey.ToString(), mp.toStringPack(CommunicationHelper.IXmlParse));
+            Assert.True(Wait(() => OnUI(() => chat.TalkGroup.ContainsKey(group)), 20000), "no chat group " + group);
+            return group;
+        }
+
+        /// <summary>
+        /// Runs a toolbar action on the UI thread; the operator dialog it opens (InviteClient) picks admin and
+        /// confirms, and a confirmation box is answered Yes.
+        /// </summary>
+        void ToolbarWithAdminPicked(string key)
+        {
+            chat.BeginInvoke(new Action(() =>
+            {
+                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+                t.Interval = 200;
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f is InviteClient)
+                        {
+                            ListView users = (ListView)typeof(InviteClient).GetField("users", NP).GetValue(f);
+                            foreach (ListViewItem item in users.Items)
+                                item.Selected = (string)item.Tag == "1";
+                            typeof(InviteClient).GetMethod("button1_Click", NP).Invoke(f, new object[] { null, EventArgs.Empty });
+                            return;
+                        }
+                        if (f != chat && f.Modal)
+                        {
+                            f.DialogResult = DialogResult.Yes;
+                            return;
+                        }
+                    }
+                };
+                t.Start();
+                typeof(FrmChat).GetMethod("chatToolBar_ToolBarButtonClicked", NP).Invoke(chat, new object[] { null, false, key });
+                t.Stop();
+            }));
+        }
+
+        [Fact]
+        public void VisitorLineIsShownAndReplyGoesOutAs9105()
+        {
+            string snid = "h1a" + DateTime.Now.Ticks % 100000;
+            string group = OpenChat(snid);
+
+            Visitor("say " + snid + " where is my parcel");
+            Assert.True(Wait(() => ShowText().Contains("where is my parcel"), 10000), ShowText());
+
+            // admin is invited into the group (9108) so he receives what is said in it.
+            ToolbarWithAdminPicked("InviteOPs");
+            Assert.Contains(";" + group + ";", admin.WaitFor("9112"));
+
+            // Typed into the input page and sent with Enter (the page's onkeydown handler, bound by
+            // HJWebbrowser.InitWEBEVENTs, reaches FrmChat.inputWin_DocumentKeyDown).
+            OnUI(() =>
+            {
+                HJWebbrowser input = (HJWebbrowser)Field("inputWin");
+                input.InvokeScript("insertMsg", "it left today");
+                typeof(Control).GetMethod("OnKeyDown", NP).Invoke(input, new object[] { new KeyEventArgs(Keys.Enter) });
+                return 0;
+            });
+            string frame = admin.WaitFor("9105");
+            Assert.StartsWith("<M><C>9105;" + group + ";0;" + HJSession.Instance.Credential.UserId + ";-1;", frame);
+            Assert.Contains("it left today", HttpUtility.UrlDecode(frame));
+            Assert.True(Wait(() => ShowText().Contains("it left today"), 5000));
+        }
+
+        [Fact]
+        public void TransferEndsInTheOtherOperators9112()
+        {
+            string snid = "h1b" + DateTime.Now.Ticks % 100000;
+            string group = OpenChat(snid);
+
+            ToolbarWithAdminPicked("ConveyChat");
+            string frame = admin.WaitFor("9112");
+            Assert.StartsWith("<M><C>9112;0;" + group + ";" + snid + ";", frame);
+            Assert.Contains("<F>1,", frame);
+            // alice leaves the group after handing it on.
+            Assert.True(Wait(() => !OnUI(() => chat.TalkGroup.ContainsKey(group)), 10000));
+        }
+
+        [Fact]
+        public void FileUploadedByTheFlashGoesOutAs9107()
+        {
+            string snid = "h1c" + DateTime.Now.Ticks % 100000;
+            string group = OpenChat(snid);
+            ToolbarWithAdminPicked("InviteOPs");
+            admin.WaitFor("9112");
+
+            // The upload movie (C_UPandDown.swf) reports a finished upload through ExternalInterface:
+            // ULDL, direction 0 (upload), state 9 (done), the file's address.
+            OnUI(() =>
+            {
+                ChatUI cui = ((ChatGroup)chat.TalkGroup[group]).CUI;
+                cui.InitUpOrDownloadFlash();
+                AxShockwaveFlashObjects.AxShockwaveFlash flash = (AxShockwaveFlashObjects.AxShockwaveFlash)typeof(ChatUI).GetField("UploadAndDownFlash", NP).GetValue(cui);
+                Assert.Contains("<invoke name=\"Fun\" returntype=\"xml\"><arguments><string>initurl</string>", flash.Calls[0]);
+                flash.RaiseOnFlashCall(flash, new AxShockwaveFlashObjects._IShockwaveFlashEvents_FlashCallEvent(
+                    "<invoke name=\"ULDL\" returntype=\"xml\"><arguments><string>ULDL</string><string>0</string><string>9</string>" +
+                    "<string>http://127.0.0.1/data/files/a.txt</string></arguments></invoke>"));
+                return 0;
+            });
+            string frame = admin.WaitFor("9107");
+            Assert.StartsWith("<M><C>9107;" + group + ";0;" + HJSession.Instance.Credential.UserId + ";-1;", frame);
+            Assert.Contains("http://127.0.0.1/data/files/a.txt", HttpUtility.UrlDecode(frame));
+        }
+
+        /// <summary>A second operator on a plain socket, speaking the wire format ($&lt;M&gt;&lt;C&gt;code;args&lt;/C&gt;…&lt;/M&gt;^).</summary>
+        class RawOperator : IDisposable
+        {
+            readonly TcpClient client;
+            readonly Stream stream;
+            readonly StringBuilder buffer = new StringBuilder();
+
+            public RawOperator(string user)
+            {
+                client = new TcpClient(SystemParams.Instance.LSHost, int.Parse(SystemParams.Instance.LSPort));
+                client.ReceiveTimeout = 20000;
+                stream = client.GetStream();
+                // The server may not have seen the previous test's connection close yet (0011): try again.
+                string reply;
+                for (int i = 0; ; i++)
+                {
+                    Send("9000;democo");
+                    string ident = WaitFor("9000").Split('<')[2].Split(';')[4];
+                    Send("9001;" + user + ";" + user + ";" + ident + ";democo");
+                    reply = WaitFor("9001");
+                    if (reply.StartsWith("<M><C>9001;0;") || i == 20) break;
+                    Thread.Sleep(500);
+                }
+                Assert.StartsWith("<M><C>9001;0;", reply);
+            }
+
+            public void Send(string command)
+            {
+                byte[] b = Encoding.UTF8.GetBytes("$<M><C>" + command + "</C></M>^");
+                stream.Write(b, 0, b.Length);
+            }
+
+            /// <summary>The next frame with this command code; earlier ones are skipped.</summary>
+            public string WaitFor(string code)
+            {
+                while (true)
+                {
+                    string all = buffer.ToString();
+                    int a = all.IndexOf('$'), e = all.IndexOf('^');
+                    if (a >= 0 && e > a)
+                    {
+                        buffer.Remove(0, e + 1);
+                        string frame = all.Substring(a + 1, e - a - 1);
+                        if (frame.StartsWith("<M><C>" + code + ";") || frame.StartsWith("<M><C>" + code + "<"))
+                            return frame;
+                        continue;
+                    }
+                    byte[] b = new byte[8192];
+                    int n = stream.Read(b, 0, b.Length);
+                    if (n <= 0) throw new IOException("connection closed");
+                    buffer.Append(Encoding.UTF8.GetString(b, 0, n));
+                }
+            }
+
+            public void Dispose()
+            {
+                client.Close();
+            }
+        }
+    }
+}

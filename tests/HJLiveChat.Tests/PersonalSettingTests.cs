@@ -1,0 +1,209 @@
+using System;
+using System.Collections;
+using System.Threading;
+using System.Windows.Forms;
+using HJCommon;
+using HJCommon.DataAccess;
+using HJCommon.Helper;
+using HJFramework;
+using HJMainUI.SectionPersonalSetting;
+using Xunit;
+
+namespace HJLiveChat.Tests
+{
+    /// <summary>
+    /// [P1] The personal settings pages of 010 (HJMainUI.SectionPersonalSetting) as FrmPersonalSettingMain drives
+    /// them: CheckInputValidate, then SaveData, then SaveSuccess/SaveFailure. Profile and password go to the
+    /// stand-in server (127.0.0.1:8080 from HJLiveChat.exe.config) as 9254; the general settings are kept locally
+    /// (LiveChatProfile under the temporary folder of TestProfile). Needs a display.
+    /// </summary>
+    [Collection("server")]
+    public class PersonalSettingTests : IDisposable
+    {
+        readonly ManualResetEvent loggedIn = new ManualResetEvent(false);
+        bool loginOK;
+        string loginErr;
+        readonly HJCommon.HJBusiness.LoginCompletedEventHandler onLogin;
+
+        public PersonalSettingTests()
+        {
+            TestProfile.Prepare();
+            onLogin = (ok, msg, id) => { loginOK = ok; loginErr = id; loggedIn.Set(); };
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
+        }
+
+        public void Dispose()
+        {
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
+            CloseConnections();
+            HJSession.Instance.RemoveSession("INITDATA");
+        }
+
+        static void CloseConnections()
+        {
+            TestProfile.Disconnect();
+        }
+
+        /// <summary>Logs in as the program does; "already logged in" (0011) right after a disconnect is retried.</summary>
+        void Login(string user, string password)
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                loggedIn.Reset();
+                HJSession.Instance.Credential = new UserCredential(user, password, "democo");
+                HJSession.Instance.WorkingStateCode = "C";
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
+                Assert.True(loggedIn.WaitOne(20000), "no LoginCompleted");
+                if (loginOK || loginErr != "0011")
+                    break;
+                CloseConnections();
+                Thread.Sleep(500);
+            }
+            Assert.True(loginOK, "login failed: " + loginErr);
+        }
+
+        static Control Find(Form form, string name)
+        {
+            return form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>SaveData, then wait for the page's SaveSuccess (true) or SaveFailure (false).</summary>
+        static bool Save(FrmPersonalBase page)
+        {
+            ManualResetEvent done = new ManualResetEvent(false);
+            bool ok = false;
+            SaveSuccessEventHandler success = f => { ok = true; done.Set(); };
+            SaveFailureEventHandler failure = f => done.Set();
+            page.SaveSuccess += success;
+            page.SaveFailure += failure;
+            page.SaveData();
+            Assert.True(done.WaitOne(20000), "no save result");
+            page.SaveSuccess -= success;
+            page.SaveFailure -= failure;
+            return ok;
+        }
+
+        static void FillProfile(Form page, string name, string email, string duty)
+        {
+            Find(page, "txtName").Text = name;
+            Find(page, "txtEmail").Text = email;
+            Find(page, "txtDuty").Text = duty;
+        }
+
+        [Fact]
+        public void ProfileSavedThrough9254IsWhatTheServerAndTheSessionHold()
+        {
+            Login("alice", "alice");
+            DataSetOperator.OperatorRow before = DataAccessHelper.Instance.AccessCenter.LocalOperatorList.Operator.FindByID("2");
+            string oldName = before.Name, oldEmail = before.Email, oldDuty = before.Duty;
+
+            using (FrmPersonalInfor page = new FrmPersonalInfor())
+            {
+                FillProfile(page, "Alice P1", "alice.p1@example.test", "QA");
+                Assert.True(page.CheckInputValidate());
+                Assert.True(Save(page), page.ErrMsg);
+
+                // The session's name is read from the local operator table, updated from the reply.
+                Assert.Equal("Alice P1", HJSession.Instance.Credential.Name);
+
+                // What the stand-in holds: spoil the local row, log in again, and the operator list
+                // (its version moved with 9254) comes back from the server.
+                DataSetOperator.OperatorRow row = DataAccessHelper.Instance.AccessCenter.LocalOperatorList.Operator.FindByID("2");
+                row.Name = "stale";
+                row.AcceptChanges();
+                CloseConnections();
+                Login("alice", "alice");
+                row = DataAccessHelper.Instance.AccessCenter.LocalOperatorList.Operator.FindByID("2");
+                Assert.Equal("Alice P1", row.Name);
+                Assert.Equal("alice.p1@example.test", row.Email);
+                Assert.Equal("QA", row.Duty);
+                Assert.Equal("Alice P1", HJSession.Instance.Credential.Name);
+
+                // Put the seed back (the password fields stay empty, so the password does not change).
+                FillProfile(page, oldName, oldEmail, oldDuty);
+                Assert.True(Save(page), page.ErrMsg);
+            }
+        }
+
+        [Fact]
+        public void WrongOldPasswordOrMismatchedNewOnesAreRefused()
+        {
+            UserCredential credential = new UserCredential("alice", "alice", "democo");
+            credential.UserId = "2";
+            HJSession.Instance.Credential = credential;
+
+            using (FrmPersonalInfor page = new FrmPersonalInfor())
+            {
+                Find(page, "txtName").Text = "Alice";
+
+                Find(page, "txtOldPassword").Text = "wrong";
+                Find(page, "txtNewPassword").Text = "n1";
+                Find(page, "txtRePassword").Text = "n1";
+                Assert.False(page.CheckInputValidate());
+                Assert.Equal("原密码不正确。", page.ErrMsg);
+
+                Find(page, "txtOldPassword").Text = "alice";
+                Find(page, "txtRePassword").Text = "n2";
+                Assert.False(page.CheckInputValidate());
+                Assert.Equal(ResourceHelper.Instance.GetString("SMainUISecondPwdError"), page.ErrMsg);
+
+                Find(page, "txtRePassword").Text = "n1";
+                Assert.True(page.CheckInputValidate());
+
+                // No password fields at all: the profile alone may be saved.
+                Find(page, "txtOldPassword").Text = "";
+                Find(page, "txtNewPassword").Text = "";
+                Find(page, "txtRePassword").Text = "";
+                Assert.True(page.CheckInputValidate());
+            }
+        }
+
+        [Fact]
+        public void GeneralSettingsAreSavedAndReadBackAfterTheFormRestarts()
+        {
+            UserCredential credential = new UserCredential("p1user", "pw", "P1TestCompany");
+            credential.UserId = "9901";
+            HJSession.Instance.Credential = credential;
+
+            using (FrmPersonalNormal page = new FrmPersonalNormal())
+            {
+                page.Show();
+                Application.DoEvents();
+                ((CheckBox)Find(page, "checkBoxAutoLogin")).Checked = true;
+                ((RadioButton)Find(page, "radioButtonCtrlEnter")).Checked = true;
+                ((RadioButton)Find(page, "rbSystemPlate")).Checked = true;
+                ((NumericUpDown)Find(page, "numericUpDownInvite")).Value = 7;
+                ((CheckBox)Find(page, "checkBoxAutoChangeState")).Checked = true;
+                ((NumericUpDown)Find(page, "numericUpDownChangeTime")).Value = 12;
+                ((NumericUpDown)Find(page, "numericUpDown1")).Value = 45;
+                Assert.True(page.IsChange);
+                Assert.True(Save(page));
+                page.Close();
+            }
+
+            using (FrmPersonalNormal page = new FrmPersonalNormal())
+            {
+                page.Show();
+                Application.DoEvents();
+                Assert.True(((CheckBox)Find(page, "checkBoxAutoLogin")).Checked);
+                Assert.True(((RadioButton)Find(page, "radioButtonCtrlEnter")).Checked);
+                Assert.False(((RadioButton)Find(page, "radioButtonEnter")).Checked);
+                Assert.True(((RadioButton)Find(page, "rbSystemPlate")).Checked);
+                Assert.Equal(7m, ((NumericUpDown)Find(page, "numericUpDownInvite")).Value);
+                Assert.True(((CheckBox)Find(page, "checkBoxAutoChangeState")).Checked);
+                Assert.Equal(12m, ((NumericUpDown)Find(page, "numericUpDownChangeTime")).Value);
+                Assert.Equal(45m, ((NumericUpDown)Find(page, "numericUpDown1")).Value);
+                Assert.False(page.IsChange);
+                page.Close();
+            }
+
+            // Kept locally: a second data-access center reads the same values from LiveChatProfile.
+            IDataAccessCenter other = (IDataAccessCenter)Shell.CreateInstance(Application.StartupPath + "\\HJDataAccess.dll", "HJDataAccess.DataAccessCenter", null);
+            DataSetPersonalSettings.PersonalNormalRow saved = other.LocalPersonalSettings.PersonalNormal.FindByUserId("9901");
+            Assert.True(saved.CtrlEnterSendMsg);
+            Assert.Equal("1", saved.ReduceType);
+            Assert.Equal("7", saved.InviteExpireTime);
+            Assert.Equal("12", saved.ChangeStateTime);
+        }
+    }
+}

@@ -1,0 +1,284 @@
+// Proposed tests for [SS1] (system settings and telephone sections of 010). They need
+// tests/HJLiveChat.Tests to reference 010_HJMainUI/HJMainUI.csproj and stubs/Infragistics/Infragistics.csproj,
+// the stand-in server on 127.0.0.1:8080 (as for LoginTests) and a display (Xvfb): the views are real forms.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using HJCommon;
+using HJCommon.Communication;
+using HJCommon.DataAccess;
+using HJCommon.Helper;
+using HJMainUI.HJControls;
+using HJMainUI.SectionSystemSetting;
+using HJMainUI.SectionTelphone;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace HJLiveChat.Tests
+{
+    /// <summary>
+    /// A second operator, logged in from its own AppDomain (the client keeps one session per domain),
+    /// recording the department broadcasts it receives.
+    /// </summary>
+    public class OtherOperator : MarshalByRefObject
+    {
+        readonly List<string> addedDepartments = new List<string>();
+
+        public static OtherOperator Start(string user, string password, out AppDomain domain)
+        {
+            domain = AppDomain.CreateDomain(user, null, AppDomain.CurrentDomain.SetupInformation);
+            var other = (OtherOperator)domain.CreateInstanceAndUnwrap(typeof(OtherOperator).Assembly.FullName, typeof(OtherOperator).FullName);
+            Assert.True(other.Login(user, password), user + " did not log in");
+            return other;
+        }
+
+        public bool Login(string user, string password)
+        {
+            TestProfile.Prepare();
+            CacheHelper.Instance.directoryName = Path.Combine(Path.GetTempPath(), "HJLiveChat.Tests", "SS1-" + user, "LiveChatProfile");
+            var done = new ManualResetEvent(false);
+            bool ok = false;
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += (success, msg, id) => { ok = success; done.Set(); };
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.BroadCastDepartmentAdded += row => { lock (addedDepartments) addedDepartments.Add(row.DepartmentName); };
+            HJSession.Instance.Credential = new UserCredential(user, password, "democo");
+            HJSession.Instance.WorkingStateCode = "C";
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
+            return done.WaitOne(20000) && ok;
+        }
+
+        public bool HasDepartment(string name)
+        {
+            lock (addedDepartments) return addedDepartments.Contains(name);
+        }
+
+        public void Logout()
+        {
+            TestProfile.Disconnect();
+        }
+    }
+
+    /// <summary>
+    /// The administrator's views as the program joins them: the system-setting pages and the telephone
+    /// section, each created the way its subject creates it, against the stand-in server.
+    /// </summary>
+    [Collection("server")]
+    public class SystemSettingTests : IDisposable
+    {
+        readonly List<Form> forms = new List<Form>();
+
+        public SystemSettingTests()
+        {
+            TestProfile.Prepare();
+            var done = new ManualResetEvent(false);
+            bool ok = false;
+            HJCommon.HJBusiness.LoginCompletedEventHandler onLogin = (success, msg, id) => { ok = success; done.Set(); };
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
+            HJSession.Instance.Credential = new UserCredential("admin", "admin", "democo");
+            HJSession.Instance.WorkingStateCode = "C";
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
+            Assert.True(done.WaitOne(20000), "no LoginCompleted");
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
+            Assert.True(ok, "admin did not log in");
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in forms)
+                f.Dispose();
+            TestProfile.Disconnect();
+            HJSession.Instance.RemoveSession("INITDATA");
+        }
+
+        T Show<T>(T form) where T : Form
+        {
+            forms.Add(form);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        /// <summary>Pumps the form messages until the condition holds.</summary>
+        static bool WaitFor(Func<bool> condition, int ms = 20000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        static bool ViewHas(DataView view, string column, string value)
+        {
+            foreach (DataRowView row in view)
+                if (row[column].ToString() == value)
+                    return true;
+            return false;
+        }
+
+        [Fact]
+        public void DepartmentAdded_ShowsInTheList_AndReachesTheOtherOperator()
+        {
+            AppDomain domain;
+            OtherOperator alice = OtherOperator.Start("alice", "alice", out domain);
+            try
+            {
+                string name = "售后" + DateTime.Now.Ticks % 100000;
+                var form = Show(new FrmSysDepartmentSetting());
+                ((HJTextBox)Field(form, "txtDepartmentName")).Text = name;
+                ((HJTextBox)Field(form, "txtDepartmentEmail")).Text = "after@democo.example";
+                var language = (HJMainUI.HJControls.HJUserRoleControl.HJLanguageCombox)Field(form, "ComboBoxLanguageId");
+                language.Value = DataAccessHelper.Instance.AccessCenter.LocalLanguages.Languages[0].ID;
+
+                form.RightAddEditButton_AddClicked(null, null);
+
+                DataView list = (DataView)((UltraGrid)Field(form, "dataGridViewDepartment")).DataSource;
+                Assert.True(WaitFor(() => ViewHas(list, "DepartmentName", name)), "the new department is not in the list");
+                Assert.True(WaitFor(() => alice.HasDepartment(name)), "the other operator got no broadcast");
+
+                // Deleted again through the delete dialog (its operators go to the first other
+                // department), so the server's seed stays as the other tests expect it.
+                var department = (DataSetDepartment.DepartmentRow)DataAccessHelper.Instance.AccessCenter.LocalDepartment.Department.Select("DepartmentName = '" + name + "'")[0];
+                var delete = Show(new FrmDeleteDepartmentSetting(department.DepartmentId));
+                Assert.NotEqual("", delete.TransferDeptID);
+                Call(delete, "btnOK_Click", null, EventArgs.Empty);
+                Assert.True(WaitFor(() => delete.DialogResult == DialogResult.OK), "the department was not deleted");
+                Assert.False(ViewHas(list, "DepartmentName", name));
+            }
+            finally
+            {
+                alice.Logout();
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void OperatorWithAUserNameThatExists_IsRefused()
+        {
+            var form = Show(new FrmSysOperatorSetting());
+            form.AddEditButton_AddClicked(null, null);
+            ((HJTextBox)Field(form, "txtUsername")).Text = "alice";
+            ((HJTextBox)Field(form, "txtDisplayName")).Text = "Alice 2";
+            ((HJTextBox)Field(form, "txtEmail")).Text = "alice2@democo.example";
+            ((HJTextBox)Field(form, "txtPassword")).Text = "secret";
+            ((HJTextBox)Field(form, "txtRepassword")).Text = "secret";
+            int before = DataAccessHelper.Instance.AccessCenter.LocalOperatorList.Operator.Count;
+
+            form.RightAddEditButton_AddClicked(null, null);
+
+            var toolbar = (HJBottomPanelToolbar)Field(form, "hjBottomPanelToolbar1");
+            Assert.Equal(ResourceHelper.Instance.GetString("SMainUIExistUserName"), toolbar.ResponseText);
+            Thread.Sleep(500);
+            Application.DoEvents();
+            Assert.Equal(before, DataAccessHelper.Instance.AccessCenter.LocalOperatorList.Operator.Count);
+        }
+
+        [Fact]
+        public void BlockedVisitorUnblocked_LeavesTheList()
+        {
+            // The visitor is blocked as the monitor's LockVisiter does (9230); the block list is
+            // downloaded as the main form does after login (9013).
+            string snid = "ss1v" + DateTime.Now.Ticks % 100000;
+            var m = new MsgPack();
+            m.commandCode = "9230";
+            m.commandArgs = new string[] { HJSession.Instance.Credential.CompanyId, HJSession.Instance.Credential.UserId, snid, "1", "test", "127.0.0.1", "v", "here" };
+            CommunicationHelper.IXmlParse.SendMsg(HJSession.Instance.ServerKey.ToString(), m.toStringPack(CommunicationHelper.IXmlParse));
+            HJCommon.HJBusiness.DownloadBlankIPCompletedEventHandler merge = (err, ds) =>
+            {
+                DataAccessHelper.Instance.AccessCenter.LocalBlankIP.Clear();
+                DataAccessHelper.Instance.AccessCenter.LocalBlankIP.Merge(ds);
+            };
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadBlankIPCompleted += merge;
+            try
+            {
+                DataSetBlankIP.BlankIPDataTable table = DataAccessHelper.Instance.AccessCenter.LocalBlankIP.BlankIP;
+                Assert.True(WaitFor(() =>
+                {
+                    if (table.Select("SNID = '" + snid + "'").Length > 0)
+                        return true;
+                    BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadBlankIP();
+                    Thread.Sleep(500);
+                    return false;
+                }), "the visitor was not blocked");
+            }
+            finally
+            {
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadBlankIPCompleted -= merge;
+            }
+
+            var form = Show(new FrmSysBlankIP());
+            var grid = (UltraGrid)Field(form, "dataGridViewBlankIP");
+            DataView list = (DataView)grid.DataSource;
+            Assert.True(ViewHas(list, "SNID", snid));
+            foreach (UltraGridRow row in grid.Rows)
+                if (row.Cells["SNID"].Value.ToString() == snid)
+                    grid.ActiveRow = row;
+
+            Call(form, "hjBaseButton1_Click", null, null);
+
+            Assert.True(WaitFor(() => !ViewHas(list, "SNID", snid)), "the unblocked visitor is still in the list");
+        }
+
+        [Fact]
+        public void CallRecordQuery_ReturnsOnlyTheCallsInTheDateRange()
+        {
+            // The section as OutlookTelphone builds it: subject (three views) and control.
+            var subject = new TelphoneSubject();
+            var control = new TelphoneControl();
+            control.Subject = subject;
+            var host = new Form();
+            host.Controls.Add(control);
+            Show(host);
+            control.OnControlActiveChanged();
+            var view = (TelphoneRecordForm)Field(subject, "recordForm");
+            Show(view);
+            var records = DataAccessHelper.Instance.AccessCenter.LocalVoipRecord.VoipRecord;
+
+            int answers = 0;
+            HJCommon.HJBusiness.VoipRecordDownloadCompletedEventHandler count = (err, ds) => answers++;
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.VoipRecordDownloadCompleted += count;
+            try
+            {
+                // The seed has one call, on 2024-01-02. The answer ends with a total row (合计).
+                Query(control, new DateTime(2024, 1, 1), new DateTime(2024, 1, 3));
+                Assert.True(WaitFor(() => answers == 1), "no answer to the query");
+                DataRow[] calls = records.Select("RecordDate NOT LIKE '合计%'");
+                Assert.Single(calls);
+                Assert.StartsWith("2024-01-02", ((DatasetVoipRecord.VoipRecordRow)calls[0]).RecordDate);
+
+                Query(control, new DateTime(2024, 2, 1), new DateTime(2024, 2, 28));
+                Assert.True(WaitFor(() => answers == 2), "no answer to the query");
+                Assert.Empty(records.Select("RecordDate NOT LIKE '合计%'"));
+            }
+            finally
+            {
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.VoipRecordDownloadCompleted -= count;
+            }
+        }
+
+        static void Query(TelphoneControl control, DateTime start, DateTime end)
+        {
+            ((DateTimePicker)Field(control, "dtStart")).Value = start;
+            ((DateTimePicker)Field(control, "dtEnd")).Value = end;
+            Call(control, "btnQuery_Click", null, EventArgs.Empty);
+        }
+    }
+}

@@ -1,0 +1,205 @@
+// Proposed tests for [V1] (visitor monitoring, JOBS 5-9): they need tests/HJLiveChat.Tests to reference
+// 010_HJMainUI/HJMainUI.csproj and stubs/Infragistics/Infragistics.csproj, so they join with [MF1] when
+// 010 is in the build. They run the program as it runs: log in against the stand-in server started by
+// .ci/run (LS/FS from HJLiveChat.exe.config), build HJMainForm on its own UI thread, and play the
+// visitor through the server's visitor-command port (LS port + 2). Run under Xvfb.
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using HJCommon;
+using HJCommon.Helper;
+using HJMainUI;
+using HJMainUI.HJChatWin;
+using HJMainUI.SectionVisitorMonitor;
+using Xunit;
+
+namespace HJLiveChat.Tests
+{
+    /// <summary>
+    /// Logs in as admin and runs HJMainForm on a thread of its own (business events are marshalled to
+    /// the form's thread by Control.Invoke, so that thread must pump messages).
+    /// </summary>
+    public class VisitorMonitorFixture : IDisposable
+    {
+        public HJMainForm MainForm;
+        readonly Thread ui;
+
+        public VisitorMonitorFixture()
+        {
+            TestProfile.Prepare();
+            var done = new ManualResetEvent(false);
+            bool ok = false;
+            string why = null;
+            HJCommon.HJBusiness.LoginCompletedEventHandler onLogin = (success, msg, id) => { ok = success; why = id + " " + msg; done.Set(); };
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
+            HJSession.Instance.Credential = new UserCredential("admin", "admin", "democo");
+            HJSession.Instance.WorkingStateCode = "C";
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
+            Assert.True(done.WaitOne(20000), "no LoginCompleted");
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
+            Assert.True(ok, "login failed: " + why);
+
+            var shown = new ManualResetEvent(false);
+            Exception error = null;
+            ui = new Thread(() =>
+            {
+                try
+                {
+                    MainForm = new HJMainForm();
+                    MainForm.Shown += (s, e) => shown.Set();
+                    Application.Run(MainForm);
+                }
+                catch (Exception ex) { error = ex; shown.Set(); }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(shown.WaitOne(30000), "HJMainForm not shown");
+            Assert.Null(error);
+            Assert.True(VisitorMonitorTests.WaitFor(() => HJSession.Instance.MainFormInitOK && VisitorMonitorCenter.Instanc.DataGridVisitor != null, 20000), "visitor monitor not loaded");
+        }
+
+        /// <summary>Runs f on the main form's thread.</summary>
+        public T Ui<T>(Func<T> f)
+        {
+            return (T)MainForm.Invoke(f);
+        }
+
+        public void Dispose()
+        {
+            try { MainForm.Invoke(new MethodInvoker(Application.ExitThread)); } catch (Exception) { }
+            TestProfile.Disconnect();
+            HJSession.Instance.RemoveSession("INITDATA");
+        }
+    }
+
+    [Collection("server")]
+    public class VisitorMonitorTests : IClassFixture<VisitorMonitorFixture>
+    {
+        readonly VisitorMonitorFixture f;
+        // Visitors of one run have their own SNIDs, so a rerun against the same server starts fresh.
+        static readonly string Run = DateTime.Now.ToString("HHmmssfff");
+
+        public VisitorMonitorTests(VisitorMonitorFixture fixture)
+        {
+            f = fixture;
+        }
+
+        public static bool WaitFor(Func<bool> condition, int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                if (condition())
+                    return true;
+                Thread.Sleep(50);
+            }
+            return condition();
+        }
+
+        /// <summary>One line to the stand-in server's visitor-command port; its one-line answer.</summary>
+        static string Visitor(string command)
+        {
+            int port = int.Parse(HJSystemParams.SystemParams.Instance.LSPort) + 2;
+            using (var client = new TcpClient("127.0.0.1", port))
+            using (var stream = client.GetStream())
+            {
+                var writer = new StreamWriter(stream) { AutoFlush = true };
+                writer.WriteLine(command);
+                return new StreamReader(stream).ReadLine();
+            }
+        }
+
+        /// <summary>The visitor's row in the visitor list (the grid's view), or null.</summary>
+        DataRow Row(string snid)
+        {
+            return f.Ui(() =>
+            {
+                var view = (DataView)VisitorMonitorCenter.Instanc.DataGridVisitor.DataSource;
+                foreach (DataRow r in view.Table.Rows)
+                    if (r.RowState != DataRowState.Deleted && (string)r["SNID"] == snid)
+                        return r;
+                return null;
+            });
+        }
+
+        string Shown(string snid, string column)
+        {
+            DataRow r = Row(snid);
+            return r == null ? null : f.Ui(() => r[column].ToString());
+        }
+
+        [Fact]
+        public void PushedVisitor_AppearsAsARowWithItsPage()
+        {
+            string snid = "vm-row-" + Run;
+            Assert.StartsWith("ok", Visitor("visit " + snid + " http://127.0.0.1/products.html"));
+            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            // The page is shown by its monitored name (9004: products.html = 产品).
+            Assert.Equal("产品", Shown(snid, "Page"));
+            Assert.Equal(FunctionUtility.Instance.GetVisiterStartName("0"), Shown(snid, "VisitState"));
+        }
+
+        [Fact]
+        public void StateChange9071_MovesTheRowToAsking()
+        {
+            string snid = "vm-ask-" + Run;
+            Assert.StartsWith("ok", Visitor("visit " + snid));
+            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            Assert.StartsWith("ok group", Visitor("ask " + snid + " 你好"));
+            string asking = FunctionUtility.Instance.GetVisiterStartName("1");
+            Assert.True(WaitFor(() => Shown(snid, "VisitState") == asking, 15000), "the row did not move to asking");
+            Assert.Equal("1", FunctionUtility.Instance.GetVPMRfromLocalVisiterPageMonitor(snid).VisitState);
+        }
+
+        [Fact]
+        public void Invite_Sends9101_AndTheVisitorsAcceptanceOpensAChatGroup()
+        {
+            string snid = "vm-inv-" + Run;
+            Assert.StartsWith("ok", Visitor("visit " + snid));
+            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            string pageId = FunctionUtility.Instance.GetVPMRfromLocalVisiterPageMonitor(snid).PageId;
+
+            // The invite window the 主动邀请 button opens; its send button sends 9101.
+            f.Ui(() =>
+            {
+                var invite = new InviteFrom(snid, pageId, "");
+                invite.Show();
+                typeof(InviteFrom).GetMethod("SendMAsk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(invite, new object[] { null, EventArgs.Empty });
+                return true;
+            });
+
+            // The server knows the invitation only if 9101 arrived.
+            string answer = null;
+            Assert.True(WaitFor(() => (answer = Visitor("accept " + snid)).StartsWith("ok group"), 10000), "no invitation at the server: " + answer);
+            string groupId = answer.Substring("ok group ".Length);
+            Assert.True(WaitFor(() => f.Ui(() => FrmChat.Instance.TalkGroup.ContainsKey(groupId)), 15000), "no chat group " + groupId);
+        }
+
+        [Fact]
+        public void Block_AddsTheVisitorToTheBlockList()
+        {
+            string snid = "vm-blk-" + Run;
+            Assert.StartsWith("ok", Visitor("visit " + snid));
+            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+
+            // The 封锁访客 dialog with its default term (two days) and an empty reason.
+            f.Ui(() =>
+            {
+                var dialog = new LockVisiter(snid, "127.0.0.1", "", "");
+                dialog.Show();
+                typeof(LockVisiter).GetMethod("Lock_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                return true;
+            });
+
+            var blankIP = DataAccessHelper.Instance.AccessCenter.LocalBlankIP.BlankIP;
+            Assert.True(WaitFor(() => f.Ui(() => blankIP.Select("SNID = '" + snid + "'").Length == 1), 15000), "not in the block list");
+            Assert.StartsWith("refused", Visitor("visit " + snid));
+        }
+    }
+}
