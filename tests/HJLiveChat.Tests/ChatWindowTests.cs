@@ -40,16 +40,7 @@ namespace HJLiveChat.Tests
             admin.Send("9008;3");
             admin.WaitFor("9008");
 
-            ManualResetEvent done = new ManualResetEvent(false);
-            bool ok = false;
-            HJCommon.HJBusiness.LoginCompletedEventHandler onLogin = (success, msg, id) => { ok = success; done.Set(); };
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
-            HJSession.Instance.Credential = new UserCredential("alice", "alice", "democo");
-            HJSession.Instance.WorkingStateCode = "C";
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
-            Assert.True(done.WaitOne(20000), "no LoginCompleted");
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
-            Assert.True(ok);
+            Assert.Equal("", TestProfile.Login("alice", "alice"));
 
             // What HJMainForm does once it is up: the chat window exists, then the buffered commands run.
             FrmChat made = null;

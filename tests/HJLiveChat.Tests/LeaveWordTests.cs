@@ -228,22 +228,7 @@ namespace HJLiveChat.Tests
 
         public static void LoginAs(string user, string password)
         {
-            var done = new ManualResetEvent(false);
-            bool ok = false;
-            LoginCompletedEventHandler onLogin = (success, msg, id) => { ok = success; done.Set(); };
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
-            try
-            {
-                HJSession.Instance.Credential = new UserCredential(user, password, "democo");
-                HJSession.Instance.WorkingStateCode = "C";
-                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
-                Assert.True(done.WaitOne(20000), "no LoginCompleted");
-                Assert.True(ok, "login of " + user);
-            }
-            finally
-            {
-                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
-            }
+            Assert.Equal("", TestProfile.Login(user, password));
         }
 
         public static void Logout()

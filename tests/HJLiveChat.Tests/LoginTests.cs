@@ -16,38 +16,21 @@ namespace HJLiveChat.Tests
     [Collection("server")]
     public class LoginTests : IDisposable
     {
-        readonly ManualResetEvent done = new ManualResetEvent(false);
-        bool success;
-        string errID;
-        readonly HJCommon.HJBusiness.LoginCompletedEventHandler onLogin;
-
         public LoginTests()
         {
             TestProfile.Prepare();
-            onLogin = (ok, msg, id) => { success = ok; errID = id; done.Set(); };
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
         }
 
         public void Dispose()
         {
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
             TestProfile.Disconnect();
             HJSession.Instance.RemoveSession("INITDATA");
-        }
-
-        void Login(string user, string password)
-        {
-            HJSession.Instance.Credential = new UserCredential(user, password, "democo");
-            HJSession.Instance.WorkingStateCode = "C";
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
-            Assert.True(done.WaitOne(20000), "no LoginCompleted");
         }
 
         [Fact]
         public void LoginFillsTheReferenceTables()
         {
-            Login("alice", "alice");
-            Assert.True(success);
+            Assert.Equal("", TestProfile.Login("alice", "alice"));
             Assert.Equal("1001", HJSession.Instance.Credential.CompanyId);
             Assert.Equal("2", HJSession.Instance.Credential.UserId);
             IDataAccessCenter center = DataAccessHelper.Instance.AccessCenter;
@@ -61,9 +44,7 @@ namespace HJLiveChat.Tests
         [Fact]
         public void WrongPasswordIsRefused()
         {
-            Login("admin", "wrong");
-            Assert.False(success);
-            Assert.Equal("7", errID);
+            Assert.Equal("7", TestProfile.Login("admin", "wrong"));
         }
     }
 }

@@ -74,16 +74,7 @@ namespace HJLiveChat.Tests
         public SystemSettingTests()
         {
             TestProfile.Prepare();
-            var done = new ManualResetEvent(false);
-            bool ok = false;
-            HJCommon.HJBusiness.LoginCompletedEventHandler onLogin = (success, msg, id) => { ok = success; done.Set(); };
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
-            HJSession.Instance.Credential = new UserCredential("admin", "admin", "democo");
-            HJSession.Instance.WorkingStateCode = "C";
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
-            Assert.True(done.WaitOne(20000), "no LoginCompleted");
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
-            Assert.True(ok, "admin did not log in");
+            Assert.Equal("", TestProfile.Login("admin", "admin"));
         }
 
         public void Dispose()

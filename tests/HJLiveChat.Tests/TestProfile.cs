@@ -4,6 +4,9 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
+using HJCommon;
+using HJCommon.HJBusiness;
 using HJCommon.Helper;
 using Xunit;
 
@@ -45,6 +48,31 @@ namespace HJLiveChat.Tests
                 }
                 prepared = true;
             }
+        }
+
+        /// <summary>
+        /// Logs in to company democo as the program does (BusinessHelper → HJBusinessControl.Login) and waits
+        /// for LoginCompleted; returns the error id, "" when logged in.
+        /// </summary>
+        public static string Login(string user, string password)
+        {
+            ManualResetEvent done = new ManualResetEvent(false);
+            string error = null;
+            LoginCompletedEventHandler onLogin = (ok, msg, id) => { error = ok ? "" : id; done.Set(); };
+            IHJBusinessControl control = BusinessHelper.BusinessHelperInstance.IhjBusinessControl;
+            control.LoginCompleted += onLogin;
+            try
+            {
+                HJSession.Instance.Credential = new UserCredential(user, password, "democo");
+                HJSession.Instance.WorkingStateCode = "C";
+                control.Login("");
+                Assert.True(done.WaitOne(20000), "no LoginCompleted");
+            }
+            finally
+            {
+                control.LoginCompleted -= onLogin;
+            }
+            return error;
         }
 
         /// <summary>Closes the client's connections and marks it disconnected, so the next Login connects again.</summary>

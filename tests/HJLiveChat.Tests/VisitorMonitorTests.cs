@@ -32,17 +32,7 @@ namespace HJLiveChat.Tests
         public VisitorMonitorFixture()
         {
             TestProfile.Prepare();
-            var done = new ManualResetEvent(false);
-            bool ok = false;
-            string why = null;
-            HJCommon.HJBusiness.LoginCompletedEventHandler onLogin = (success, msg, id) => { ok = success; why = id + " " + msg; done.Set(); };
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted += onLogin;
-            HJSession.Instance.Credential = new UserCredential("admin", "admin", "democo");
-            HJSession.Instance.WorkingStateCode = "C";
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.Login("");
-            Assert.True(done.WaitOne(20000), "no LoginCompleted");
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.LoginCompleted -= onLogin;
-            Assert.True(ok, "login failed: " + why);
+            Assert.Equal("", TestProfile.Login("admin", "admin"));
 
             var shown = new ManualResetEvent(false);
             Exception error = null;
