@@ -158,6 +158,20 @@ namespace HJLiveChat.Tests
             }
         }
 
+        /// <summary>The dialogs' message label (designed 4 px wide) grows to the text it is given.</summary>
+        [Fact]
+        public void FeedbackLabelSizesToItsText()
+        {
+            using (Form form = new Form())
+            {
+                var label = new HJMainUI.HJControls.HJFeedBackLabel();
+                label.Size = new System.Drawing.Size(4, 18);
+                form.Controls.Add(label);
+                label.SetTextWithImage(HJMainUI.HJControls.FeedBackState.Failure, "原密码不正确。");
+                Assert.True(label.Width >= label.PreferredWidth && label.Width > 4, "width " + label.Width);
+            }
+        }
+
         [Fact]
         public void GeneralSettingsAreSavedAndReadBackAfterTheFormRestarts()
         {

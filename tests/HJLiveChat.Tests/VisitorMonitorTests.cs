@@ -135,6 +135,18 @@ namespace HJLiveChat.Tests
             Assert.Equal(FunctionUtility.Instance.GetVisiterStartName("0"), Shown(snid, "VisitState"));
         }
 
+        /// <summary>The grid shows the name/number the form writes (PlayerVersion) and the page as a button (clicks open it).</summary>
+        [Fact]
+        public void VisitorGrid_ShowsTheNameAndThePageAsAButton()
+        {
+            string snid = "vm-grid-" + Run;
+            Assert.StartsWith("ok", Visitor("visit " + snid + " http://127.0.0.1/products.html"));
+            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            var columns = f.Ui(() => VisitorMonitorCenter.Instanc.DataGridVisitor.DisplayLayout.Bands[0].Columns);
+            Assert.False(f.Ui(() => columns["PlayerVersion"].Hidden));
+            Assert.Equal(Infragistics.Win.UltraWinGrid.ColumnStyle.Button, f.Ui(() => columns["Page"].Style));
+        }
+
         [Fact]
         public void StateChange9071_MovesTheRowToAsking()
         {

@@ -17,6 +17,7 @@ namespace HJMainUI.HJControls
         {
             this.ImageAlign = ContentAlignment.MiddleLeft;
             this.TextAlign = ContentAlignment.MiddleLeft;
+            this.AutoSize = true;
         }
 
         /// <summary>

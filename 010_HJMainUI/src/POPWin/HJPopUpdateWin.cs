@@ -228,11 +228,11 @@ namespace HJMainUI.POPWin
             if (this.imagePopWin)
             {
                 this.txtPanel.Width = imagePopWinWidth;
-                this.linkLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+                this.linkLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
             }
             else
             {
-                this.linkLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+                this.linkLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
                 // With no image, the text panel spans the whole form, which covers the docked
                 // picture panel.
                 this.txtPanel.Width = this.Width;

@@ -216,8 +216,9 @@ namespace HJMainUI.POPWin
         }
 
         /// <summary>
-        /// A default picture or a supplied image gives a narrow left-aligned text panel beside the
-        /// picture; with neither, the text panel spans the whole width and centres the text.
+        /// A default picture or a supplied image gives a narrow text panel beside the picture; with
+        /// neither, the text panel spans the whole width. The text stays top-left in both: Mono's
+        /// LinkLabel draws the text of other alignments out of place or not at all.
         /// </summary>
         public void InitPOPtype(Image popImage, bool showDefault)
         {
@@ -238,11 +239,11 @@ namespace HJMainUI.POPWin
             if (this.imagePopWin)
             {
                 this.txtPanel.Width = this.imagePopWinWidth;
-                this.linkLabel.TextAlign = ContentAlignment.MiddleLeft;
+                this.linkLabel.TextAlign = ContentAlignment.TopLeft;
             }
             else
             {
-                this.linkLabel.TextAlign = ContentAlignment.MiddleCenter;
+                this.linkLabel.TextAlign = ContentAlignment.TopLeft;
                 this.txtPanel.Width = base.Width;
             }
         }

@@ -76,7 +76,7 @@ namespace HJMainUI.SectionProvisionMessage
             this.lblProvisionPage.Name = "lblProvisionPage";
             this.lblProvisionPage.SelectedBackColor = System.Drawing.Color.FromArgb(17, 68, 157);
             this.lblProvisionPage.SelectedColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.lblProvisionPage.Size = new System.Drawing.Size(70, 14);
+            this.lblProvisionPage.Size = new System.Drawing.Size(70, 16);
             this.lblProvisionPage.TabIndex = 0;
             this.lblProvisionPage.TabStop = true;
             this.lblProvisionPage.Text = "预存网页";
@@ -95,7 +95,7 @@ namespace HJMainUI.SectionProvisionMessage
             this.lblProvisionFile.Name = "lblProvisionFile";
             this.lblProvisionFile.SelectedBackColor = System.Drawing.Color.FromArgb(17, 68, 157);
             this.lblProvisionFile.SelectedColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.lblProvisionFile.Size = new System.Drawing.Size(70, 14);
+            this.lblProvisionFile.Size = new System.Drawing.Size(70, 16);
             this.lblProvisionFile.TabIndex = 0;
             this.lblProvisionFile.TabStop = true;
             this.lblProvisionFile.Text = "预存文件";
