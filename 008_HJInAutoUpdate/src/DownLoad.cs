@@ -378,8 +378,9 @@ namespace HJInAutoUpdate
                 if (MessageBox.Show(HJCommon.Helper.ResourceHelper.Instance.GetString(
                         "UpdateShowConfirm1"), HJSystemParams.SystemParams.Instance.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-                    this._mainForm.Invoke(new MethodInvoker(this._mainForm.Close));
-                    System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath + "\\HjLiveChat.exe");
+                    // 关闭本对话框会中止本线程，所以先启动新程序；主窗体在本对话框关闭（不再被禁用）后才能关闭
+                    System.Diagnostics.Process.Start(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "HJLiveChat.exe"));
+                    this.BeginInvoke(new MethodInvoker(delegate { this.Close(); this._mainForm.BeginInvoke(new MethodInvoker(this._mainForm.Close)); }));
 				}
 				else
 				{

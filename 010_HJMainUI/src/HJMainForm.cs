@@ -1702,6 +1702,15 @@ namespace HJMainUI
 
             hlpevent.Handled = true;
         }
+
+        // Mono 按 F1 不发 WM_HELP，不引发 HelpRequested，这里代为引发
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData != Keys.F1)
+                return base.ProcessCmdKey(ref msg, keyData);
+            this.OnHelpRequested(new HelpEventArgs(Control.MousePosition));
+            return true;
+        }
         #endregion
 
         #region OnClosed

@@ -159,6 +159,22 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void PageOpenedFromTheMenuTakesInputInTheDialog()
+        {
+            UserCredential credential = new UserCredential("alice", "alice", "democo");
+            credential.UserId = "2";
+            HJSession.Instance.Credential = credential;
+
+            using (FrmPersonalSettingMain dialog = new FrmPersonalSettingMain(SettingType.PersonalInfor))
+            {
+                bool canFocus = false;
+                dialog.Shown += delegate { dialog.BeginInvoke(new MethodInvoker(delegate { canFocus = Find(dialog, "txtName").CanFocus; dialog.Close(); })); };
+                dialog.ShowDialog();
+                Assert.True(canFocus);
+            }
+        }
+
+        [Fact]
         public void GeneralSettingsAreSavedAndReadBackAfterTheFormRestarts()
         {
             UserCredential credential = new UserCredential("p1user", "pw", "P1TestCompany");

@@ -488,6 +488,8 @@ namespace HJMainUI.SectionPersonalSetting
             // dialog on its own. Clearing it lets hjButtonCancel_Click revert the changes and
             // close the dialog itself.
             this.hjBaseButton2.DialogResult = DialogResult.None;
+            // 构造时嵌入的页面也是窗体，ShowDialog 会把它和其他窗体一起禁用，这里重新启用
+            foreach (Form frm in this.frmList) frm.Enabled = true;
             // These calls set the enabled state of each tab and button through
             // ControlCommandCenter, each with its own numeric argument.
             ControlCommandCenter.Instance.ChangeControlState(this.hjTabControl1.Tabs[0], ControlStateEnum.Enabled, 127);

@@ -20,7 +20,7 @@ namespace HJMainUI.Pattens.HelpCommand
 			try
 			{
 				string strFile = System.Windows.Forms.Application.StartupPath;
-                strFile += "\\manual\\5107网站伴侣用户手册.pdf";
+                strFile = System.IO.Path.Combine(strFile, "manual", "5107网站伴侣用户手册.pdf");
 
 				// The PDF is opened through Internet Explorer. Any failure, including a missing
 				// browser or file, shows the PDF reader message.
