@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -416,7 +417,7 @@ namespace HJServer
                     {
                         var r = S["chatrecord"].Find(m.A(0));
                         if (r == null) { reply(new object[] { "1000", m.A(0) }); break; }
-                        S["chatrecord"].Set(r, "Remark", m.A(1)); S["chatrecord"].Set(r, "RemarkFile", m.A(2)); S["chatrecord"].Set(r, "RemarkDate", Now());
+                        S["chatrecord"].Set(r, "Note", m.A(1)); S["chatrecord"].Set(r, "RemarkFile", m.A(2)); S["chatrecord"].Set(r, "RemarkDate", Now());
                         reply(new object[] { "0", r[0], Now(), Ver("chatrecord") });
                         break;
                     }
@@ -434,7 +435,7 @@ namespace HJServer
                         if (r == null) { reply(new object[] { "1000", m.A(0) }); break; }
                         if (m.Code == "9240") { t.Set(r, "Reader", m.A(1)); t.Set(r, "Status", "1"); reply(new object[] { "0", r[0] }); }
                         if (m.Code == "9241") { t.Set(r, "RecvOp", m.A(2)); t.Set(r, "MoveOp", m.A(1)); t.Set(r, "Remark", m.A(3)); reply(new object[] { "0", r[0], m.A(2) }); others(new object[] { r[0], m.A(1), m.A(2), m.A(3) }); }
-                        if (m.Code == "9243") reply(new object[] { "0", r[0], U(Web.Url("/data/files/" + (m.A(1) != "" ? m.A(1) : t.Get(r, "File")))) });
+                        if (m.Code == "9243") reply(new object[] { "0", r[0], U(ReadFile(t.Get(r, "File"))) });
                         if (m.Code == "9244") { t.Set(r, "RespDate", Now()); t.Set(r, "Remark", m.A(2)); reply(new object[] { "0", r[0], Now(), m.A(2) }); others(new object[] { r[0], m.A(1), Now(), m.A(2) }); }
                         if (m.Code == "9246") { t.Delete(r[0]); reply(new object[] { "0", r[0] }); }
                         if (m.Code == "9247") { t.Set(r, "Remark", m.A(1)); t.Set(r, "Status", m.A(3)); reply(new object[] { "0", r[0] }); }
@@ -445,7 +446,7 @@ namespace HJServer
                     {
                         if (S["leaveword"].Find(m.A(0)) == null) { reply(new object[] { "1000" }); break; }
                         var r = S["lwresp"].Add(m.A(0), m.A(1), Now(), m.A(2), m.A(3));
-                        S["leaveword"].Set(S["leaveword"].Find(m.A(0)), "RespDate", r[3]);
+                        S["leaveword"].Set(S["leaveword"].Find(m.A(0)), "RespDate", r[3]); S["leaveword"].Set(S["leaveword"].Find(m.A(0)), "Status", "2");
                         reply(new object[] { "0", r[0], m.A(0), r[3], m.A(2), m.A(3) });
                         Others(c, new Msg("9262", r[0], m.A(0), m.A(1), m.A(2), m.A(3)));
                         break;
@@ -561,10 +562,10 @@ namespace HJServer
                 case "9820":
                     {
                         var t = S["voiptel"]; int max; int.TryParse(CoGet("VoipTels"), out max);
-                        if (t.Rows.Count >= max) { reply(new object[] { "8024", me, "" }); break; }
-                        if (t.Where("Phone", m.A(0)).Any()) { reply(new object[] { "8204", me, "" }); break; }
+                        if (t.Rows.Count >= max) { reply(new object[] { "8204" }); break; }
+                        if (t.Where("Phone", m.A(0)).Any()) { reply(new object[] { "1001" }); break; }
                         var r = t.Add("4008" + (100000 + t.Rows.Count + 1), m.A(0), m.A(1), Now(), me);
-                        reply(new object[] { "0", me, r[1] });
+                        reply(new object[] { "0", r[1], r[4] });
                         others(new object[] { me, r[1], r[2], r[4] });
                         break;
                     }
@@ -573,7 +574,7 @@ namespace HJServer
                         var t = S["voiptel"]; var r = t.Where("No800", m.A(1)).FirstOrDefault();
                         if (r == null) { reply(new object[] { "1000", m.A(1) }); break; }
                         r[2] = m.A(0); r[3] = m.A(2); r[4] = Now(); r[5] = me;
-                        reply(new object[] { "0", r[1] });
+                        reply(new object[] { "0", r[4] });
                         others(new object[] { me, r[1], r[2], r[4] });
                         break;
                     }
@@ -668,8 +669,29 @@ namespace HJServer
             g.V.GroupId = null;
             if (g.Start == null) return;
             string op = g.V.ServOp, depId = S["operdept"].Where("OperID", op).Select(r => r[2]).FirstOrDefault() ?? "";
-            S["chatrecord"].Add(g.Start, Now(), g.V.Snid, U(g.V.Name), op, depId, g.V.Snid, g.Invited ? "0" : "1", "", "", U(string.Join("\n", g.Lines)), "", "", g.Id);
+            S["chatrecord"].Add(g.Start, Now(), g.V.Snid, U(g.V.Name), op, depId, g.V.Snid, g.Invited ? "1" : "0", "", "", U(string.Join("\n", g.Lines)), "", "", g.Id);
         }
+
+        /// <summary>
+        /// Writes what is known of the visitor who left leave-word id to uploads/leaveword/&lt;id&gt;.txt (the File column, whose content 9243 answers):
+        /// CRLF lines, three parts split by a dashed line: visitor lines (FrmLeaveWord/HJVisiterInfo read lines 1,2,4-9,11-14),
+        /// system lines, page track (HJBrowserTrack.ParseVisitorTrace1: two heading lines, then url^&amp;*name^&amp;*enter^&amp;*left).
+        /// </summary>
+        string VisitorFile(string id, string snid, Visitor v)
+        {
+            var page = v == null ? null : S["page"].Rows.FirstOrDefault(p => v.Url.StartsWith(p[1], StringComparison.OrdinalIgnoreCase));
+            string url = v == null ? "" : v.Url, enter = v == null ? "" : v.Enter, dash = "\r\n" + new string('-', 69) + "\r\n";
+            string info = string.Join("\r\n", "访客信息", "访客ID:\t\t" + snid, "访客昵称:\t" + (v == null ? snid : v.Name), "", "备注:\t\t" + (v == null ? "" : v.Note),
+                "来源网页:" + url, "搜索引擎:\t", "关键字:\t", "IP:\t\t" + (v == null ? "" : v.Ip), "所在地区:\t", "", "浏览次数:\t1", "首次浏览:" + enter, "上次浏览:" + enter,
+                "交谈次数:\t" + S["chatrecord"].Where("SNID", snid).Count());
+            string sys = v == null ? "" : "操作系统:\tWindows\r\n浏览器:\t\tMozilla\r\n语言:\t\tzh-cn\r\n屏幕分辨率:\t1024 x 768";
+            string track = "\r\n浏览轨迹\r\n" + (v == null ? "" : url + "^&*" + (page == null ? "" : page[2]) + "^&*" + enter + "^&*" + v.Left + "\r\n");
+            string name = "leaveword/" + id + ".txt", file = Path.Combine(S.Folder, "uploads", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, info + dash + sys + dash + track);
+            return name;
+        }
+        string ReadFile(string name) { string f = Path.Combine(S.Folder, "uploads", name); return name != "" && File.Exists(f) ? File.ReadAllText(f) : ""; }
 
         void Leave(Visitor v)
         {
@@ -757,6 +779,7 @@ namespace HJServer
                             var lw = S["leaveword"];
                             var r = lw.Add(snid, "0", S["department"].Rows.Select(d => d[0]).FirstOrDefault() ?? "", w[0], w[2], "", "", Now(), "", "", "", "0", "0", "", "",
                                 v == null ? snid : v.Name, w[1], "");
+                            lw.Set(r, "File", VisitorFile(r[0], snid, v));
                             var push = (string[])r.Clone();   // 9248 carries the content URL-encoded twice, attachment, subject and tel once
                             push[5] = U(U(r[5])); push[15] = U(r[15]); push[17] = U(r[17]); push[18] = U(r[18]);
                             All(new Msg("9248", push));

@@ -1,12 +1,14 @@
 // Stand-in for the vendor's HTTP side: the web service behind HJCommunicationWeb (SOAP, key/value rows), the update service
-// AutoLoad/HJAutoUpload.asmx (SOAP, as the 008 proxy calls it), the upload page vt/upload/screenImagesSave.php and the
-// GETs of uploaded files and chat records. One HttpListener on 127.0.0.1; data from the same Store as the TCP side.
+// AutoLoad/HJAutoUpload.asmx (SOAP, as the 008 proxy calls it), the upload page vt/upload/screenImagesSave.php, the
+// GETs of uploaded files and chat records, and the pages the client opens (security code and check, signature).
+// One HttpListener on 127.0.0.1; data from the same Store as the TCP side.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Security;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -47,6 +49,7 @@ namespace HJServer
                 if (c.Request.HttpMethod == "POST" && path.EndsWith("/HJAutoUpload.asmx", StringComparison.OrdinalIgnoreCase)) Soap(c, Update);
                 else if (c.Request.HttpMethod == "POST" && path == "/services/HJWebService") Soap(c, Service);
                 else if (c.Request.HttpMethod == "POST" && path == "/vt/upload/screenImagesSave.php") Upload(c);
+                else if (path == "/common/securityCode.php" || path == "/common/securityCheck.php" || path == "/code5/emailCode.php") Page(c, path);
                 else if (path.StartsWith("/data/chatrecord/") || path.StartsWith("/data/chatpack/")) Text(c, 200, ChatHtml(path), "text/html; charset=utf-8");
                 else if (path.StartsWith("/data/"))
                 {
@@ -182,7 +185,7 @@ namespace HJServer
                             .Where(r => q("depId") == "" || q("depId") == "0" || t.Get(r, "Dept") == q("depId"))
                             .Where(r => InDays(t.Get(r, "Date"), q("startTime"), q("endTime")))
                             .Where(r => q("title") == "" || t.Get(r, "Subject").Contains(q("title")))
-                            .Where(r => q("isReply") == "" || q("isReply") == "0" || (q("isReply") == "1") == (t.Get(r, "RespDate") != ""))
+                            .Where(r => q("isReply") == "" || t.Get(r, "Status") == q("isReply"))
                             .OrderByDescending(r => t.Get(r, "Date")).ToList();
                         if (q("type") == "1") return new List<Dictionary<string, string>> { new Dictionary<string, string> { { "count", rows.Count.ToString() } } };
                         return Page(rows, q).Select(r => new Dictionary<string, string> {
@@ -221,7 +224,7 @@ namespace HJServer
                             { "cr_id", r[0] }, { "cr_chat_start_time", t.Get(r, "Start") }, { "cr_chat_end_time", t.Get(r, "End") }, { "cr_snid", t.Get(r, "SNID") },
                             { "cr_nickname", t.Get(r, "Nickname") }, { "cr_op_id", t.Get(r, "OpID") }, { "cr_op_dep_id", t.Get(r, "DepID") }, { "cr_user_id", t.Get(r, "UserID") },
                             { "cr_chat_type", t.Get(r, "ChatType") }, { "cr_note", t.Get(r, "Note") }, { "cr_op_remark", t.Get(r, "Remark") },
-                            { "cr_chat_content", t.Get(r, "Content") }, { "cr_company", S["company"].Get(S["company"].Rows[0], "CompanyID") } }).ToList();
+                            { "cr_chat_content", HttpUtility.UrlDecode(t.Get(r, "Content")) }, { "cr_company", S["company"].Get(S["company"].Rows[0], "CompanyID") } }).ToList();
                     }
                 case "6":
                     {
@@ -231,6 +234,46 @@ namespace HJServer
                 default: return new List<Dictionary<string, string>> { new Dictionary<string, string> { { "error", "unknown type " + q("type") } } };
             }
         }
+        #endregion
+
+        #region web pages the client opens: security code and check (MakePwdUrl, CommonCheckUrl), signature (SPSign)
+        readonly HashSet<string> issued = new HashSet<string>();   // "com|MD5" of each security code given out, until it is used
+        static readonly Dictionary<string, string> Asked = new Dictionary<string, string> { { "code5", "生成代码" }, { "report", "统计报表" }, { "chatWindow", "对话窗口按钮设置" }, { "tip", "访客端提示语" }, { "voip", "电话设置" } };
+
+        /// <summary>
+        /// securityCode.php?com= : "|" + a 6-character code (the client reads the 6 characters after '|', or the text without '|').
+        /// securityCheck.php?com=&amp;opid=&amp;pwd=&amp;mid= : pwd must be MD5(com + salts + code) in upper-case hex, as the client's MakePassword
+        /// computes it from the code given out; then a page naming what mid asks for and the company. emailCode.php?company=&amp;opid= : the signature.
+        /// </summary>
+        void Page(HttpListenerContext c, string path)
+        {
+            var q = c.Request.QueryString;
+            lock (d)
+            {
+                var co = d.S["company"].Rows[0]; string coId = d.S["company"].Get(co, "CompanyID"), coName = d.S["company"].Get(co, "CompanyName");
+                var op = d.S["operator"].Find(q["opid"] ?? "");
+                if ((q["com"] ?? q["company"]) != coId || (path != "/common/securityCode.php" && op == null)) { Text(c, 403, "unknown company or operator", "text/plain"); return; }
+                if (path == "/common/securityCode.php")
+                {
+                    string code = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
+                    issued.Add(coId + "|" + Md5(coId + "SALT_PREFIX_PLACEHOLDER" + code + "SALT_SUFFIX_PLACEHOLDER"));
+                    Text(c, 200, "|" + code, "text/html; charset=utf-8");
+                    return;
+                }
+                string opName = d.S["operator"].Get(op, "Name"), html;
+                if (path == "/code5/emailCode.php")
+                    html = "<h3>个人签名档</h3><p>" + SecurityElement.Escape(opName + " · " + coName) + "</p><textarea cols=\"60\" rows=\"5\">" + SecurityElement.Escape(opName + "<br>" +
+                        d.S["operator"].Get(op, "Duty") + "<br>" + coName + "<br>" + d.S["operator"].Get(op, "Tel") + "<br><a href=\"mailto:" + d.S["operator"].Get(op, "Email") + "\">" + d.S["operator"].Get(op, "Email") + "</a>") + "</textarea>";
+                else if (!issued.Remove(coId + "|" + (q["pwd"] ?? "").ToUpperInvariant())) { Text(c, 403, "security check failed", "text/plain"); return; }
+                else
+                {
+                    string what = Asked.ContainsKey(q["mid"] ?? "") ? Asked[q["mid"]] : q["mid"];
+                    html = "<h3>" + SecurityElement.Escape(what) + "</h3><p>" + SecurityElement.Escape(coName + " (" + coId + ") · " + opName) + "</p>";
+                }
+                Text(c, 200, "<html><head><meta charset=\"utf-8\"></head><body>" + html + "</body></html>", "text/html; charset=utf-8");
+            }
+        }
+        static string Md5(string s) { using (var m = MD5.Create()) return string.Concat(m.ComputeHash(Encoding.UTF8.GetBytes(s)).Select(b => b.ToString("X2"))); }
         #endregion
 
         #region uploads and chat record pages
@@ -270,7 +313,7 @@ namespace HJServer
                 var rows = path.StartsWith("/data/chatrecord/") ? t.Rows.Where(r => r[0] == key) : t.Rows.Where(r => key == "all" || t.Get(r, "Start").StartsWith(key));
                 return "<html><head><meta charset=\"utf-8\"></head><body>" + string.Concat(rows.Select(r =>
                     "<h3>" + SecurityElement.Escape(t.Get(r, "Start") + " " + HttpUtility.UrlDecode(t.Get(r, "Nickname"))) + "</h3><pre>" +
-                    SecurityElement.Escape(HttpUtility.UrlDecode(t.Get(r, "Content"))) + "</pre>")) + "</body></html>";
+                    SecurityElement.Escape(HttpUtility.UrlDecode(t.Get(r, "Content"))) + "</pre>" + (t.Get(r, "Note") == "" ? "" : "<br>" + SecurityElement.Escape(t.Get(r, "Note"))))) + "</body></html>";
             }
         }
         #endregion

@@ -330,10 +330,10 @@ namespace HJLiveChat.Tests
             Assert.Equal(ResourceHelper.Instance.GetString("SMainUIChatRecordRemark"), row.UIRemark);
             Assert.EndsWith("<br>已回电", row.UIFileContent);
 
-            // the server's record carries it: searched again, the row shows the remark
+            // the server's record carries it (cr_note): searched again, the row shows the remark
             string id = row.cr_id;
             Search(control, DateTime.Now.Date, DateTime.Now.Date);
-            Assert.Equal("已回电", DataAccessHelper.Instance.AccessCenter.LocalChatRecords.ChatRecords.FindBycr_id(id).cr_op_remark);
+            Assert.Equal(ResourceHelper.Instance.GetString("SMainUIChatRecordRemark"), DataAccessHelper.Instance.AccessCenter.LocalChatRecords.ChatRecords.FindBycr_id(id).UIRemark);
         }
 
         [Fact]
@@ -356,6 +356,9 @@ namespace HJLiveChat.Tests
                 web.WebGetChatRecordToExcelCompleted -= h;
             }
             Assert.Single(records.ChatRecords);
+            // a visitor's request, and the chat text as it was said
+            Assert.Equal("访客请求", records.ChatRecords[0].UIChatType);
+            Assert.Contains("export me", records.ChatRecords[0].cr_chat_content);
 
             // ExportExcel fills the shipped template (Office\ChatRecordTemplete.xls beside the program) from row 5 on
             string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Office", "ChatRecordTemplete.xls");

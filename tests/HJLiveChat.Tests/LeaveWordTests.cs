@@ -68,6 +68,15 @@ namespace HJLiveChat.Tests
                 view.DataGrid_AfterSelectChange(null, null);
                 Assert.True(LW.Pump(() => row.li_status == "1", 10000), "no 9240 reply");
                 Assert.Equal("未处理", row.LeaveStatus);
+
+                // 访客信息: 9243 answers with the visitor's information, which the tab shows (the view locks its section meanwhile)
+                var section = new OutlookLeaveWord();
+                section.InitlizeSectionControl();
+                view.Section = section;
+                var tabs = LW.Field<HJTabControl>(view, "hjTabControl1");
+                tabs.SelectedTab = tabs.Tabs[2];
+                Assert.True(LW.Pump(() => row.FileContent != "", 10000), "no 9243 reply");
+                Assert.Contains("v" + tag, LW.Field<Control>(LW.Field<HJVisiterInfo>(view, "hjVisiterInfo1"), "lblShowVisitorName").Text);
             }
             finally
             {
@@ -113,6 +122,7 @@ namespace HJLiveChat.Tests
             Assert.Equal("", err);
             Assert.Equal(row.ID, recordedID);
             Assert.Equal("Re:" + tag, recordedSubject);
+            LW.LoadList(tag, "2");   // listed under 已回复
         }
 
         [Fact]
@@ -251,8 +261,8 @@ namespace HJLiveChat.Tests
             }
         }
 
-        /// <summary>The leave-word list as LeaveWordControl fetches it (all, no department, yesterday to today, by subject).</summary>
-        public static void LoadList(string title)
+        /// <summary>The leave-word list as LeaveWordControl fetches it (all, no department, yesterday to today, by subject and state).</summary>
+        public static void LoadList(string title, string isReply = "")
         {
             IHJBusinessWeb web = BusinessWebHelper.BusinessWebHelperInstance.IhjBusinessWeb;
             string begin = FunctionUtility.Instance.FormatShortDateTime(DateTime.Today.AddDays(-1));
@@ -267,10 +277,10 @@ namespace HJLiveChat.Tests
             web.WebDownloadLeaveWordCompleted += onPage;
             try
             {
-                web.WebGetLeaveWordCount("0", string.Empty, begin, end, title, "");
+                web.WebGetLeaveWordCount("0", string.Empty, begin, end, title, isReply);
                 Assert.True(counted.WaitOne(20000), "no WEB 1 answer");
                 Assert.Equal(1, count);
-                web.WebDownloadLeaveWord("0", string.Empty, begin, end, "0", SystemParams.Instance.StepLenth, title, "");
+                web.WebDownloadLeaveWord("0", string.Empty, begin, end, "0", SystemParams.Instance.StepLenth, title, isReply);
                 Assert.True(got.WaitOne(20000), "no WEB 2 answer");
             }
             finally

@@ -265,6 +265,37 @@ namespace HJLiveChat.Tests
             }
         }
 
+        [Fact]
+        public void TelephoneAdded_GetsItsNumber800AndTime()
+        {
+            // 9820 as TelphoneForm sends it; its handler shows number800 and modifiedTime in the new row
+            string number800 = null, time = null;
+            HJCommon.HJBusiness.VoipTelAddCompletedEventHandler added = (err, n, t) => { number800 = n; time = t; };
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.VoipTelAddCompleted += added;
+            try
+            {
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.VoipTelAdd("0139" + (DateTime.Now.Ticks % 100000000).ToString("D8"), "0");
+                Assert.True(WaitFor(() => time != null), "no 9820 reply");
+            }
+            finally
+            {
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.VoipTelAddCompleted -= added;
+            }
+            Assert.StartsWith("4008", number800);
+            Assert.StartsWith(DateTime.Now.ToString("yyyy-MM-dd"), time);
+        }
+
+        [Fact]
+        public void WebChatSetting_OpensTheCheckedPage()
+        {
+            // 对话窗口按钮设置: the security code page, then CommonCheckUrl with the MD5 the view computes from it
+            var view = Show(new FrmWebChatSetting());
+            view.OnViewActivedChanged();
+            var browser = (HJWebbrowser)Field(view, "webBrowser");
+            Assert.True(WaitFor(() => browser.HTMLDocument != null && ((mshtml.DispHTMLDocument)browser.HTMLDocument).body.innerText.Contains("对话窗口按钮设置")), "the checked page was not shown");
+            Assert.Contains("democo", ((mshtml.DispHTMLDocument)browser.HTMLDocument).body.innerText);
+        }
+
         static void Query(TelphoneControl control, DateTime start, DateTime end)
         {
             ((DateTimePicker)Field(control, "dtStart")).Value = start;
