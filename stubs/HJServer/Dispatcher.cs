@@ -21,7 +21,7 @@ namespace HJServer
         /// <summary>A chat group: one visitor, its operators and monitoring operators, and its lines.</summary>
         public class Group
         {
-            public string Id, Start;
+            public string Id, Start, Page;   // Page: the visitor's chat window, a page of its own ("PAGE…", the visitor's member id); none for an operator chat
             public bool Invited;
             public Visitor V;
             public List<string> Ops = new List<string>(), Monitors = new List<string>(), Audio = new List<string>(), Lines = new List<string>();
@@ -121,7 +121,8 @@ namespace HJServer
                         string err = !idents.ContainsKey(m.A(2)) || (m.A(3) != CoGet("CompanyName") && m.A(3) != CoGet("CompanyID")) ? "0025" : CompanyError();
                         var o = op.Where("Username", user).FirstOrDefault();
                         if (err == "" && o == null) err = "0019";
-                        if (err == "" && op.Get(o, "Password") != pwd && !string.Equals(Md5(op.Get(o, "Password")), pwd, StringComparison.OrdinalIgnoreCase)) err = "7";
+                        if (err == "" && op.Get(o, "Password") != pwd && !string.Equals(Md5(op.Get(o, "Password")), pwd, StringComparison.OrdinalIgnoreCase)
+                            && !string.Equals(Md5(pwd), op.Get(o, "Password"), StringComparison.OrdinalIgnoreCase)) err = "7";
                         if (err == "" && op.Get(o, "Active") != "1") err = "0012";
                         if (err == "" && ConnOf(o[0]) != null) err = "0011";
                         int max; int.TryParse(CoGet("MaxOperators"), out max);
@@ -364,14 +365,14 @@ namespace HJServer
                         Group g; if (!groups.TryGetValue(m.A(0), out g)) break;
                         g.Lines.Add(Now() + " " + OpName(m.A(2)) + ": " + HttpUtility.UrlDecode(m.A(4)));
                         foreach (var o in g.Ops.Concat(g.Monitors).Where(o => o != me && (m.A(1) == "0" || o == m.A(3)))) To(o, m);
-                        if (m.A(1) == "0" || m.A(3) == g.V.Snid) Console.WriteLine("[" + g.V.Snid + " sees] " + OpName(m.A(2)) + ": " + HttpUtility.UrlDecode(m.A(4)));
+                        if (g.V != null && (m.A(1) == "0" || m.A(3) == g.Page)) Console.WriteLine("[" + g.V.Snid + " sees] " + OpName(m.A(2)) + ": " + HttpUtility.UrlDecode(m.A(4)));
                         break;
                     }
                 case "9107":
                     {
                         Group g; if (!groups.TryGetValue(m.A(0), out g)) break;
                         foreach (var o in g.Ops.Concat(g.Monitors).Where(o => o != me)) To(o, m);
-                        if (m.A(1) == "0" || m.A(1) == "1") Console.WriteLine("[" + g.V.Snid + " gets " + (m.A(1) == "0" ? "file" : "page") + "] " + HttpUtility.UrlDecode(m.A(4)));
+                        if (g.V != null && (m.A(1) == "0" || m.A(1) == "1")) Console.WriteLine("[" + g.V.Snid + " gets " + (m.A(1) == "0" ? "file" : "page") + "] " + HttpUtility.UrlDecode(m.A(4)));
                         break;
                     }
                 case "9106": { Group g; if (groups.TryGetValue(m.A(0), out g)) LeaveGroup(g, me); break; }
@@ -397,7 +398,20 @@ namespace HJServer
                         break;
                     }
                 case "9310": case "9308": case "9319": case "9317":
-                    { Group g; if (groups.TryGetValue(m.A(0), out g)) foreach (var o in g.Ops.Where(o => o != me)) To(o, m); break; }
+                    {
+                        Group g; if (!groups.TryGetValue(m.A(0), out g)) break;
+                        var f = m.Code == "9310" && m.A(3) != "-1" ? new Msg(m.Code, m.A(0), m.A(1), me, m.A(3)) : m;   // an answer names the operator who answered
+                        foreach (var o in g.Ops.Where(o => o != me)) To(o, f);
+                        break;
+                    }
+                case "999801":
+                    {
+                        if (m.A(1) == me || ConnOf(m.A(1)) == null) break;
+                        var g = new Group { Id = Next() };   // an operator chat: the two operators, no visitor
+                        g.Ops.Add(me); g.Ops.Add(m.A(1)); groups[g.Id] = g;
+                        foreach (var o in g.Ops) To(o, GroupInit("9112", g, o));
+                        break;
+                    }
                 case "9311":
                     {
                         Group g; if (!groups.TryGetValue(m.A(0), out g)) break;
@@ -471,7 +485,7 @@ namespace HJServer
                             if (DateTime.TryParse(m.A(6), out b)) rows = rows.Where(r => { DateTime d; return DateTime.TryParse(t.Get(r, col), out d) && d >= b; });
                             if (DateTime.TryParse(m.A(7), out e)) rows = rows.Where(r => { DateTime d; return DateTime.TryParse(t.Get(r, col), out d) && d <= e.AddDays(1); });
                         }
-                        c.Send(R(m.Code, new object[] { "0", m.Code == "9404" ? m.A(2) : m.A(8) }).Row(Lines(t, rows)));
+                        c.Send(R("9400", new object[] { "0", m.Code == "9404" ? m.A(2) : m.A(8) }).Row(Lines(t, rows)));   // the client reads both as 9400
                         break;
                     }
                 case "9401":
@@ -486,11 +500,13 @@ namespace HJServer
                 case "9402":
                 case "9405":
                     {
-                        var t = S["client"]; var r = t.Find(m.A(0));
-                        if (r == null) { reply(new object[] { "1000" }); break; }
-                        for (int i = 1; i < 28; i++) r[i] = m.A(i);
+                        var t = S["client"]; var r = t.Find(m.A(0)); string tag = m.Args.Last();   // the client reads both as 9402, module tag last
+                        if (r == null) { c.Send(new Msg("9402", "1000", tag)); break; }
+                        // 9405 (VisiterEP): ID;Co;Created;Updated;UpId;UpName;CoName;Real;Addr;URL;SNID;Sex;Duty;Country;Prov;City;Post;Tel1;Tel2;Fax;Email;MSN;QQ;Remark;tag
+                        string[] cols = m.Code == "9402" ? t.Cols.Skip(1).Take(27).ToArray() : new[] { "Co", "Created", "Updated", "UpId", "UpName", "CoName", "Real", "Addr", "URL", "SNID", "Sex", "Duty", "Country", "Prov", "City", "Post", "Tel1", "Tel2", "Fax", "Email", "MSN", "QQ", "Remark" };
+                        for (int i = 0; i < cols.Length; i++) t.Set(r, cols[i], m.A(i + 1));
                         t.Set(r, "Updated", Now()); t.Set(r, "UpId", me); t.Set(r, "UpName", U(OpName(me)));
-                        reply(r.Take(28).Concat(new[] { m.A(28) }).ToArray<object>().Prepend2("0"));
+                        c.Send(new Msg("9402", r.Take(28).Concat(new[] { tag }).ToArray<object>().Prepend2("0")));
                         break;
                     }
                 case "9403": reply(new object[] { S["client"].Delete(m.A(0)) ? "0" : "1000", m.A(0) }); break;
@@ -627,21 +643,22 @@ namespace HJServer
 
         #region visitors and chat groups
         /// <summary>The 22 page fields of a visitor, as 9070/9072/9074 carry them.</summary>
-        List<string> PageRecord(Visitor v)
+        List<string> PageRecord(Visitor v, string chatPage = null)
         {
-            var page = S["page"].Rows.FirstOrDefault(p => v.Url.StartsWith(p[1], StringComparison.OrdinalIgnoreCase));
-            return new List<string> { v.Snid, v.PageId, v.State, v.Target, v.ServOp, v.Ip, "", U(v.Url), "Mozilla", "", "0", "", "", "1", v.Enter,
+            string url = chatPage == null ? v.Url : "";   // a chat window has no address (the client marks it _chatpage)
+            var page = S["page"].Rows.FirstOrDefault(p => url.StartsWith(p[1], StringComparison.OrdinalIgnoreCase));
+            return new List<string> { v.Snid, chatPage ?? v.PageId, v.State, v.Target, v.ServOp, v.Ip, "", U(url), "Mozilla", "", "0", "", "", "1", v.Enter,
                 page == null ? "" : page[2], "1024", "768", v.Enter, v.Req, v.Talk, v.Left };
         }
         List<string> Extras(Visitor v) { return new List<string> { "zh-cn", "Windows", v.Name, v.Nick, v.Note, v.Enter, "0", v.ModTime, v.ModBy }; }
 
-        void State(Visitor v, string st, string p3, string time) { v.State = st; All(new Msg("9071", v.Snid, v.PageId, st, p3, time)); }
+        void State(Visitor v, string st, string p3, string time, string page = null) { v.State = st; All(new Msg("9071", v.Snid, page ?? v.PageId, st, p3, time)); }
 
         Msg GroupInit(string code, Group g, string receiver)
         {
             var members = g.Ops.Concat(g.Monitors.Contains(receiver) && !g.Ops.Contains(receiver) ? new[] { receiver } : new string[0])
-                .Select(o => o + "," + OpName(o) + "~" + (S["operator"].Find(o) == null ? "" : S["operator"].Get(S["operator"].Find(o), "WorkNo"))).Concat(new[] { g.V.Snid + "," + g.V.Name });
-            return new Msg(code, "0", g.Id, g.V.Snid, g.Ops.Count + 1).Row(members).Row(new[] { "" }).Row(new[] { g.V.Snid });
+                .Select(o => o + "," + OpName(o) + "~" + (S["operator"].Find(o) == null ? "" : S["operator"].Get(S["operator"].Find(o), "WorkNo"))).Concat(g.V == null ? new string[0] : new[] { g.Page + "," + g.V.Name });
+            return new Msg(code, "0", g.Id, g.V == null ? "-1" : g.V.Snid, g.Ops.Count + (g.V == null ? 0 : 1)).Row(members).Row(new[] { "" }).Row(g.Lines.Select(U));   // then the sound users and the chat so far
         }
 
         void StartChat(Group g, string opId)
@@ -650,7 +667,7 @@ namespace HJServer
             g.Ops.Add(opId); g.Start = Now();
             v.ServOp = opId; v.Talk = g.Start; v.Invited = null;
             To(opId, GroupInit("9112", g, opId));
-            State(v, "2", opId, v.Talk);
+            State(v, "2", opId, v.Talk, g.Page);
             Console.WriteLine("visitor " + v.Snid + " now chats with " + OpName(opId) + " in group " + g.Id);
         }
 
@@ -664,8 +681,9 @@ namespace HJServer
         /// <summary>Closes a group and keeps its lines as a chat record (served by the web service lists).</summary>
         void EndGroup(Group g)
         {
-            if (!groups.Remove(g.Id)) return;
+            if (!groups.Remove(g.Id) || g.V == null) return;
             g.V.GroupId = null;
+            All(new Msg("9071", g.V.Snid, g.Page, "3", "", Now()));   // the chat window closes
             if (g.Start == null) return;
             string op = g.V.ServOp, depId = S["operdept"].Where("OperID", op).Select(r => r[2]).FirstOrDefault() ?? "";
             S["chatrecord"].Add(g.Start, Now(), g.V.Snid, U(g.V.Name), op, depId, g.V.Snid, g.Invited ? "0" : "1", "", "", U(string.Join("\n", g.Lines)), "", "", g.Id);
@@ -676,7 +694,7 @@ namespace HJServer
             Group g;
             if (v.GroupId != null && groups.TryGetValue(v.GroupId, out g))
             {
-                foreach (var o in g.Ops.Concat(g.Monitors)) To(o, new Msg("9111", g.Id, "1", v.Snid, v.Name));
+                foreach (var o in g.Ops.Concat(g.Monitors)) To(o, new Msg("9111", g.Id, "1", g.Page, v.Name));
                 EndGroup(g);
             }
             v.Left = Now();
@@ -710,6 +728,7 @@ namespace HJServer
                             var t = text.Split(new[] { ' ' }, 2);
                             string url = t[0] != "" ? t[0] : S["page"].Rows.Select(r => r[1]).FirstOrDefault() ?? "http://127.0.0.1/";
                             if (!Visitors.TryGetValue(snid, out v)) Visitors[snid] = v = new Visitor { Snid = snid, Name = t.Length > 1 ? t[1] : snid };
+                            else State(v, "3", "", Now());   // the page it was on is left
                             v.PageId = Next(); v.Url = url; v.Enter = Now(); v.State = "0"; v.Left = "";
                             All(new Msg("9070", "0").Row(PageRecord(v)));
                             return "ok " + snid + " page " + v.PageId;
@@ -717,11 +736,11 @@ namespace HJServer
                     case "ask":
                         {
                             if (g != null) return "error: already in group " + g.Id;
-                            g = new Group { Id = Next(), V = v };
+                            g = new Group { Id = Next(), V = v, Page = "PAGE" + Next() };
                             groups[g.Id] = g; v.GroupId = g.Id; v.Req = Now(); v.State = "1";
-                            All(new Msg("9072", "0", g.Id).Row(PageRecord(v)));
-                            All(new Msg("9103", v.Snid, v.PageId, g.Id, U(text)));
-                            State(v, "1", "0", v.Req);
+                            All(new Msg("9072", "0", g.Id).Row(PageRecord(v, g.Page)));
+                            All(new Msg("9103", v.Snid, g.Page, g.Id, U(text)));
+                            State(v, "1", "0", v.Req, g.Page);
                             return "ok group " + g.Id;
                         }
                     case "accept":
@@ -731,9 +750,9 @@ namespace HJServer
                             string op = v.Invited;
                             To(op, new Msg("9102", "0", v.PageId, cmd == "accept" ? "1" : "0"));
                             if (cmd == "refuse") { v.Invited = null; return "ok refused"; }
-                            g = new Group { Id = Next(), V = v, Invited = true };
+                            g = new Group { Id = Next(), V = v, Invited = true, Page = "PAGE" + Next() };
                             groups[g.Id] = g; v.GroupId = g.Id;
-                            To(op, new Msg("9074", "0", g.Id).Row(PageRecord(v).Concat(Extras(v))));
+                            All(new Msg("9074", "0", g.Id).Row(PageRecord(v, g.Page).Concat(Extras(v))));
                             StartChat(g, op);
                             return "ok group " + g.Id;
                         }
@@ -741,7 +760,7 @@ namespace HJServer
                         {
                             if (g == null) return "error: " + snid + " is not chatting";
                             g.Lines.Add(Now() + " " + v.Name + ": " + text);
-                            foreach (var o in g.Ops.Concat(g.Monitors)) To(o, new Msg("9105", g.Id, "0", v.Snid, "-1", U(text)));
+                            foreach (var o in g.Ops.Concat(g.Monitors)) To(o, new Msg("9105", g.Id, "0", g.Page, "-1", U(text)));
                             return "ok";
                         }
                     case "type":

@@ -3,7 +3,7 @@
 // stubs/Infragistics, stubs/IEBrowser, stubs/ShockwaveFlash). They need the stand-in server (CI starts it
 // on 127.0.0.1:8080/8081/8082, from HJLiveChat.exe.config) and Xvfb (WinForms). The reply mail goes to the
 // SMTP server named by appSettings SmtpHost/SmtpPort of the running program's config (in the test host:
-// tests/App.config, see /work/proposals/LW1/NOTES.md); the test listens there itself and records the mail.
+// tests/HJLiveChat.Tests/App.config); the test listens there itself and records the mail.
 using System;
 using System.Collections.Concurrent;
 using System.Configuration;

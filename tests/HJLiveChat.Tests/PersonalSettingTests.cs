@@ -126,6 +126,25 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void NewPasswordSavedThrough9254IsTheOneToLogInWith()
+        {
+            Login("alice", "alice");
+            using (FrmPersonalInfor page = new FrmPersonalInfor())
+            {
+                // The page sends the new password as MD5 hex; the login sends it plain. Then the seed back.
+                foreach (string[] p in new[] { new[] { "alice", "alice-p2" }, new[] { "alice-p2", "alice" } })
+                {
+                    Find(page, "txtOldPassword").Text = p[0];
+                    Find(page, "txtNewPassword").Text = Find(page, "txtRePassword").Text = p[1];
+                    Assert.True(page.CheckInputValidate(), page.ErrMsg);
+                    Assert.True(Save(page), page.ErrMsg);
+                    CloseConnections();
+                    Login("alice", p[1]);
+                }
+            }
+        }
+
+        [Fact]
         public void WrongOldPasswordOrMismatchedNewOnesAreRefused()
         {
             UserCredential credential = new UserCredential("alice", "alice", "democo");

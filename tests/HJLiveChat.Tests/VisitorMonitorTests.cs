@@ -136,15 +136,19 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
-        public void StateChange9071_MovesTheRowToAsking()
+        public void Ask_ShowsTheChatPageOnceAsAskingWithItsGroup()
         {
             string snid = "vm-ask-" + Run;
             Assert.StartsWith("ok", Visitor("visit " + snid));
             Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
-            Assert.StartsWith("ok group", Visitor("ask " + snid + " 你好"));
+            string group = Visitor("ask " + snid + " 你好").Split(' ')[2];
+            // The chat window is a page of its own: one more row, asking, that still holds the group id
+            // (what 接受请求 and 监控对话 send) after the 9071; the page being browsed stays as it was.
             string asking = FunctionUtility.Instance.GetVisiterStartName("1");
-            Assert.True(WaitFor(() => Shown(snid, "VisitState") == asking, 15000), "the row did not move to asking");
-            Assert.Equal("1", FunctionUtility.Instance.GetVPMRfromLocalVisiterPageMonitor(snid).VisitState);
+            Func<DataRow[]> rows = () => f.Ui(() => ((DataView)VisitorMonitorCenter.Instanc.DataGridVisitor.DataSource).Table.Select("SNID = '" + snid + "'"));
+            Assert.True(WaitFor(() => rows().Length == 2 && f.Ui(() => rows()[1]["VisitState"].ToString()) == asking, 15000), "no asking chat page");
+            Assert.Equal(group, f.Ui(() => rows()[1]["localDataTag"].ToString()));
+            Assert.Equal(FunctionUtility.Instance.GetVisiterStartName("0"), Shown(snid, "VisitState"));
         }
 
         [Fact]
