@@ -221,10 +221,10 @@ namespace mshtml
 		public void setTextDecoration( object v ) { SetStyle( "text-decoration", v ); }
 		public void setColor( object v ) { SetStyle( "color", v ); }
 
-		/// <summary>window.open: the page goes to the system's browser.</summary>
+		/// <summary>window.open: the page opens in a new IE window (iexplore.exe, as FunctionUtility.StartExplore starts it).</summary>
 		public void OPENWin( object url )
 		{
-			System.Diagnostics.Process.Start( Convert.ToString( url ) );
+			System.Diagnostics.Process.Start( "iexplore.exe", Convert.ToString( url ) );
 		}
 
 		// 对话显示窗口: 每个对话组一个表格 (id = 组号)

@@ -204,6 +204,18 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void VisitorLeavingKeepsTheChatWithTheLeaveNotice()
+        {
+            string snid = "h1d" + DateTime.Now.Ticks % 100000;
+            string group = OpenChat(snid);
+            HJSession.Instance.SocketState = HJCommon.HJEnum.SocketState.正常连接;   // as HJMainForm.InitSelf sets it
+
+            Visitor("leave " + snid);
+            Assert.True(Wait(() => ShowText().Contains("离开了对话"), 10000), ShowText());
+            Assert.True(OnUI(() => chat.TalkGroup.ContainsKey(group)));
+        }
+
+        [Fact]
         public void FileUploadedByTheFlashGoesOutAs9107()
         {
             string snid = "h1c" + DateTime.Now.Ticks % 100000;

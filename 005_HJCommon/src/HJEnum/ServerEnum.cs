@@ -22,15 +22,13 @@ namespace HJCommon.HJEnum
         正在重连 = 断线重连,
         Proxy = 伪代理连接,
         代理连接 = 伪代理连接,
-
-        // 调用方检查的其他状态
-        Logging,
-        LongWait,
-        ConnectedResendLoginOK,
-        HJHandleCommandCodeKey,
-        HJSetSocketKey,
-        State_Welcome_Connect,
-        State_Every_Thing_Is_Ok
+        State_Welcome_Connect = 连接,
+        State_Every_Thing_Is_Ok = 连接,
+        HJSetSocketKey = 连接,
+        LongWait = 断开,              // 同 断线等待
+        Logging = 断线重连,           // 重连时重新登录 (9950)
+        ConnectedResendLoginOK = 伪代理连接,  // Login 在此状态下经代理发送登录
+        HJHandleCommandCodeKey = 伪代理连接   // 代理方式下消息经代理发送, 不发 1010
     }
 
     //连接服务器类型
