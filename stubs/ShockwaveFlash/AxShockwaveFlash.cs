@@ -1,13 +1,18 @@
 // Stand-in for AxShockwaveFlashObjects (AxInterop.ShockwaveFlashObjects, the WinForms host of the
 // Shockwave Flash ActiveX): a plain control that plays nothing. It keeps the movie, the variables
 // and the ExternalInterface calls it is given, shows the movie's name, and raises FSCommand or
-// FlashCall only when told to through RaiseOnFSCommand / RaiseOnFlashCall (the raisers the
-// ActiveX wrapper has), since no movie runs to raise them.
+// FlashCall when told to through RaiseOnFSCommand / RaiseOnFlashCall (the raisers the ActiveX
+// wrapper has). Of the movies, it does only the file part of C_UPandDown.swf that the chat relies
+// on (Fun initurl/browse/executeUpload/cancel, answered with the selected and ULDL calls).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Net;
+using System.Security;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace AxShockwaveFlashObjects
 {
@@ -39,6 +44,11 @@ namespace AxShockwaveFlashObjects
 		string movie;
 		readonly Dictionary<string, string> variables = new Dictionary<string, string>();
 		readonly List<string> calls = new List<string>();
+		string uploadUrl, filesUrl, uploadPath;
+		WebClient upload;
+		// One file dialog for the process: Mono's file dialog never disposes its window, and when the
+		// finalizer disposes it the client ends (it lays out controls whose fonts are already freed).
+		static OpenFileDialog dialog;
 
 		public event _IShockwaveFlashEvents_FSCommandEventHandler FSCommand;
 		public event _IShockwaveFlashEvents_FlashCallEventHandler FlashCall;
@@ -84,12 +94,72 @@ namespace AxShockwaveFlashObjects
 
 		/// <summary>
 		/// An ExternalInterface call into the movie (an &lt;invoke&gt; XML request). It is kept in
-		/// Calls; no movie runs to answer, so the result is the "nothing returned" value.
+		/// Calls, and the upload movie's Fun calls are done (see UploadFun); the result is the
+		/// "nothing returned" value.
 		/// </summary>
 		public string CallFunction( string request )
 		{
 			calls.Add( request );
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml( request );
+			List<string> args = new List<string>();
+			foreach( XmlNode node in doc.DocumentElement.SelectNodes( "arguments/*" ) )
+				args.Add( node.InnerText );
+			if( doc.DocumentElement.GetAttribute( "name" ) == "Fun" && args.Count > 0 )
+				UploadFun( args );
 			return "<undefined/>";
+		}
+
+		/// <summary>
+		/// C_UPandDown.swf: initurl keeps the upload address and the address the uploaded files are
+		/// read from; browse opens a file dialog and calls selected(name); executeUpload posts the
+		/// file to the upload address (the file name as ?filename=, the stored name comes back) and
+		/// calls ULDL(ULDL, 0 = upload, state): 0 ready, then 9 done with the file's address, 2
+		/// error or 8 cancelled; cancel stops it.
+		/// </summary>
+		void UploadFun( List<string> args )
+		{
+			if( args[0] == "initurl" && args.Count > 2 )
+			{
+				uploadUrl = args[1];
+				filesUrl = args[2];
+			}
+			else if( args[0] == "browse" )
+			{
+				if( dialog == null )
+					dialog = new OpenFileDialog();
+				dialog.FileName = "";
+				if( dialog.ShowDialog() != DialogResult.OK )
+					return;
+				uploadPath = dialog.FileName;
+				Call( "selected", Path.GetFileName( uploadPath ) );
+			}
+			else if( args[0] == "executeUpload" && uploadPath != null )
+			{
+				upload = new WebClient();
+				upload.UploadFileCompleted += delegate( object sender, UploadFileCompletedEventArgs e )
+				{
+					if( e.Cancelled )
+						Call( "ULDL", "ULDL", "0", "8" );
+					else if( e.Error != null || Encoding.UTF8.GetString( e.Result ) == "error" )
+						Call( "ULDL", "ULDL", "0", "2" );
+					else
+						Call( "ULDL", "ULDL", "0", "9", filesUrl + Encoding.UTF8.GetString( e.Result ) );
+				};
+				Call( "ULDL", "ULDL", "0", "0" );
+				upload.UploadFileAsync( new Uri( uploadUrl + "?filename=" + Uri.EscapeDataString( Path.GetFileName( uploadPath ) ) ), "POST", uploadPath );
+			}
+			else if( args[0] == "cancel" && upload != null )
+				upload.CancelAsync();
+		}
+
+		/// <summary>The movie calling the host through ExternalInterface: FlashCall with an &lt;invoke&gt; request.</summary>
+		void Call( string name, params string[] args )
+		{
+			string request = "<invoke name=\"" + name + "\" returntype=\"xml\"><arguments>";
+			foreach( string arg in args )
+				request += "<string>" + SecurityElement.Escape( arg ) + "</string>";
+			RaiseOnFlashCall( this, new _IShockwaveFlashEvents_FlashCallEvent( request + "</arguments></invoke>" ) );
 		}
 
 		/// <summary>The requests given to CallFunction, oldest first.</summary>

@@ -7,6 +7,16 @@
 
 #include <dlfcn.h>
 #include <stddef.h>
+#include <X11/Xlib.h>
+#include <X11/Xutil.h>
+
+/* libgdiplus, Mono's System.Drawing (linked with -lgdiplus). */
+int GdipCreateBitmapFromScan0(int width, int height, int stride, int format, void *scan0, void **bitmap);
+int GdipBitmapSetPixel(void *bitmap, int x, int y, unsigned int argb);
+int GdipDrawImageRectI(void *graphics, void *image, int x, int y, int width, int height);
+int GdipDisposeImage(void *image);
+int GdipGetDC(void *graphics, void **hdc);
+int GdipReleaseDC(void *graphics, void *hdc);
 
 typedef struct { int x; int y; } POINT;
 
@@ -112,41 +122,116 @@ int SetProcessWorkingSetSize(void *process, int minSize, int maxSize)
     return 1;
 }
 
-/* gdi32, used by the screenshot window to copy the screen: there is no GDI screen DC here.
- * CreateDC/CreateCompatibleDC/CreateCompatibleBitmap return NULL (no object), SelectObject NULL,
- * GetDeviceCaps 0, BitBlt 0 (nothing copied), DeleteDC 1. */
+/* gdi32, used by the screenshot (FrmChat.Getallscreen, FrmScreen.GetPartScreen) to copy the
+ * screen. Under Mono an HBITMAP is a libgdiplus bitmap (what Bitmap.FromHbitmap reads), so the
+ * bitmaps are made by libgdiplus; the screen is the root window of the X display ($DISPLAY), read
+ * with XGetImage. A DC is one of the slots below, holding the bitmap selected into it. */
+static struct { int used; void *bitmap; } dcs[16];
+static Display *display = NULL;
+
+static void *newDC(void)
+{
+    int i;
+    for (i = 0; i < 16; i++)
+        if (!dcs[i].used)
+        {
+            dcs[i].used = 1;
+            dcs[i].bitmap = NULL;
+            return &dcs[i];
+        }
+    return NULL;
+}
+
+/* The slot of a DC made here, -1 for any other handle. */
+static int slot(void *hdc)
+{
+    int i;
+    for (i = 0; i < 16; i++)
+        if (hdc == &dcs[i] && dcs[i].used)
+            return i;
+    return -1;
+}
+
+/* CreateDC("DISPLAY", ...): the screen's DC, when the X display can be opened. */
 void *CreateDC(const char *driver, const char *device, const char *output, int init)
 {
-    return NULL;
+    if (display == NULL)
+        display = XOpenDisplay(NULL);
+    return display == NULL ? NULL : newDC();
 }
 
 void *CreateCompatibleDC(void *hdc)
 {
-    return NULL;
+    return newDC();
 }
 
+/* HORZRES (8) and VERTRES (10): the size of the X screen; 0 for anything else. */
 int GetDeviceCaps(void *hdc, int index)
 {
+    if (display == NULL)
+        return 0;
+    if (index == 8)
+        return DisplayWidth(display, DefaultScreen(display));
+    if (index == 10)
+        return DisplayHeight(display, DefaultScreen(display));
     return 0;
 }
 
+/* A libgdiplus bitmap of that size (32 bpp RGB), NULL if it can't be made. */
 void *CreateCompatibleBitmap(void *hdc, int width, int height)
 {
-    return NULL;
+    void *bitmap = NULL;
+    if (GdipCreateBitmapFromScan0(width, height, 0, 0x00022009, NULL, &bitmap) != 0)
+        return NULL;
+    return bitmap;
 }
 
+/* Selects the bitmap into a DC made here and returns the one selected before. */
 void *SelectObject(void *hdc, void *obj)
 {
-    return NULL;
+    void *old;
+    int i = slot(hdc);
+    if (i < 0)
+        return NULL;
+    old = dcs[i].bitmap;
+    dcs[i].bitmap = obj;
+    return old;
 }
 
+/* Copies width x height pixels of the screen from (sx, sy) (the source is the screen in the
+ * program's calls: the DISPLAY DC, or the HDC of Graphics.FromHwnd(0)) to (x, y) of the destination:
+ * the bitmap selected into a DC made here, or else an HDC from Mono's Graphics.GetHdc, which is the
+ * libgdiplus Graphics itself. A pixel of a TrueColor X screen is 0xRRGGBB. */
 int BitBlt(void *dest, int x, int y, int width, int height, void *src, int sx, int sy, unsigned int rop)
 {
-    return 0;
+    int i = slot(dest), ox = i >= 0 ? x : 0, oy = i >= 0 ? y : 0, px, py;
+    void *bitmap = i >= 0 ? dcs[i].bitmap : CreateCompatibleBitmap(dest, width, height), *hdc;
+    XImage *image;
+    if (display == NULL)
+        display = XOpenDisplay(NULL);
+    image = bitmap == NULL || display == NULL ? NULL : XGetImage(display, DefaultRootWindow(display), sx, sy, width, height, AllPlanes, ZPixmap);
+    if (image == NULL)
+        return 0;
+    for (py = 0; py < height; py++)
+        for (px = 0; px < width; px++)
+            GdipBitmapSetPixel(bitmap, ox + px, oy + py, 0xFF000000 | XGetPixel(image, px, py));
+    XDestroyImage(image);
+    if (i < 0)
+    {
+        /* The Graphics is busy while its HDC is out: it is freed to draw the copy on it, then taken again. */
+        GdipReleaseDC(dest, dest);
+        GdipDrawImageRectI(dest, bitmap, x, y, width, height);
+        GdipGetDC(dest, &hdc);
+        GdipDisposeImage(bitmap);
+    }
+    return 1;
 }
 
 int DeleteDC(void *hdc)
 {
+    int i = slot(hdc);
+    if (i >= 0)
+        dcs[i].used = 0;
     return 1;
 }
 

@@ -229,6 +229,23 @@ namespace HJLiveChat.Tests
             Assert.Contains("http://127.0.0.1/data/files/a.txt", HttpUtility.UrlDecode(frame));
         }
 
+        [Fact]
+        public void ScreenshotOfADraggedRegionIsUploaded()
+        {
+            // A 60x40 region dragged in the screenshot window (FrmScreen) and double-clicked: copied from the
+            // screen (gdi32), saved as JPEG and uploaded; the stored name comes back to the chat window.
+            string name = OnUI(() =>
+            {
+                FrmScreen frm = new FrmScreen(new System.Drawing.Bitmap(1, 1), chat);
+                typeof(FrmScreen).GetField("pointStart", NP).SetValue(frm, new System.Drawing.Point(10, 20));
+                typeof(FrmScreen).GetField("pointEnd", NP).SetValue(frm, new System.Drawing.Point(70, 60));
+                typeof(FrmScreen).GetMethod("allpicture_DoubleClick", NP).Invoke(frm, new object[] { null, EventArgs.Empty });
+                return (string)Field("picLocalPath");
+            });
+            byte[] jpeg = new System.Net.WebClient().DownloadData(SystemParams.Instance.HttpScreenImage + name);
+            Assert.Equal(new System.Drawing.Size(60, 40), System.Drawing.Image.FromStream(new MemoryStream(jpeg)).Size);
+        }
+
         /// <summary>A second operator on a plain socket, speaking the wire format ($&lt;M&gt;&lt;C&gt;code;args&lt;/C&gt;…&lt;/M&gt;^).</summary>
         class RawOperator : IDisposable
         {

@@ -160,7 +160,8 @@ namespace HJMainUI.HJChatWin
             // The tempfolder directory under the startup path must already exist; nothing here
             // creates it.
             LocalFileName = Application.StartupPath + "\\tempfolder\\" + this.remoteFileName;
-			bm.Save(LocalFileName,System.Drawing.Imaging.ImageFormat.Jpeg);
+			// libgdiplus writes the name as given (no MONO_IOMAP), so the path takes this system's separator.
+			bm.Save(LocalFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar),System.Drawing.Imaging.ImageFormat.Jpeg);
 			#endregion
 		}
 
