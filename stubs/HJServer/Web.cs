@@ -48,7 +48,7 @@ namespace HJServer
             {
                 if (c.Request.HttpMethod == "POST" && path.EndsWith("/HJAutoUpload.asmx", StringComparison.OrdinalIgnoreCase)) Soap(c, Update);
                 else if (c.Request.HttpMethod == "POST" && path == "/services/HJWebService") Soap(c, Service);
-                else if (c.Request.HttpMethod == "POST" && path == "/vt/upload/screenImagesSave.php") Upload(c);
+                else if (c.Request.HttpMethod == "POST" && (path == "/vt/upload/screenImagesSave.php" || path == "/vt/upload/uploadfilesave.php")) Upload(c);
                 else if (path == "/common/securityCode.php" || path == "/common/securityCheck.php" || path == "/code5/emailCode.php") Page(c, path);
                 else if (path.StartsWith("/data/chatrecord/") || path.StartsWith("/data/chatpack/")) Text(c, 200, ChatHtml(path), "text/html; charset=utf-8");
                 else if (path.StartsWith("/data/"))
@@ -291,7 +291,8 @@ namespace HJServer
             string stored = DateTime.Now.ToString("yyyyMMddHHmmssfff") + "_" + name;
             Directory.CreateDirectory(Path.Combine(files, folder));
             File.WriteAllBytes(Path.Combine(files, folder, stored), all.Skip(start).Take(end - start).ToArray());
-            Text(c, 200, stored, "text/plain");
+            // 截图 (ft=1) 的回答直接作为 <img src> 插入对话，所以给出完整地址
+            Text(c, 200, folder == "screenimages" ? Url("/data/screenimages/" + stored) : stored, "text/plain");
         }
         static int IndexOf(byte[] a, byte[] p, int from)
         {

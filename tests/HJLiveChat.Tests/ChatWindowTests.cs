@@ -245,7 +245,7 @@ namespace HJLiveChat.Tests
         public void ScreenshotOfADraggedRegionIsUploaded()
         {
             // A 60x40 region dragged in the screenshot window (FrmScreen) and double-clicked: copied from the
-            // screen (gdi32), saved as JPEG and uploaded; the stored name comes back to the chat window.
+            // screen (gdi32), saved as JPEG and uploaded; its address comes back to the chat window.
             string name = OnUI(() =>
             {
                 FrmScreen frm = new FrmScreen(new System.Drawing.Bitmap(1, 1), chat);
@@ -254,7 +254,7 @@ namespace HJLiveChat.Tests
                 typeof(FrmScreen).GetMethod("allpicture_DoubleClick", NP).Invoke(frm, new object[] { null, EventArgs.Empty });
                 return (string)Field("picLocalPath");
             });
-            byte[] jpeg = new System.Net.WebClient().DownloadData(SystemParams.Instance.HttpScreenImage + name);
+            byte[] jpeg = new System.Net.WebClient().DownloadData(name);
             Assert.Equal(new System.Drawing.Size(60, 40), System.Drawing.Image.FromStream(new MemoryStream(jpeg)).Size);
         }
 
