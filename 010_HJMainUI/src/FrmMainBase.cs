@@ -196,13 +196,10 @@ namespace HJMainUI
         #region 按钮和表格事件(子类重写)
 
         /// <summary>
-        /// 表格选中行改变：显示选中行的内容，刷新按钮状态和提示
+        /// 表格选中行改变：子类先取得新的选中行，再显示内容、刷新按钮状态和提示
         /// </summary>
         public virtual void DataGrid_AfterSelectChange(object sender, AfterSelectChangeEventArgs e)
         {
-            BindContentBySelectedRow();
-            ChangeControlState();
-            ChangeTipCaption();
         }
 
         /// <summary>

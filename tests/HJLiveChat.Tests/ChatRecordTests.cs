@@ -337,6 +337,18 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void TheClientSectionShowsItsWholeFilter()
+        {
+            main = new HJMainForm();
+            main.Show();
+            main.MainExplorerBar.SelectSection("OutlookClientSection");
+            Application.DoEvents();
+            var container = (Control)Get(main.MainExplorerBar.ActiveSection.SectionControl, "ultraExplorerBarContainerControl1");
+            foreach (Control c in container.Controls)
+                Assert.True(c.Bottom <= container.Height, c.Name + " is cut off");
+        }
+
+        [Fact]
         public void AnExportWritesTheRowsToTheNamedFile()
         {
             MakeRecord(nick + "x", "export me");

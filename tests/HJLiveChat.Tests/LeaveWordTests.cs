@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Configuration;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -72,6 +73,40 @@ namespace HJLiveChat.Tests
             finally
             {
                 view.Close();
+            }
+        }
+
+        [Fact]
+        public void LeaveWordList_ReloadedAndItsSelectedRowDeleted_Goes_On()
+        {
+            string tag = LW.Tag();
+            LW.Visitor("word v" + tag + " " + tag + "@example.com " + tag + " 请回电");
+            LW.LoadList(tag);
+            DataSetLeaveWord page = (DataSetLeaveWord)DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.Copy();
+            DataRow second = page.LeaveWord.NewRow();
+            second.ItemArray = page.LeaveWord.Rows[0].ItemArray;
+            second["ID"] = "2" + tag;
+            page.LeaveWord.Rows.Add(second);
+            var main = new HJMainForm();
+            main.Show();
+            main.MainExplorerBar.SelectSection("OutlookLeaveWord");
+            var view = (FrmLeaveWord)main.MainExplorerBar.ActiveSection.ActiveView;
+            try
+            {
+                LW.Pump(() => view.DataGrid.Rows.Count == 1, 5000);
+                view.ResumeSelf();      // after a download the first row is selected
+                // downloaded again while a row is selected, as LeaveWordControl takes a page
+                DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.Clear();
+                DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.Merge(page);
+                view.ResumeSelf();
+                string id = ((DataSetLeaveWord.LeaveWordRow)DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.LeaveWord.Rows[0]).ID;
+                typeof(FrmLeaveWord).GetMethod("IhjBusinessControl_LeaveWordDeletedCompleted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { "", id });
+                Assert.Equal(1, view.DataGrid.Rows.Count);
+                Assert.Equal("2" + tag, view.DataGrid.ActiveRow.Cells["ID"].Value);
+            }
+            finally
+            {
+                main.Dispose();
             }
         }
 

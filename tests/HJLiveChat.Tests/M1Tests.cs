@@ -100,10 +100,9 @@ namespace HJLiveChat.Tests
         }
     }
 
-    /// <summary>A view over a bound table that records what the base called.</summary>
+    /// <summary>A view over a bound table, with the base's paging buttons.</summary>
     public class PagingView : FrmMainBase
     {
-        public int Binds;
         public HJRichDataGrid Grid = new HJRichDataGrid();
         public HJBaseButton Next = new HJBaseButton("下一条");
         public HJBaseButton Previous = new HJBaseButton("上一条");
@@ -117,7 +116,6 @@ namespace HJLiveChat.Tests
             NextButton = Next;
             PrivouseButton = Previous;
         }
-        protected override void BindContentBySelectedRow() { Binds++; }
     }
 
     public class M1FrmMainBaseTests
@@ -150,7 +148,6 @@ namespace HJLiveChat.Tests
                 view.ChangeControlState();
                 Assert.True(view.Next.Enabled);
                 Assert.True(view.Previous.Enabled);
-                Assert.True(view.Binds > 0);       // each selection change shows the row
             }
         }
     }

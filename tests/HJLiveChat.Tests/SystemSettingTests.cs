@@ -183,6 +183,22 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void OperatorGivenADepartment_ByItsManagerCheckBox()
+        {
+            var form = Show(new FrmSysOperatorSetting());
+            form.AddEditButton_AddClicked(null, null);
+            var grid = (UltraGrid)Field(form, "dataGridViewDepartment");
+            DataGridViewCell check = ((DataGridView)grid).Rows[0].Cells["UIdataGridDeptCheckManagerColumn"];
+            Assert.IsType<DataGridViewCheckBoxColumn>(check.OwningColumn);
+            grid.CurrentCell = check;
+            // a click on the box, as the DataGridView passes it on
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(check.ColumnIndex, 0) });
+            Assert.Equal("2", grid.Rows[0].Cells["UIdataGridDeptCurrentRelationColumn"].Value);
+            Assert.Equal(true, check.FormattedValue);
+        }
+
+        [Fact]
         public void BlockedVisitorUnblocked_LeavesTheList()
         {
             // The visitor is blocked as the monitor's LockVisiter does (9230); the block list is

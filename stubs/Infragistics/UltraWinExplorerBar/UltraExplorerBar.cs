@@ -231,6 +231,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 						if (g.Expanded)
 						{
 							int h = g.Settings.ContainerHeight > 0 ? g.Settings.ContainerHeight : g.Container.Height;
+							foreach (Control c in g.Container.Controls)
+								h = Math.Max(h, c.Bottom);
 							g.Container.Bounds = new Rectangle(r.X, y, r.Width, h);
 							y += h;
 						}

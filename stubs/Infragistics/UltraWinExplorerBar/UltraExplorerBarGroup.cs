@@ -37,7 +37,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public DefaultableBoolean HeaderVisible { get; set; }
 		public DefaultableBoolean NavigationAllowHide { get; set; }
 		public UIElementBorderStyle BorderStyleItemArea { get; set; }
-		/// <summary>Height of the group's container in the stacked (explorer bar) styles; 0 keeps the container's own height.</summary>
+		/// <summary>Height of the group's container in the stacked (explorer bar) styles; 0 keeps the container's own height; the group is never cut above the container's lowest control.</summary>
 		public int ContainerHeight { get; set; }
 		public Margins ItemAreaInnerMargins { get { return itemAreaInnerMargins; } }
 		public Margins ItemAreaOuterMargins { get { return itemAreaOuterMargins; } }

@@ -1,8 +1,9 @@
 // Stands in for Infragistics NetAdvantage's Infragistics.Win.UltraWinGrid.UltraGrid, built on a WinForms
 // DataGridView: it shows the rows of the bound DataSet (its first table)/DataTable/DataView with the columns,
 // captions, widths and order set on DisplayLayout.Bands[0], raises InitializeLayout on binding, InitializeRow for
-// each row, AfterSelectChange when the selected rows change, ClickCellButton for clicks on Button-style columns and
-// CellChange while a cell is edited.
+// each row, AfterSelectChange once when the current row changes (not for the rows Mono's DataGridView picks while it
+// removes or refills rows; a deleted selected row is reported after the deletion), ClickCellButton for clicks on
+// Button-style columns and CellChange while a cell is edited; CheckBox columns show check boxes.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,6 +23,12 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool initializing;
 		private bool layoutPending;
 		private bool binding;
+		private DataTable watchedTable;
+		private bool deleting;
+		private bool removed;
+		private bool resetting;
+		private CurrencyManager manager;
+		private DataGridViewRow reportedRow;
 
 		public UltraGrid()
 		{
@@ -57,6 +64,7 @@ namespace Infragistics.Win.UltraWinGrid
 			set
 			{
 				if (boundList != null) boundList.ListChanged -= BoundListChanged;
+				if (watchedTable != null) { watchedTable.RowDeleting -= TableRowDeleting; watchedTable.RowDeleted -= TableRowDeleted; }
 				dataSource = value;
 				layoutPending = true;
 				DataSet ds = value as DataSet;
@@ -72,6 +80,8 @@ namespace Infragistics.Win.UltraWinGrid
 				finally { binding = false; AutoSizeColumnsMode = sizeMode; }
 				boundList = value == null ? null : ListBindingHelper.GetList(value, base.DataMember) as IBindingList;
 				if (boundList != null) boundList.ListChanged += BoundListChanged;
+				watchedTable = boundList is DataView ? ((DataView)boundList).Table : null;
+				if (watchedTable != null) { watchedTable.RowDeleting += TableRowDeleting; watchedTable.RowDeleted += TableRowDeleted; }
 				ClearActiveRow();
 			}
 		}
@@ -111,6 +121,11 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
 		{
 			base.OnDataBindingComplete(e);
+			// Subscribed after the DataGridView's own handler, so ManagerListChanged sees each list change done.
+			if (manager != null) manager.ListChanged -= ManagerListChanged;
+			manager = BindingContext == null ? null : BindingContext[base.DataSource, base.DataMember] as CurrencyManager;
+			if (manager != null) manager.ListChanged += ManagerListChanged;
+			resetting = false;
 			if (initializing || e.ListChangedType != ListChangedType.Reset || Columns.Count == 0) return;
 			initializing = true;
 			try
@@ -121,6 +136,7 @@ namespace Infragistics.Win.UltraWinGrid
 					layoutPending = false;
 					OnInitializeLayout(new InitializeLayoutEventArgs(layout));
 				}
+				ShowCheckBoxes();
 				for (int i = 0; i < base.Rows.Count; i++)
 					RaiseInitializeRow(i);
 			}
@@ -137,8 +153,24 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				CurrentCell = null;
 				ClearSelection();
+				reportedRow = null;
 			}
 			finally { initializing = was; }
+		}
+
+		/// <summary>Mono's DataGridView refills all rows on a list reset and selects the current one: not told as a selection.</summary>
+		protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+		{
+			base.OnRowsRemoved(e);
+			removed = deleting;
+			if (base.Rows.Count == 0) resetting = true;
+		}
+
+		private void ManagerListChanged(object sender, ListChangedEventArgs e)
+		{
+			bool reset = resetting && e.ListChangedType == ListChangedType.Reset;
+			resetting = false;
+			if (reset) reportedRow = null;
 		}
 
 		/// <summary>A row added to the bound list gets its InitializeRow (the DataGridView has added it by now).</summary>
@@ -196,6 +228,22 @@ namespace Infragistics.Win.UltraWinGrid
 			if (layout.Bands.Count > 0)
 				foreach (UltraGridColumn col in layout.Bands[0].Columns)
 					col.Apply();
+		}
+
+		/// <summary>Columns with a CheckEditor or the CheckBox style get a check box column in place of the text column.</summary>
+		private void ShowCheckBoxes()
+		{
+			foreach (UltraGridColumn col in layout.Bands[0].Columns)
+			{
+				DataGridViewColumn c = col.GridColumn;
+				if (c == null || c.DataGridView != this || c is DataGridViewCheckBoxColumn || !(col.Editor is CheckEditor || col.Style == ColumnStyle.CheckBox)) continue;
+				DataGridViewCheckBoxColumn check = new DataGridViewCheckBoxColumn { CellTemplate = new TextCheckBoxCell(), Name = c.Name, DataPropertyName = c.DataPropertyName, ValueType = c.ValueType, ReadOnly = c.ReadOnly };
+				int i = c.Index;
+				Columns.RemoveAt(i);
+				Columns.Insert(i, check);
+				col.Attach(check);
+			}
+			ReorderColumns();
 		}
 
 		/// <summary>The place of a field among the bound list's fields, or -1.</summary>
@@ -291,6 +339,16 @@ namespace Infragistics.Win.UltraWinGrid
 				OnClickCellButton(new CellEventArgs(CellAt(e.RowIndex, e.ColumnIndex)));
 		}
 
+		/// <summary>A click on a check box ends the edit (writing the value to the row) and raises CellChange.</summary>
+		protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+		{
+			base.OnCellContentClick(e);
+			DataGridViewCheckBoxCell cell = e.RowIndex >= 0 && e.ColumnIndex >= 0 ? base.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell : null;
+			if (cell == null || !cell.EditingCellValueChanged) return;
+			EndEdit();
+			OnCellChange(new CellEventArgs(CellAt(e.RowIndex, e.ColumnIndex)));
+		}
+
 		protected override void OnCellMouseMove(DataGridViewCellMouseEventArgs e)
 		{
 			base.OnCellMouseMove(e);
@@ -330,8 +388,41 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnSelectionChanged(EventArgs e)
 		{
 			base.OnSelectionChanged(e);
-			if (!initializing && !binding)
-				OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+			// While a deleted row is taken out (the list has lost it, the grid not yet, or has), Mono's
+			// DataGridView moves the selection to a row of its own choosing: that is not reported.
+			bool removing = deleting && (removed || boundList.Count != base.Rows.Count - (NewRowIndex >= 0 ? 1 : 0));
+			if (!initializing && !binding && !resetting && !removing)
+				RaiseAfterSelectChange();
+		}
+
+		private void TableRowDeleting(object sender, DataRowChangeEventArgs e) { deleting = true; }
+
+		/// <summary>
+		/// After a deletion the reported row stays selected; if it was the deleted one, no row is selected and that
+		/// is reported once.
+		/// </summary>
+		private void TableRowDeleted(object sender, DataRowChangeEventArgs e)
+		{
+			deleting = removed = false;
+			if (reportedRow == null || CurrentRow == reportedRow) return;
+			bool lost = reportedRow.DataGridView != this;
+			bool was = initializing;
+			initializing = true;
+			try
+			{
+				if (lost) CurrentCell = null;
+				else ActiveRow = Wrap(reportedRow);
+			}
+			finally { initializing = was; }
+			if (lost) RaiseAfterSelectChange();
+		}
+
+		/// <summary>AfterSelectChange once per change of the current row.</summary>
+		private void RaiseAfterSelectChange()
+		{
+			if (CurrentRow == reportedRow) return;
+			reportedRow = CurrentRow;
+			OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
 		}
 
 		/// <summary>Keeps data errors (e.g. a value the column's type refuses) from popping the default dialog.</summary>
@@ -340,6 +431,16 @@ namespace Infragistics.Win.UltraWinGrid
 			base.OnDataError(false, e);
 		}
 		#endregion
+
+		/// <summary>A check box cell that also reads text values: "true" (any case) or "1" is checked.</summary>
+		private class TextCheckBoxCell : DataGridViewCheckBoxCell
+		{
+			protected override object GetValue(int rowIndex)
+			{
+				object v = base.GetValue(rowIndex);
+				return v == null || v is bool || v is CheckState ? v : (object)(v.ToString() == "1" || string.Equals(v.ToString(), "true", StringComparison.OrdinalIgnoreCase));
+			}
+		}
 
 		#region the On… methods that raise the grid's events
 		protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { if (InitializeLayout != null) InitializeLayout(this, e); }
