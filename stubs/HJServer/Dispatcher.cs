@@ -124,7 +124,7 @@ namespace HJServer
                         if (err == "" && o == null) err = "0019";
                         if (err == "" && op.Get(o, "Password") != pwd && !string.Equals(Md5(op.Get(o, "Password")), pwd, StringComparison.OrdinalIgnoreCase)
                             && !string.Equals(Md5(pwd), op.Get(o, "Password"), StringComparison.OrdinalIgnoreCase)) err = "7";
-                        if (err == "" && op.Get(o, "Active") != "1") err = "0012";
+                        if (err == "" && op.Get(o, "Active") != "N") err = "0012";
                         if (err == "" && ConnOf(o[0]) != null) err = "0011";
                         int max; int.TryParse(CoGet("MaxOperators"), out max);
                         if (err == "" && Online.Count() >= max) err = "0015";
@@ -154,7 +154,7 @@ namespace HJServer
                 case "9950":
                     {
                         var o = op.Find(m.A(1));
-                        bool ok = m.A(0) == CoGet("CompanyID") && o != null && CompanyError() == "" && op.Get(o, "Active") == "1" && (ConnOf(o[0]) == null || ConnOf(o[0]) == c);
+                        bool ok = m.A(0) == CoGet("CompanyID") && o != null && CompanyError() == "" && op.Get(o, "Active") == "N" && (ConnOf(o[0]) == null || ConnOf(o[0]) == c);
                         if (ok) { c.OpId = o[0]; c.LoginTime = DateTime.Now; }
                         reply(new object[] { ok ? "0" : "0011" });
                         break;
@@ -169,7 +169,7 @@ namespace HJServer
                         int max; int.TryParse(CoGet("MaxOperators"), out max);
                         if (op.Rows.Count >= max) { reply(new object[] { "1903" }); break; }
                         if (op.Where("Username", m.A(1)).Any()) { reply(new object[] { "1001" }); break; }
-                        var o = op.Add(m.A(1), m.A(2), m.A(3), m.A(4), m.A(5), "1", CoGet("CompanyID")); op.Set(o, "Status", StatusId("A"));
+                        var o = op.Add(m.A(1), m.A(2), m.A(3), m.A(4), m.A(5), "N", CoGet("CompanyID")); op.Set(o, "Status", StatusId("A"));
                         var links = m.Rows.Select(r => od.Add(o[0], r.ElementAtOrDefault(0), r.ElementAtOrDefault(1), CoGet("CompanyID"))).ToList();
                         var rows = links.Select(l => new[] { l[2], l[3], l[0] }).ToList();
                         var rep = R("9190", new object[] { "0", o[0], Ver("operator"), Ver("operdept") });
