@@ -185,9 +185,12 @@ namespace HJServer
                         string[] cols = { "Username", "Name", "Email", "Password", "Type", "Active" };
                         for (int i = 0; i < cols.Length; i++) op.Set(o, cols[i], m.A(i + 1));
                         op.Version++;
-                        od.Rows.RemoveAll(r => r[1] == o[0]);
-                        var links = m.Rows.Select(r => od.Add(o[0], r.ElementAtOrDefault(0), r.ElementAtOrDefault(1), CoGet("CompanyID"))).ToList();
-                        var rows = links.Select(l => new[] { l[2], l[3], l[0], l[4] }).ToList();
+                        // Rows: DepID;Admin;ID;BusinessFlag (0 add, 1 new Admin, 2 remove), answered the same with the added ID.
+                        var rows = m.Rows.Select(r => r.Concat(Enumerable.Repeat("", 4)).Take(4).ToArray()).ToList();
+                        foreach (var r in rows)
+                            if (r[3] == "0") r[2] = od.Add(o[0], r[0], r[1], CoGet("CompanyID"))[0];
+                            else if (r[3] == "1" && od.Find(r[2]) != null) { od.Set(od.Find(r[2]), "Admin", r[1]); od.Version++; }
+                            else if (r[3] == "2") od.Delete(r[2]);
                         var rep = R("9192", new object[] { "0", o[0], Ver("operator"), Ver("operdept") });
                         var bc = R("9193", m.Args.Take(7).Concat(new[] { Ver("operator"), Ver("operdept") }).ToArray<object>());
                         rows.ForEach(r => { rep.Row(r); bc.Row(r); });

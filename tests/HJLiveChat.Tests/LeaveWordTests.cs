@@ -108,6 +108,7 @@ namespace HJLiveChat.Tests
                 DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.Clear();
                 DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.Merge(page);
                 view.ResumeSelf();
+                Assert.Equal("客服", view.DataGrid.Rows[1].Cells["ReceiveType"].Value);   // each reloaded row had its InitializeRow
                 string id = ((DataSetLeaveWord.LeaveWordRow)DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.LeaveWord.Rows[0]).ID;
                 typeof(FrmLeaveWord).GetMethod("IhjBusinessControl_LeaveWordDeletedCompleted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { "", id });
                 Assert.Equal(1, view.DataGrid.Rows.Count);

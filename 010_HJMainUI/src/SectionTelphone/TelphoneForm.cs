@@ -1295,10 +1295,6 @@ namespace HJMainUI.SectionTelphone
                 FunctionUtility.Instance.OnCurrentTelphoneChanged("1", temp);
                 //修改到数据库中成功
                 temp.ModifiedTime = modifiedTime;
-                // After a successful modify, Number800 is overwritten with the new phone text, so
-                // the row key in the local table becomes the number itself rather than the value
-                // the service returned on add.
-                temp.Number800 = temp.Telphone;
                 //将TextBox的修改更改到表格中
                 this.SelectedTelphoneRow.ItemArray = temp.ItemArray;
                 SetEditState(EnumDoing.Edit);

@@ -1,7 +1,7 @@
 // Stands in for Infragistics NetAdvantage's Infragistics.Win.UltraWinGrid.UltraGrid, built on a WinForms
 // DataGridView: it shows the rows of the bound DataSet (its first table)/DataTable/DataView with the columns,
 // captions, widths and order set on DisplayLayout.Bands[0], raises InitializeLayout on binding, InitializeRow for
-// each row, AfterSelectChange once when the current row changes (not for the rows Mono's DataGridView picks while it
+// each row (also after a reset of the list), AfterSelectChange once when the current row changes (not for the rows Mono's DataGridView picks while it
 // removes or refills rows; a deleted selected row is reported after the deletion), ClickCellButton for clicks on
 // Button-style columns and CellChange while a cell is edited; CheckBox columns show check boxes.
 using System;
@@ -171,6 +171,15 @@ namespace Infragistics.Win.UltraWinGrid
 			bool reset = resetting && e.ListChangedType == ListChangedType.Reset;
 			resetting = false;
 			if (reset) reportedRow = null;
+			// Mono's DataGridView refills its rows on a list reset (Clear, Merge) without DataBindingComplete.
+			if (e.ListChangedType != ListChangedType.Reset || initializing || binding) return;
+			initializing = true;
+			try
+			{
+				for (int i = 0; i < base.Rows.Count; i++)
+					if (i != NewRowIndex) RaiseInitializeRow(i);
+			}
+			finally { initializing = false; }
 		}
 
 		/// <summary>A row added to the bound list gets its InitializeRow (the DataGridView has added it by now).</summary>
