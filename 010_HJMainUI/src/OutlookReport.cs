@@ -1,16 +1,9 @@
-using System;
-using System.Net;
-using System.Web.Security;
-using HJMainUI.HJOutLook;
-using HJSystemParams;
-using HJCommon.Helper;
-
 namespace HJMainUI
 {
     /// <summary>
-    /// 报表：在网页上查看统计报表(网页栏目，点击时取验证码，带规则化密码打开 CommonCheckUrl)
+    /// 报表：在网页上查看统计报表(网页栏目，见 OutlookUrlSection)
     /// </summary>
-    public class OutlookReport : OutLookSection
+    public class OutlookReport : OutlookUrlSection
     {
         #region 单键模式
         private static OutlookReport instance;
@@ -25,43 +18,10 @@ namespace HJMainUI
             }
         }
 
-        private OutlookReport(): base()
+        private OutlookReport(): base("icon_dhjl.gif", "统计报表", "OutlookReport", "report")
         {
-            IsUrlSection = true;
-            SectionImage = ResourceHelper.Instance.GetPicture("icon_dhjl.gif");
-            SectionCaption = "统计报表";
-            SectionKey = "OutlookReport";
         }
 
         #endregion
-
-        public override HJOutLook.OutLookViewbase ActiveView
-        {
-            get { return null; }
-        }
-
-        public override void OpenUrl()
-        {
-            try
-            {
-                using (WebClient client = new WebClient())
-                {
-                    string str = client.DownloadString(SystemParams.Instance.MakePwdUrl);
-                    string key = str.Substring(str.IndexOf('|') + 1, 6);
-                    SystemParams.Instance.Pwd = MakePassword(key, HJCommon.HJSession.Instance.Credential.CompanyId);
-                    SystemParams.Instance.Mid = "report";
-                    FunctionUtility.Instance.StartExplore(SystemParams.Instance.CommonCheckUrl);
-                }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex.Message);
-            }
-        }
-
-        private string MakePassword(string key, string companyId)
-        {
-            return FormsAuthentication.HashPasswordForStoringInConfigFile(companyId + "SALT_PREFIX_PLACEHOLDER" + key + "SALT_SUFFIX_PLACEHOLDER", "MD5").ToUpper();
-        }
     }
 }
