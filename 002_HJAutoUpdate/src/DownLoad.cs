@@ -222,7 +222,11 @@ namespace HJAutoUpdate {
           }
         }
         this.progressBar1.Invoke(new PerfetStep(this.PerfetStep1));
-        string path = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache) + @"\HJLiveChat\";
+        string path = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+        if (path == "") {//Mono 没有此文件夹：改用 HJAutoLoad 暂存的用户文件夹
+          path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+        }
+        path += @"\HJLiveChat\";
         if (!Directory.Exists(path)) {
           Directory.CreateDirectory(path);
         }

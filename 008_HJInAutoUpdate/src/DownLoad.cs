@@ -306,8 +306,10 @@ namespace HJInAutoUpdate
 				}					
 				progressBar1.Invoke(new PerfetStep(PerfetStep1));
 				//更改为当前用户文件夹下的文件夹
-                string upgradePath = string.Empty;
-                    upgradePath = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache) + "\\HJLiveChat\\";
+                string upgradePath = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+                if (upgradePath == "")//Mono 没有此文件夹：改用 HJAutoLoad 暂存、ReplaceOldPrograme 读取的用户文件夹
+                    upgradePath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                upgradePath += "\\HJLiveChat\\";
 
                 if (!Directory.Exists(upgradePath))
                 {
