@@ -162,6 +162,22 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void Reply_SentAndThenDownloaded_IsListedOnce()
+        {
+            // FrmLeaveWord adds the sent reply (9260) locally; HJLeaveWordResponse merges the 9261 download
+            string tag = LW.Tag();
+            var replies = DataAccessHelper.Instance.AccessCenter.LocalLeaveWordResponse;
+            var sent = replies.LeaveWordResponse.NewLeaveWordResponseRow();
+            sent.ID = tag;
+            sent.LeaveWordID = "lw" + tag;
+            replies.LeaveWordResponse.AddLeaveWordResponseRow(sent);
+            var download = new DatasetLeaveWordResponse();
+            download.LeaveWordResponse.ImportRow(sent);
+            replies.Merge(download);
+            Assert.Single(replies.LeaveWordResponse.Select("LeaveWordID = 'lw" + tag + "'"));
+        }
+
+        [Fact]
         public void MovedLeaveWord_GoesToTheChosenOperator()
         {
             string tag = LW.Tag();

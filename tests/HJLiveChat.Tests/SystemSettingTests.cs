@@ -312,6 +312,46 @@ namespace HJLiveChat.Tests
             Assert.Contains("democo", ((mshtml.DispHTMLDocument)browser.HTMLDocument).body.innerText);
         }
 
+        [Fact]
+        public void MonitorFilterRows_WithoutAFilter_AreSelectedEachByItsOwnRow()
+        {
+            // placeholder rows (ID "") as the main form adds them for operators without a filter
+            var table = DataAccessHelper.Instance.AccessCenter.LocalMonitorFilter.MonitorFilter;
+            table.AddMonitorFilterRow("", "001", "", "无过滤条件", "1", "a");
+            var second = table.AddMonitorFilterRow("", "002", "", "无过滤条件", "1", "b");
+            var form = Show(new FrmSysMonitorFilter());
+            var grid = (UltraGrid)Field(form, "dataGridViewMonitorFilter");
+            grid.ActiveRow = grid.Rows[grid.Rows.Count - 1];
+            form.DataGrid_AfterSelectChange(grid, null);
+            Assert.Same(second, Field(form, "selectedRow"));
+        }
+
+        [Fact]
+        public void CustomerForm_Reset_KeepsItsCaptions()
+        {
+            var form = new HJMainUI.SectionClientManage.ClientInfor();
+            form.Reset();
+            Assert.Equal("姓名:", ((HJLabel)Field(form, "label1")).Text);
+        }
+
+        [Fact]
+        public void ModifiedTelephone_ShowsItsNewNumberUnderTheSame800Number()
+        {
+            var phones = DataAccessHelper.Instance.AccessCenter.LocalVoipPhone.Telphone;
+            var phone = phones.NewTelphoneRow();
+            phone.Number800 = "4008999999";
+            phone.Telphone = "013000000001";
+            phones.AddTelphoneRow(phone);
+            var list = new HJMainUI.HJControls.HJUserRoleControl.HJTelphone();
+            list.InitializeTelphone();
+            var modified = phones.NewTelphoneRow();
+            modified.Number800 = "4008999999";
+            modified.Telphone = "013000000002";
+            HJMainUI.FunctionUtility.Instance.OnCurrentTelphoneChanged("1", modified);
+            Assert.Equal("013000000002", list.Items[list.Items.Count - 1].DisplayText);
+            Assert.Equal("4008999999", list.Items[list.Items.Count - 1].DataValue);
+        }
+
         static void Query(TelphoneControl control, DateTime start, DateTime end)
         {
             ((DateTimePicker)Field(control, "dtStart")).Value = start;

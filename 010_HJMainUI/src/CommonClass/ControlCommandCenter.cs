@@ -95,7 +95,7 @@ namespace HJMainUI.CommonClass
         {
             foreach (Control c in container.Controls)
             {
-                if (c is IHJBaseControl)
+                if (c is IHJBaseControl && !(c is HJLabel && string.IsNullOrEmpty(((HJLabel)c).ColumnName)))
                     ((IHJBaseControl)c).Reset();
                 if (c.HasChildren)
                     ResetText(c);

@@ -59,10 +59,9 @@ namespace HJMainUI.HJControls.HJUserRoleControl
             {
                 foreach (ValueListItem item in Items)
                 {
-                    // The match uses DisplayText here, while removal matches DataValue.
-                    if (item.DisplayText == telRow.Number800)
+                    // As in removal, the match uses DataValue (the 800 number); only the shown phone changes.
+                    if (item.DataValue.ToString() == telRow.Number800)
                     {
-                        item.DataValue = telRow.Telphone;
                         item.DisplayText = telRow.Telphone;
                         break;
                     }
