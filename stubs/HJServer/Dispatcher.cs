@@ -526,7 +526,7 @@ namespace HJServer
                         if (r == null) { reply(new object[] { "1621", m.A(6 + o) }); break; }
                         for (int i = 1; i <= 7; i++) r[i] = m.A(i - 1 + o);
                         r[8] = r[7]; r[7] = Now(); t.Version++;   // stored as ID;Co;Op;Dept;Status;Subj;Content;ModDate;Type
-                        reply(new object[] { "0", r[8], r[0], Ver("provision") });
+                        reply(new object[] { "0", r[8], r[0], r[7] });   // 客户端把第4项当作修改时间 (ModifyDate)
                         others(r.Take(9).Concat(new[] { Ver("provision") }).ToArray<object>());
                         break;
                     }

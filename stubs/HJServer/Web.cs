@@ -277,11 +277,11 @@ namespace HJServer
         #endregion
 
         #region uploads and chat record pages
-        /// <summary>WebClient.UploadFile: multipart/form-data, one file part. ft=prestorefile goes to data/presavefile, else data/files.</summary>
+        /// <summary>WebClient.UploadFile: multipart/form-data, one file part. ft=3 (预存文件) goes to data/presavefile, ft=1 to data/screenimages, else data/files.</summary>
         void Upload(HttpListenerContext c)
         {
             string name = Path.GetFileName(c.Request.QueryString["filename"] ?? "");
-            string folder = c.Request.QueryString["ft"] == "prestorefile" ? "presavefile" : c.Request.QueryString["ft"] == "1" ? "screenimages" : "files";
+            string folder = c.Request.QueryString["ft"] == "3" ? "presavefile" : c.Request.QueryString["ft"] == "1" ? "screenimages" : "files";
             var ms = new MemoryStream(); c.Request.InputStream.CopyTo(ms);
             var all = ms.ToArray();
             var boundary = Encoding.ASCII.GetBytes("--" + c.Request.ContentType.Split(new[] { "boundary=" }, StringSplitOptions.None)[1].Trim('"'));
@@ -291,8 +291,8 @@ namespace HJServer
             string stored = DateTime.Now.ToString("yyyyMMddHHmmssfff") + "_" + name;
             Directory.CreateDirectory(Path.Combine(files, folder));
             File.WriteAllBytes(Path.Combine(files, folder, stored), all.Skip(start).Take(end - start).ToArray());
-            // 截图 (ft=1) 的回答直接作为 <img src> 插入对话，所以给出完整地址
-            Text(c, 200, folder == "screenimages" ? Url("/data/screenimages/" + stored) : stored, "text/plain");
+            // 截图 (ft=1) 的回答直接作为 <img src> 插入对话，预存文件 (ft=3) 的回答存为文件地址 (查看、发给访客)，所以都给出完整地址
+            Text(c, 200, folder != "files" ? Url("/data/" + folder + "/" + stored) : stored, "text/plain");
         }
         static int IndexOf(byte[] a, byte[] p, int from)
         {

@@ -170,6 +170,23 @@ namespace HJLiveChat.Tests
         }
 
         /// <summary>
+        /// A canned file as 预存文件 uploads it (HttpPostManager, ft=3): FrmProvisionFile keeps the decoded answer
+        /// as the file's address, which 查看 and 发送预存文件 use, so it must be a whole address that downloads.
+        /// </summary>
+        [Fact]
+        public void CannedFileUploadAnswersItsAddress()
+        {
+            string local = Path.GetTempFileName(), back = Path.GetTempFileName();
+            File.WriteAllText(local, "canned " + DateTime.Now.Ticks);
+            HttpPostManager post = new HttpPostManager();
+            post.FormSubmitUrl = SystemParams.Instance.FormSubmitUrl;
+            string url = System.Web.HttpUtility.UrlDecode(post.Upload(local, "prestorefileW1.txt"));
+            Assert.StartsWith(SystemParams.Instance.SProSaveFileDownUrl + "/", url);
+            Assert.True(post.Download(url, back));
+            Assert.Equal(File.ReadAllText(local), File.ReadAllText(back));
+        }
+
+        /// <summary>
         /// Another operator on the LS/FS port, spoken on the wire ('$' &lt;M&gt;&lt;C&gt;code;args&lt;/C&gt;&lt;/M&gt; '^',
         /// UTF-8): it logs in and takes the visitor's chat request (9104), so the visitor's leaving
         /// stores a chat record.
