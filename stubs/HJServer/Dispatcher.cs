@@ -133,6 +133,7 @@ namespace HJServer
                         op.Set(o, "Login", Now());
                         reply(new object[] { "0", CoGet("CompanyID"), o[0], Ver("operator"), Ver("department"), Ver("page"), Ver("status"), Ver("operdept"), Ver("provision"), Ver("domain"),
                             CoGet("CoType"), CoGet("InviteNum"), CoGet("InviteUsed"), CoGet("WatchNum"), CoGet("WatchUsed"), CoGet("HasTel") });
+                        foreach (var v in Visitors.Values) c.Send(new Msg("9070", "0").Row(PageRecord(v)));   // the visitors already on the site, as `visit` sends them
                         break;
                     }
                 case "9002": c.Send(R("9002", new object[] { "0", Ver("operator") }).Row(Lines(op, op.Rows))); break;
@@ -482,8 +483,8 @@ namespace HJServer
                         if (m.Code == "9404") rows = rows.Where(r => t.Get(r, "SNID") == m.A(1));
                         else
                         {
-                            string[] f = { "Country", "Prov", "City", "CrId", "UpId" };
-                            for (int i = 0; i < f.Length; i++) { int k = i; if (m.A(k) != "" && m.A(k) != "0") rows = rows.Where(r => t.Get(r, f[k]) == m.A(k)); }
+                            string[] f = { "Country", "Prov", "City", "CrName", "UpName" };   // 创建人/修改人 come as names
+                            for (int i = 0; i < f.Length; i++) { int k = i; if (m.A(k) != "" && m.A(k) != "0") rows = rows.Where(r => HttpUtility.UrlDecode(t.Get(r, f[k])) == m.A(k)); }
                             DateTime b, e;
                             string col = m.A(5) == "1" ? "Updated" : "Created";
                             if (DateTime.TryParse(m.A(6), out b)) rows = rows.Where(r => { DateTime d; return DateTime.TryParse(t.Get(r, col), out d) && d >= b; });
@@ -509,8 +510,9 @@ namespace HJServer
                         // 9405 (VisiterEP): ID;Co;Created;Updated;UpId;UpName;CoName;Real;Addr;URL;SNID;Sex;Duty;Country;Prov;City;Post;Tel1;Tel2;Fax;Email;MSN;QQ;Remark;tag
                         string[] cols = m.Code == "9402" ? t.Cols.Skip(1).Take(27).ToArray() : new[] { "Co", "Created", "Updated", "UpId", "UpName", "CoName", "Real", "Addr", "URL", "SNID", "Sex", "Duty", "Country", "Prov", "City", "Post", "Tel1", "Tel2", "Fax", "Email", "MSN", "QQ", "Remark" };
                         for (int i = 0; i < cols.Length; i++) t.Set(r, cols[i], m.A(i + 1));
-                        t.Set(r, "Updated", Now()); t.Set(r, "UpId", me); t.Set(r, "UpName", U(OpName(me)));
-                        c.Send(new Msg("9402", r.Take(28).Concat(new[] { tag }).ToArray<object>().Prepend2("0")));
+                        t.Set(r, "Updated", Now()); t.Set(r, "UpId", me); t.Set(r, "UpName", U(OpName(me))); t.Set(r, "Tel", t.Get(r, "Tel1"));   // 电话 is the phone field, as 9401 stores it (9402's 14th field is the client's Assignor)
+                        var a = r.Take(28).ToArray(); a[8] = OpName(me);   // the client shows the answer's UpName as received
+                        c.Send(new Msg("9402", a.Concat(new[] { tag }).ToArray<object>().Prepend2("0")));
                         break;
                     }
                 case "9403": reply(new object[] { S["client"].Delete(m.A(0)) ? "0" : "1000", m.A(0) }); break;

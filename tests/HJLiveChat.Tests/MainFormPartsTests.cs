@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Net.Sockets;
 using System.Windows.Forms;
+using HJCommon;
+using HJCommon.Helper;
 using HJMainUI;
 using HJMainUI.CommonClass;
 using Xunit;
@@ -70,6 +73,43 @@ namespace HJLiveChat.Tests
             {
                 hook.Stop();
                 hook.StopMouseHook();
+            }
+        }
+
+        /// <summary>
+        /// A visitor already on the site when an operator logs in reaches the operator's visitor list
+        /// (stand-in server from HJLiveChat.exe.config; the visitor is played on its visitor port).
+        /// </summary>
+        [Fact]
+        public void VisitorOnTheSiteReachesAnOperatorWhoLogsInLater()
+        {
+            TestProfile.Prepare();
+            TestProfile.Disconnect();
+            string snid = "VIS" + DateTime.Now.ToString("HHmmssfff");
+            Func<string, string> visitor = line =>
+            {
+                using (TcpClient c = new TcpClient("127.0.0.1", int.Parse(HJSystemParams.SystemParams.Instance.LSPort) + 2))
+                {
+                    StreamWriter w = new StreamWriter(c.GetStream()) { AutoFlush = true };
+                    w.WriteLine(line);
+                    return new StreamReader(c.GetStream()).ReadLine();
+                }
+            };
+            Assert.StartsWith("ok", visitor("visit " + snid));
+            try
+            {
+                Assert.Equal("", TestProfile.Login("alice", "alice"));
+                HJSession.Instance.MainFormInitOK = true;   // what HJMainForm does once it is up
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DoBuffedCommand(null);
+                var pages = DataAccessHelper.Instance.AccessCenter.LocalVisitPageMonitor.VisitPageMonitor;
+                Assert.True(VisitorMonitorTests.WaitFor(() => pages.Select("SNID = '" + snid + "'").Length > 0, 15000), "the visitor is not in the list");
+            }
+            finally
+            {
+                visitor("leave " + snid);
+                TestProfile.Disconnect();
+                HJSession.Instance.MainFormInitOK = false;
+                HJSession.Instance.RemoveSession("INITDATA");
             }
         }
     }
