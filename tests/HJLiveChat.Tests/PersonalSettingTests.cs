@@ -207,6 +207,24 @@ namespace HJLiveChat.Tests
             }
         }
 
+        /// <summary>邀请语's 确定 sends the listed phrases (9224), and the reply's list takes their place.</summary>
+        [Fact]
+        public void InvitePhrasesAreSavedAsListed()
+        {
+            Login("alice", "alice");
+            using (FrmPersonalInvite page = new FrmPersonalInvite())
+            {
+                page.Show();
+                var grid = (HJMainUI.HJControls.HJRichDataGrid)Find(page, "hjRichDataGrid1");
+                int listed = grid.Rows.Count;
+                page.SaveData();
+                // The reply comes to the page's thread (this one) by Control.Invoke.
+                Assert.True(VisitorMonitorTests.WaitFor(() => { Application.DoEvents(); return page.IsSaveSuccess; }, 20000), page.ErrMsg);
+                Assert.Equal(listed, grid.Rows.Count);
+                page.Close();
+            }
+        }
+
         [Fact]
         public void GeneralSettingsAreSavedAndReadBackAfterTheFormRestarts()
         {

@@ -147,6 +147,27 @@ namespace HJLiveChat.Tests
             Assert.Equal(Infragistics.Win.UltraWinGrid.ColumnStyle.Button, f.Ui(() => columns["Page"].Style));
         }
 
+        /// <summary>Selecting visitor A, then B, then A again (as a click does) each time shows that visitor's 访客信息.</summary>
+        [Fact]
+        public void SelectingAnotherVisitor_ShowsThatVisitor()
+        {
+            string a = "vm-selA-" + Run, b = "vm-selB-" + Run;
+            foreach (string snid in new[] { a, b })
+            {
+                Assert.StartsWith("ok", Visitor("visit " + snid));
+                Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            }
+            foreach (string snid in new[] { a, b, a })
+                Assert.Equal(snid, f.Ui(() =>
+                {
+                    HJMainUI.HJControls.HJRichDataGrid grid = VisitorMonitorCenter.Instanc.DataGridVisitor;
+                    foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
+                        if ((string)((DataRowView)r.ListObject)["SNID"] == snid)
+                            grid.ActiveRow = r;
+                    return ((VisiterInfo)grid.FindForm().Controls.Find("visiterInfoUI", true)[0]).SNID;
+                }));
+        }
+
         [Fact]
         public void Ask_ShowsTheChatPageOnceAsAskingWithItsGroup()
         {

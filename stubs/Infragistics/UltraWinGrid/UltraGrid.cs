@@ -1,8 +1,8 @@
 // Stands in for Infragistics NetAdvantage's Infragistics.Win.UltraWinGrid.UltraGrid, built on a WinForms
 // DataGridView: it shows the rows of the bound DataSet (its first table)/DataTable/DataView with the columns,
 // captions, widths and order set on DisplayLayout.Bands[0], raises InitializeLayout on binding, InitializeRow for
-// each row (also after a reset of the list), AfterSelectChange once when the current row changes (not for the rows Mono's DataGridView picks while it
-// removes or refills rows; a deleted selected row is reported after the deletion), ClickCellButton for clicks on
+// each row (also after a reset of the list), AfterSelectChange once when the current row changes and is selected (not for the rows Mono's DataGridView picks while it
+// removes or refills rows; a deleted selected row is reported after the deletion; a row the list moves stays current), ClickCellButton for clicks on
 // Button-style columns and CellChange while a cell is edited; CheckBox columns show check boxes.
 using System;
 using System.Collections.Generic;
@@ -97,13 +97,13 @@ namespace Infragistics.Win.UltraWinGrid
 		public void BeginInit() { ((ISupportInitialize)this).BeginInit(); }
 		public void EndInit() { ((ISupportInitialize)this).EndInit(); }
 
-		/// <summary>The row with the current cell, or null.</summary>
+		/// <summary>The row with the current cell, or null; set to a row of this grid (not Mono's blank new row), or null.</summary>
 		public UltraGridRow ActiveRow
 		{
 			get { return CurrentRow == null || CurrentRow.Index < 0 ? null : Wrap(CurrentRow); }
 			set
 			{
-				if (value == null) { CurrentCell = null; return; }
+				if (value == null || value.GridRow.DataGridView != this || value.GridRow.IsNewRow) { CurrentCell = null; return; }
 				foreach (DataGridViewCell cell in value.GridRow.Cells)
 					if (cell.Visible) { CurrentCell = cell; return; }
 			}
@@ -171,6 +171,19 @@ namespace Infragistics.Win.UltraWinGrid
 			bool reset = resetting && e.ListChangedType == ListChangedType.Reset;
 			resetting = false;
 			if (reset) reportedRow = null;
+			// A row moved in the list (a sorted field changed): Mono's DataGridView refills its rows and keeps the current
+			// place; as in the original, the current row stays on its data row, and that is no selection change.
+			if (e.ListChangedType == ListChangedType.ItemMoved && CurrentRow != null && !initializing)
+			{
+				int at = CurrentRow.Index, to = at == e.OldIndex ? e.NewIndex : at > e.OldIndex && at <= e.NewIndex ? at - 1 : at < e.OldIndex && at >= e.NewIndex ? at + 1 : at;
+				initializing = true;
+				try
+				{
+					if (to != at) ActiveRow = rows[to];
+					if (reportedRow != null) reportedRow = CurrentRow;
+				}
+				finally { initializing = false; }
+			}
 			// Mono's DataGridView refills its rows on a list reset (Clear, Merge) without DataBindingComplete.
 			if (e.ListChangedType != ListChangedType.Reset || initializing || binding) return;
 			initializing = true;
@@ -227,13 +240,14 @@ namespace Infragistics.Win.UltraWinGrid
 				? layout.Bands[0].Override.CellClickAction : o.CellClickAction;
 			ReadOnly = click == CellClickAction.RowSelect || o.AllowUpdate == DefaultableBoolean.False;
 			MultiSelect = o.SelectTypeRow == SelectType.Extended;
-			AllowUserToAddRows = o.AllowAddNew == AllowAddNew.Yes;
+			// Mono's DataGridView shows its blank new row wherever rows may be added: only where the cells can be edited.
+			AllowUserToAddRows = o.AllowAddNew == AllowAddNew.Yes && !ReadOnly;
 			AllowUserToDeleteRows = o.AllowDelete == DefaultableBoolean.True;
 			if (!o.RowAlternateAppearance.BackColor.IsEmpty) AlternatingRowsDefaultCellStyle.BackColor = o.RowAlternateAppearance.BackColor;
 			if (!o.SelectedRowAppearance.BackColor.IsEmpty) DefaultCellStyle.SelectionBackColor = o.SelectedRowAppearance.BackColor;
 			if (!o.SelectedRowAppearance.ForeColor.IsEmpty) DefaultCellStyle.SelectionForeColor = o.SelectedRowAppearance.ForeColor;
-			AutoSizeColumnsMode = layout.AutoFitColumns ? DataGridViewAutoSizeColumnsMode.Fill
-				: o.ColumnAutoSizeMode == ColumnAutoSizeMode.AllRowsInBand ? DataGridViewAutoSizeColumnsMode.AllCells : DataGridViewAutoSizeColumnsMode.None;
+			// ColumnAutoSizeMode is how a double click on a header's edge sizes the column: the layout's widths hold.
+			AutoSizeColumnsMode = layout.AutoFitColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
 			if (layout.Bands.Count > 0)
 				foreach (UltraGridColumn col in layout.Bands[0].Columns)
 					col.Apply();
@@ -426,10 +440,13 @@ namespace Infragistics.Win.UltraWinGrid
 			if (lost) RaiseAfterSelectChange();
 		}
 
-		/// <summary>AfterSelectChange once per change of the current row.</summary>
+		/// <summary>
+		/// AfterSelectChange once per change of the current row, once it is selected (Mono's DataGridView clears the
+		/// old selection after it has moved the current cell, and selects the new row after that).
+		/// </summary>
 		private void RaiseAfterSelectChange()
 		{
-			if (CurrentRow == reportedRow) return;
+			if (CurrentRow == reportedRow || (CurrentRow != null && !CurrentRow.Selected)) return;
 			reportedRow = CurrentRow;
 			OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
 		}
