@@ -168,6 +168,34 @@ namespace HJLiveChat.Tests
                 }));
         }
 
+        /// <summary>The visitor listed just above the selected one moves to another page: the selection and 访客信息 stay.</summary>
+        [Fact]
+        public void AVisitorAboveTheSelectedOneMoving_KeepsTheSelection()
+        {
+            string[] ours = { "vm-mvA-" + Run, "vm-mvB-" + Run, "vm-mvC-" + Run };
+            foreach (string snid in ours)
+            {
+                Assert.StartsWith("ok", Visitor("visit " + snid));
+                Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            }
+            HJMainUI.HJControls.HJRichDataGrid grid = VisitorMonitorCenter.Instanc.DataGridVisitor;
+            Func<Infragistics.Win.UltraWinGrid.UltraGridRow, string> snidOf = r => (string)((DataRowView)r.ListObject)["SNID"];
+            // Ours in the grid's order: the second is selected, the one above it moves on.
+            var order = new ArrayList();
+            f.Ui(() =>
+            {
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
+                    if (Array.IndexOf(ours, snidOf(r)) >= 0 && order.Add(snidOf(r)) == 1) grid.ActiveRow = r;
+                return true;
+            });
+            // A second later, so its new page is listed on top (entry times are in seconds).
+            Thread.Sleep(1100);
+            string page = Visitor("visit " + order[0] + " http://127.0.0.1/next.html").Split(' ')[3];
+            Assert.True(WaitFor(() => f.Ui(() => ((DataView)grid.DataSource).Table.Select("PageId = '" + page + "'").Length == 1), 15000), "the visitor did not move");
+            Assert.Equal(order[1], f.Ui(() => snidOf(grid.ActiveRow)));
+            Assert.Equal(order[1], f.Ui(() => ((VisiterInfo)grid.FindForm().Controls.Find("visiterInfoUI", true)[0]).SNID));
+        }
+
         [Fact]
         public void Ask_ShowsTheChatPageOnceAsAskingWithItsGroup()
         {

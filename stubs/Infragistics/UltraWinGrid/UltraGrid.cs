@@ -2,7 +2,7 @@
 // DataGridView: it shows the rows of the bound DataSet (its first table)/DataTable/DataView with the columns,
 // captions, widths and order set on DisplayLayout.Bands[0], raises InitializeLayout on binding, InitializeRow for
 // each row (also after a reset of the list), AfterSelectChange once when the current row changes and is selected (not for the rows Mono's DataGridView picks while it
-// removes or refills rows; a deleted selected row is reported after the deletion; a row the list moves stays current), ClickCellButton for clicks on
+// removes or refills rows; a deleted selected row is reported after the deletion; a row the list moves, or whose neighbours come and go, stays current), ClickCellButton for clicks on
 // Button-style columns and CellChange while a cell is edited; CheckBox columns show check boxes.
 using System;
 using System.Collections.Generic;
@@ -171,11 +171,13 @@ namespace Infragistics.Win.UltraWinGrid
 			bool reset = resetting && e.ListChangedType == ListChangedType.Reset;
 			resetting = false;
 			if (reset) reportedRow = null;
-			// A row moved in the list (a sorted field changed): Mono's DataGridView refills its rows and keeps the current
-			// place; as in the original, the current row stays on its data row, and that is no selection change.
-			if (e.ListChangedType == ListChangedType.ItemMoved && CurrentRow != null && !initializing)
+			// A row moved in the list (a sorted field changed) or added before the current one (the position has moved on):
+			// Mono's DataGridView refills or appends its rows and keeps the current place; as in the original, the current
+			// row stays on its data row, and that is no selection change.
+			if ((e.ListChangedType == ListChangedType.ItemMoved || e.ListChangedType == ListChangedType.ItemAdded) && CurrentRow != null && !initializing)
 			{
-				int at = CurrentRow.Index, to = at == e.OldIndex ? e.NewIndex : at > e.OldIndex && at <= e.NewIndex ? at - 1 : at < e.OldIndex && at >= e.NewIndex ? at + 1 : at;
+				int at = CurrentRow.Index, to = e.ListChangedType == ListChangedType.ItemAdded ? (manager.Position == at + 1 ? at + 1 : at)
+					: at == e.OldIndex ? e.NewIndex : at > e.OldIndex && at <= e.NewIndex ? at - 1 : at < e.OldIndex && at >= e.NewIndex ? at + 1 : at;
 				initializing = true;
 				try
 				{
@@ -421,20 +423,20 @@ namespace Infragistics.Win.UltraWinGrid
 		private void TableRowDeleting(object sender, DataRowChangeEventArgs e) { deleting = true; }
 
 		/// <summary>
-		/// After a deletion the reported row stays selected; if it was the deleted one, no row is selected and that
-		/// is reported once.
+		/// After a deletion the reported row stays selected, at the list's position too (Mono's CurrencyManager may
+		/// have moved it elsewhere); if it was the deleted one, no row is selected and that is reported once.
 		/// </summary>
 		private void TableRowDeleted(object sender, DataRowChangeEventArgs e)
 		{
 			deleting = removed = false;
-			if (reportedRow == null || CurrentRow == reportedRow) return;
+			if (reportedRow == null || (CurrentRow == reportedRow && manager.Position == reportedRow.Index)) return;
 			bool lost = reportedRow.DataGridView != this;
 			bool was = initializing;
 			initializing = true;
 			try
 			{
 				if (lost) CurrentCell = null;
-				else ActiveRow = Wrap(reportedRow);
+				else { ActiveRow = Wrap(reportedRow); manager.Position = reportedRow.Index; }
 			}
 			finally { initializing = was; }
 			if (lost) RaiseAfterSelectChange();
