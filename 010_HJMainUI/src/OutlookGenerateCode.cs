@@ -11,7 +11,7 @@ using HJCommon.Helper;
 
 namespace HJMainUI
 {
-    public class OutlookGenerateCode : OutLookSection
+    public class OutlookGenerateCode : OutlookUrlSection
     {
         #region 单键模式
         private static OutlookGenerateCode instance;
@@ -26,49 +26,10 @@ namespace HJMainUI
             }
         }
 
-        private OutlookGenerateCode(): base()
+        private OutlookGenerateCode(): base("icon_scdm.gif", ResourceHelper.Instance.GetString("SMainUIGenerateCodeSection"), "OutlookGenerateCode", "code5")
         {
-            IsUrlSection = true;
-            SectionImage = ResourceHelper.Instance.GetPicture("icon_scdm.gif");
-            SectionCaption = ResourceHelper.Instance.GetString("SMainUIGenerateCodeSection");
-            SectionKey = "OutlookGenerateCode";
         }
 
         #endregion
-
-        public override HJOutLook.OutLookViewbase ActiveView
-        {
-            get { return null; }
-        }
-
-        public override void  OpenUrl()
-        {
-            try
-            {
-                using (WebClient client = new WebClient())
-                {
-                    Stream s = client.OpenRead(SystemParams.Instance.MakePwdUrl);
-                    StreamReader sr = new StreamReader(s);
-                    string str = sr.ReadToEnd();
-                    sr.Close();
-                    s.Close();
-                    int index = str.IndexOf('|');
-                    string key = str.Substring(index + 1, 6);
-                    string password = MakePassword(key, HJCommon.HJSession.Instance.Credential.CompanyId);
-                    SystemParams.Instance.Pwd = password;
-                    SystemParams.Instance.Mid = "code5";
-                    string url = SystemParams.Instance.CommonCheckUrl;
-                    FunctionUtility.Instance.StartExplore(url);
-                }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex.Message);
-            }
-        }
-        private string MakePassword(string key, string companyId)
-        {
-            return FormsAuthentication.HashPasswordForStoringInConfigFile(companyId + "SALT_PREFIX_PLACEHOLDER" + key + "SALT_SUFFIX_PLACEHOLDER", "MD5").ToUpper();
-        }
     }
 }
