@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Web.Security;
 using HJMainUI.HJOutLook;
@@ -28,17 +29,24 @@ namespace HJMainUI
             get { return null; }
         }
 
-        public override void OpenUrl()
+        public override void  OpenUrl()
         {
             try
             {
                 using (WebClient client = new WebClient())
                 {
-                    string str = client.DownloadString(SystemParams.Instance.MakePwdUrl);
-                    string key = str.Substring(str.IndexOf('|') + 1, 6);
-                    SystemParams.Instance.Pwd = MakePassword(key, HJCommon.HJSession.Instance.Credential.CompanyId);
+                    Stream s = client.OpenRead(SystemParams.Instance.MakePwdUrl);
+                    StreamReader sr = new StreamReader(s);
+                    string str = sr.ReadToEnd();
+                    sr.Close();
+                    s.Close();
+                    int index = str.IndexOf('|');
+                    string key = str.Substring(index + 1, 6);
+                    string password = MakePassword(key, HJCommon.HJSession.Instance.Credential.CompanyId);
+                    SystemParams.Instance.Pwd = password;
                     SystemParams.Instance.Mid = mid;
-                    FunctionUtility.Instance.StartExplore(SystemParams.Instance.CommonCheckUrl);
+                    string url = SystemParams.Instance.CommonCheckUrl;
+                    FunctionUtility.Instance.StartExplore(url);
                 }
             }
             catch (Exception ex)
