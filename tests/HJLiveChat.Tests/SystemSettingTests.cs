@@ -327,6 +327,24 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void MonitorFilterRows_OfOnePage_EachShowThePage()
+        {
+            var page = (DataSetMonitorPage.MonitorPageRow)DataAccessHelper.Instance.AccessCenter.LocalMonitorPage.MonitorPage.Rows[0];
+            var table = DataAccessHelper.Instance.AccessCenter.LocalMonitorFilter.MonitorFilter;
+            table.AddMonitorFilterRow("91", "001", page.PageId, page.PageName, "1", "a");
+            table.AddMonitorFilterRow("92", "002", page.PageId, page.PageName, "1", "b");
+            var form = Show(new FrmSysMonitorFilter());
+            var grid = (UltraGrid)Field(form, "dataGridViewMonitorFilter");
+            // one row, the other with the same page, the same row again: the page box is cleared and set each time
+            foreach (int i in new[] { grid.Rows.Count - 2, grid.Rows.Count - 1, grid.Rows.Count - 1 })
+            {
+                grid.ActiveRow = grid.Rows[i];
+                form.DataGrid_AfterSelectChange(grid, null);
+                Assert.Equal(page.PageName, ((HJComBox)Field(form, "comboBoxPage")).Text);
+            }
+        }
+
+        [Fact]
         public void CustomerForm_Reset_KeepsItsCaptions()
         {
             var form = new HJMainUI.SectionClientManage.ClientInfor();
