@@ -260,6 +260,37 @@ namespace HJLiveChat.Tests
                 view.Close();
             }
         }
+
+        [Fact]
+        public void CannedMessages_AddedOneAfterTheOtherToAnEmptyList_KeepTheirShortcuts()
+        {
+            var table = DataAccessHelper.Instance.AccessCenter.LocalProvisionMessage.ProvisionMessage;
+            foreach (DataRow r in table.Select("MsgType = '0'")) table.Rows.Remove(r);
+            FrmProvisionMessageMain view = LW.OpenCannedMessages();
+            try
+            {
+                foreach (string key in new[] { "Ctrl + 2", "Ctrl + 3" })
+                {
+                    string tag = LW.Tag();
+                    Thread.Sleep(1000);   // a later ModifyDate: the new row is listed first
+                    LW.Field<HJTextBox>(view, "txtSubject").Text = tag;
+                    LW.Field<HJShortcutTextBox>(view, "txtShortCut").Text = key;
+                    view.RightAddEditButton_AddClicked(null, EventArgs.Empty);   // 9160
+                    Assert.True(LW.Pump(() => table.Select("Subject = '" + tag + "'").Length == 1, 10000), "no 9160 reply");
+                    var saved = FunctionUtility.Instance.GetShortCutRow("0", (string)table.Select("Subject = '" + tag + "'")[0]["ID"]);
+                    Assert.Equal(key, saved == null ? null : saved.KeyName);
+                }
+                // the reply just added (listed first, selected in code, the form cleared for the next) opens when clicked
+                var grid = LW.Field<HJRichDataGrid>(view, "dataGridMessage");
+                var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, 0, false);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
+                Assert.Equal(grid.Rows[0].Cells["Subject"].Value, LW.Field<HJTextBox>(view, "txtSubject").Text);
+            }
+            finally
+            {
+                view.Close();
+            }
+        }
     }
 
     /// <summary>Helpers of the leave-word and canned-message tests.</summary>

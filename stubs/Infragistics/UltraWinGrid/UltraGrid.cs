@@ -2,7 +2,8 @@
 // DataGridView: it shows the rows of the bound DataSet (its first table)/DataTable/DataView with the columns,
 // captions, widths and order set on DisplayLayout.Bands[0], raises InitializeLayout on binding, InitializeRow for
 // each row (also after a reset of the list), AfterSelectChange once when the current row changes and is selected (not for the rows Mono's DataGridView picks while it
-// removes or refills rows; a deleted selected row is reported after the deletion; a row the list moves, or whose neighbours come and go, stays current), ClickCellButton for clicks on
+// removes or refills rows; a deleted selected row is reported after the deletion; a row the list moves, or whose neighbours come and go, stays current; the first row
+// added to an empty list becomes current unselected, as the original follows the list's position; a click on a row selected in code reports it again), ClickCellButton for clicks on
 // Button-style columns and CellChange while a cell is edited; CheckBox columns show check boxes.
 using System;
 using System.Collections.Generic;
@@ -29,6 +30,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool resetting;
 		private CurrencyManager manager;
 		private DataGridViewRow reportedRow;
+		private bool reportedByClick;
+		private bool clicking;
 
 		public UltraGrid()
 		{
@@ -184,6 +187,14 @@ namespace Infragistics.Win.UltraWinGrid
 					if (to != at) ActiveRow = rows[to];
 					if (reportedRow != null) reportedRow = CurrentRow;
 				}
+				finally { initializing = false; }
+			}
+			// The first row added to an empty list becomes the active row, not selected (Mono's DataGridView would make it
+			// current only on the next addition, and select and report it then): a row the code selects is reported at once.
+			else if (e.ListChangedType == ListChangedType.ItemAdded && CurrentRow == null && !initializing && e.NewIndex == 0 && boundList.Count == 1)
+			{
+				initializing = true;
+				try { ActiveRow = rows[0]; ClearSelection(); }
 				finally { initializing = false; }
 			}
 			// Mono's DataGridView refills its rows on a list reset (Clear, Merge) without DataBindingComplete.
@@ -444,13 +455,27 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>
 		/// AfterSelectChange once per change of the current row, once it is selected (Mono's DataGridView clears the
-		/// old selection after it has moved the current cell, and selects the new row after that).
+		/// old selection after it has moved the current cell, and selects the new row after that); a click on the row
+		/// last reported for the code (which may have shown something else since) reports it again.
 		/// </summary>
 		private void RaiseAfterSelectChange()
 		{
-			if (CurrentRow == reportedRow || (CurrentRow != null && !CurrentRow.Selected)) return;
+			if ((CurrentRow == reportedRow && (reportedByClick || !clicking || CurrentRow == null)) || (CurrentRow != null && !CurrentRow.Selected)) return;
 			reportedRow = CurrentRow;
+			reportedByClick = clicking;
 			OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+		}
+
+		/// <summary>Mono's DataGridView changes nothing for a click on the selected current row: one selected in code is reported for the click.</summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			clicking = true;
+			try
+			{
+				base.OnMouseDown(e);
+				if (e.Button == MouseButtons.Left && CurrentRow != null && HitTest(e.X, e.Y).RowIndex == CurrentRow.Index) RaiseAfterSelectChange();
+			}
+			finally { clicking = false; }
 		}
 
 		/// <summary>Keeps data errors (e.g. a value the column's type refuses) from popping the default dialog.</summary>
