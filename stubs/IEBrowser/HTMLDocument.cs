@@ -227,7 +227,9 @@ namespace mshtml
 			System.Diagnostics.Process.Start( "iexplore.exe", Convert.ToString( url ) );
 		}
 
-		// 对话显示窗口: 每个对话组一个表格 (id = 组号)
+		// 对话显示窗口: 每个对话组一个表格 (id = 组号); 只显示 HJLiveChat_ShowHideTable 最后显示的组
+		string shownGroup;
+
 		DomElement GroupTable( object groupid )
 		{
 			string id = Convert.ToString( groupid );
@@ -241,6 +243,8 @@ namespace mshtml
 			{
 				table = new DomElement( "TABLE" );
 				table.SetAttr( "id", Convert.ToString( groupid ) );
+				if( shownGroup != null && shownGroup != Convert.ToString( groupid ) )
+					table.SetAttr( "style", "display:none" );
 				Body.Append( table );
 			}
 			DomElement row = new DomElement( "TR" );
@@ -252,7 +256,7 @@ namespace mshtml
 
 		public void HJLiveChat_ShowHideTable( object groupid )
 		{
-			string id = Convert.ToString( groupid );
+			string id = shownGroup = Convert.ToString( groupid );
 			foreach( DomNode n in Body.Children )
 			{
 				DomElement e = n as DomElement;

@@ -216,6 +216,21 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void ASecondChatsLinesAreShownOnlyInItsOwnTab()
+        {
+            string a = "h1e" + DateTime.Now.Ticks % 100000, b = "h1f" + DateTime.Now.Ticks % 100000;
+            string groupA = OpenChat(a);
+            Visitor("say " + a + " line of A");
+            Assert.True(Wait(() => ShowText().Contains("line of A"), 10000), ShowText());
+            // B's chat opens and talks while A's tab is showing: its table is there, hidden
+            string groupB = OpenChat(b);
+            Visitor("say " + b + " line of B");
+            Assert.True(Wait(() => ShowText().Contains("line of B"), 10000), ShowText());
+            Assert.Contains("<TABLE id=\"" + groupB + "\" style=\"display:none\">", ShowText());
+            Assert.Contains("<TABLE id=\"" + groupA + "\">", ShowText());
+        }
+
+        [Fact]
         public void FileUploadedByTheFlashGoesOutAs9107()
         {
             string snid = "h1c" + DateTime.Now.Ticks % 100000;
