@@ -42,14 +42,14 @@ namespace HJMainUI.HJChatWin
         private MyTimer.Timer heartBeatTimer;
 
         /// <summary>
-        /// 对话显示窗口：每个对话组一个表格(id为组号)，只显示当前组的表格
+        /// 对话显示窗口：每个对话组一个表格(id为组号)，只显示当前组(HJLiveChat_ShowHideTable 最后显示的组)的表格
         /// </summary>
         private const string ShowWinPage =
             "<html><head><meta http-equiv='Content-Type' content='text/html; charset=utf-8' />" +
             "<style>body{margin:4px;font-size:12px;word-wrap:break-word;} table{width:100%;}</style><script type='text/javascript'>" +
-            "function HJLiveChat_InsertRow(g,msg){var t=document.getElementById(g);if(!t){t=document.createElement('table');t.id=g;document.body.appendChild(t);}" +
+            "var shown=null;function HJLiveChat_InsertRow(g,msg){var t=document.getElementById(g);if(!t){t=document.createElement('table');t.id=g;if(shown!=null&&shown!=g)t.style.display='none';document.body.appendChild(t);}" +
             "t.insertRow(-1).insertCell(-1).innerHTML=msg;window.scrollTo(0,document.body.scrollHeight);}" +
-            "function HJLiveChat_ShowHideTable(g){var ts=document.getElementsByTagName('table');for(var i=0;i<ts.length;i++)ts[i].style.display=(ts[i].id==g?'':'none');}" +
+            "function HJLiveChat_ShowHideTable(g){shown=g;var ts=document.getElementsByTagName('table');for(var i=0;i<ts.length;i++)ts[i].style.display=(ts[i].id==g?'':'none');}" +
             "function HJLiveChat_DeleteTable(g){var t=document.getElementById(g);if(t)t.parentNode.removeChild(t);}" +
             "function showSelect(){return document.selection?document.selection.createRange().text:'';}" +
             "</script></head><body></body></html>";
