@@ -134,6 +134,8 @@ namespace HJServer
                         reply(new object[] { "0", CoGet("CompanyID"), o[0], Ver("operator"), Ver("department"), Ver("page"), Ver("status"), Ver("operdept"), Ver("provision"), Ver("domain"),
                             CoGet("CoType"), CoGet("InviteNum"), CoGet("InviteUsed"), CoGet("WatchNum"), CoGet("WatchUsed"), CoGet("HasTel") });
                         foreach (var v in Visitors.Values) c.Send(new Msg("9070", "0").Row(PageRecord(v)));   // the visitors already on the site, as `visit` sends them
+                        foreach (var g in groups.Values.Where(g => g.V != null))   // and the chat pages of those asking or chatting, as `ask` and `accept` send them
+                            c.Send(g.Invited ? new Msg("9074", "0", g.Id).Row(PageRecord(g.V, g.Page).Concat(Extras(g.V))) : new Msg("9072", "0", g.Id).Row(PageRecord(g.V, g.Page)));
                         break;
                     }
                 case "9002": c.Send(R("9002", new object[] { "0", Ver("operator") }).Row(Lines(op, op.Rows))); break;
@@ -358,8 +360,9 @@ namespace HJServer
                 case "9300":
                     {
                         Visitor v;
-                        if (!Visitors.TryGetValue(m.A(0), out v)) { c.Send(new Msg("9301", m.A(0), "1", "1000", "", "", "", "")); break; }
-                        c.Send(new Msg("9301", v.Snid, "1", "0", v.Nick, v.Note, v.ModBy, v.ModTime));
+                        // 9300;snid;opUid;control;…: the answer reports the control asked for (1 nick/note, 4 the operator's card)
+                        if (!Visitors.TryGetValue(m.A(0), out v)) { c.Send(new Msg("9301", m.A(0), m.A(2), "1000", "", "", "", "")); break; }
+                        c.Send(new Msg("9301", v.Snid, m.A(2), "0", v.Nick, v.Note, v.ModBy, v.ModTime));
                         break;
                     }
                 #endregion
@@ -610,7 +613,9 @@ namespace HJServer
                     {
                         var t = S["voiprecord"]; int o = m.Code == "9814" ? 2 : 0;
                         DateTime b, e; IEnumerable<string[]> rows = t.Rows;
-                        if (m.Code == "9814" && m.A(1) != "") rows = rows.Where(r => r[8] == m.A(1) || r[3] == m.A(1));
+                        var tel = S["voiptel"].Where("No800", m.A(1)).FirstOrDefault();   // query type 1: the calls of the phone with this 800 number (OpTel)
+                        if (m.Code == "9814" && m.A(0) == "1") rows = rows.Where(r => tel != null && r[10] == tel[2]);
+                        else if (m.Code == "9814" && m.A(1) != "") rows = rows.Where(r => r[8] == m.A(1) || r[3] == m.A(1));
                         if (DateTime.TryParse(m.A(o), out b)) rows = rows.Where(r => DateTime.Parse(r[4]) >= b);
                         if (DateTime.TryParse(m.A(o + 1), out e)) rows = rows.Where(r => DateTime.Parse(r[4]) < e.AddDays(1));
                         c.Send(R("9816", new object[] { "0" }).Row(Lines(t, rows)));
@@ -778,7 +783,7 @@ namespace HJServer
                             To(op, new Msg("9102", "0", v.PageId, cmd == "accept" ? "1" : "0"));
                             if (cmd == "refuse") { v.Invited = null; return "ok refused"; }
                             g = new Group { Id = Next(), V = v, Invited = true, Page = "PAGE" + Next() };
-                            groups[g.Id] = g; v.GroupId = g.Id;
+                            groups[g.Id] = g; v.GroupId = g.Id; v.Req = Now();   // the request time of an invited chat is its acceptance
                             All(new Msg("9074", "0", g.Id).Row(PageRecord(v, g.Page).Concat(Extras(v))));
                             StartChat(g, op);
                             return "ok group " + g.Id;

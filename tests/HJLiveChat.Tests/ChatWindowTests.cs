@@ -216,6 +216,22 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void ChatOpenBeforeLogin_ComesWithItsGroupAtLogin()
+        {
+            // admin takes a visitor's request while alice is away; alice logs in after it: the chat page is listed
+            // talking, with the group id (localDataTag) that 监控对话 sends in 9116.
+            CloseConnections();
+            string snid = "h1e" + DateTime.Now.Ticks % 100000;
+            string page = Visitor("visit " + snid).Split(' ')[3];
+            string group = Visitor("ask " + snid + " hello").Split(' ')[2];
+            admin.Send("9104;0;" + group + ";1001;1;" + snid + ";" + page);
+            admin.WaitFor("9112");
+            Assert.Equal("", TestProfile.Login("alice", "alice"));
+            var pages = DataAccessHelper.Instance.AccessCenter.LocalVisitPageMonitor.VisitPageMonitor;
+            Assert.True(Wait(() => pages.Select("SNID = '" + snid + "' AND localDataTag = '" + group + "' AND VisitState = '2'").Length == 1, 15000), "no chat page of group " + group);
+        }
+
+        [Fact]
         public void FileUploadedByTheFlashGoesOutAs9107()
         {
             string snid = "h1c" + DateTime.Now.Ticks % 100000;

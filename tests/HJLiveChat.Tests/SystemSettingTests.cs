@@ -244,10 +244,9 @@ namespace HJLiveChat.Tests
             Assert.True(WaitFor(() => !ViewHas(list, "SNID", snid)), "the unblocked visitor is still in the list");
         }
 
-        [Fact]
-        public void CallRecordQuery_ReturnsOnlyTheCallsInTheDateRange()
+        /// <summary>The section as OutlookTelphone builds it: subject (three views) and control, the record view shown.</summary>
+        TelphoneControl TelephoneSection()
         {
-            // The section as OutlookTelphone builds it: subject (three views) and control.
             var subject = new TelphoneSubject();
             var control = new TelphoneControl();
             control.Subject = subject;
@@ -255,8 +254,14 @@ namespace HJLiveChat.Tests
             host.Controls.Add(control);
             Show(host);
             control.OnControlActiveChanged();
-            var view = (TelphoneRecordForm)Field(subject, "recordForm");
-            Show(view);
+            Show((TelphoneRecordForm)Field(subject, "recordForm"));
+            return control;
+        }
+
+        [Fact]
+        public void CallRecordQuery_ReturnsOnlyTheCallsInTheDateRange()
+        {
+            var control = TelephoneSection();
             var records = DataAccessHelper.Instance.AccessCenter.LocalVoipRecord.VoipRecord;
 
             int answers = 0;
@@ -274,6 +279,35 @@ namespace HJLiveChat.Tests
                 Query(control, new DateTime(2024, 2, 1), new DateTime(2024, 2, 28));
                 Assert.True(WaitFor(() => answers == 2), "no answer to the query");
                 Assert.Empty(records.Select("RecordDate NOT LIKE '合计%'"));
+            }
+            finally
+            {
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.VoipRecordDownloadCompleted -= count;
+            }
+        }
+
+        [Fact]
+        public void CallRecordQuery_OfAPhone_ListsThatPhonesCalls()
+        {
+            // 9814 query type 1 with the phone's 800 number: the seeded call was made on the seeded phone (010-1).
+            var control = TelephoneSection();
+            var phones = (HJMainUI.HJControls.HJUserRoleControl.HJTelphone)Field(control, "hjTelphone1");
+            Assert.True(WaitFor(() => phones.Items.IndexOfDataValue("4008100001") >= 0), "the seeded phone is not listed");
+            phones.Items.Add("4008999998", "013900000000");
+            var records = DataAccessHelper.Instance.AccessCenter.LocalVoipRecord.VoipRecord;
+            int answers = 0;
+            HJCommon.HJBusiness.VoipRecordDownloadCompletedEventHandler count = (err, ds) => answers++;
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.VoipRecordDownloadCompleted += count;
+            try
+            {
+                foreach (string number800 in new[] { "4008100001", "4008999998" })
+                {
+                    phones.Value = number800;
+                    Query(control, new DateTime(2024, 1, 1), new DateTime(2024, 1, 3));
+                    Assert.True(WaitFor(() => answers > 0), "no answer to the query");
+                    Assert.Equal(number800 == "4008100001" ? 1 : 0, records.Select("RecordDate NOT LIKE '合计%'").Length);
+                    answers = 0;
+                }
             }
             finally
             {
