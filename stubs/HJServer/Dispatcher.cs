@@ -133,9 +133,11 @@ namespace HJServer
                         op.Set(o, "Login", Now());
                         reply(new object[] { "0", CoGet("CompanyID"), o[0], Ver("operator"), Ver("department"), Ver("page"), Ver("status"), Ver("operdept"), Ver("provision"), Ver("domain"),
                             CoGet("CoType"), CoGet("InviteNum"), CoGet("InviteUsed"), CoGet("WatchNum"), CoGet("WatchUsed"), CoGet("HasTel") });
+                        // The chat pages of visitors asking or chatting, with the whole visitor record (9074, as `accept` sends it), before the
+                        // pages: the client then knows these visitors. A 9072 of a visitor it does not know yet fills in blank visitor data
+                        // and is replayed on its UI thread while its message thread handles the 9070 answer for the same visitor.
+                        foreach (var g in groups.Values.Where(g => g.V != null)) c.Send(new Msg("9074", "0", g.Id).Row(PageRecord(g.V, g.Page).Concat(Extras(g.V))));
                         foreach (var v in Visitors.Values) c.Send(new Msg("9070", "0").Row(PageRecord(v)));   // the visitors already on the site, as `visit` sends them
-                        foreach (var g in groups.Values.Where(g => g.V != null))   // and the chat pages of those asking or chatting, as `ask` and `accept` send them
-                            c.Send(g.Invited ? new Msg("9074", "0", g.Id).Row(PageRecord(g.V, g.Page).Concat(Extras(g.V))) : new Msg("9072", "0", g.Id).Row(PageRecord(g.V, g.Page)));
                         break;
                     }
                 case "9002": c.Send(R("9002", new object[] { "0", Ver("operator") }).Row(Lines(op, op.Rows))); break;
