@@ -327,6 +327,21 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void AreaFilterRow_ShowsItsCountryProvinceAndCity()
+        {
+            // an area code of three-character ids (中国, 上海, 浦东新区), as GetAreaCodeByCombox builds it
+            var table = DataAccessHelper.Instance.AccessCenter.LocalMonitorFilter.MonitorFilter;
+            table.AddMonitorFilterRow("ss1area", "1", "001002002", "地区", "0", "");
+            var form = Show(new FrmSysMonitorFilter());
+            var grid = (UltraGrid)Field(form, "dataGridViewMonitorFilter");
+            grid.ActiveRow = grid.Rows[grid.Rows.Count - 1];
+            form.DataGrid_AfterSelectChange(grid, null);
+            Assert.Equal("中国", ((HJComBox)Field(form, "comboBoxCountry")).Text);
+            Assert.Equal("上海", ((HJComBox)Field(form, "comboBoxProvince")).Text);
+            Assert.Equal("浦东新区", ((HJComBox)Field(form, "comboBoxCity")).Text);
+        }
+
+        [Fact]
         public void CustomerForm_Reset_KeepsItsCaptions()
         {
             var form = new HJMainUI.SectionClientManage.ClientInfor();
