@@ -231,6 +231,37 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void CannedMessage_SavedAgain_ShowsItsNewModifyTime()
+        {
+            FrmProvisionMessageMain view = LW.OpenCannedMessages();
+            try
+            {
+                string tag = LW.Tag();
+                view.AddEditButton_AddClicked(null, EventArgs.Empty);
+                LW.Field<HJTextBox>(view, "txtSubject").Text = tag;
+                view.RightAddEditButton_AddClicked(null, EventArgs.Empty);   // 9160
+                var table = DataAccessHelper.Instance.AccessCenter.LocalProvisionMessage.ProvisionMessage;
+                Assert.True(LW.Pump(() => table.Select("Subject = '" + tag + "'").Length == 1, 10000), "no 9160 reply");
+                var row = (DataSetProvisionMessage.ProvisionMessageRow)table.Select("Subject = '" + tag + "'")[0];
+                string added = row.ModifyDate;
+                Thread.Sleep(1100);   // the server's times are in seconds
+                var grid = LW.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(view, "dataGridMessage");
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
+                    if (((DataRowView)r.ListObject).Row == row) grid.ActiveRow = r;   // clicked: 保存修改
+                Application.DoEvents();
+                LW.Field<HJTextBox>(view, "txtSubject").Text = tag + "b";
+                view.RightAddEditButton_EditClicked(null, EventArgs.Empty);   // 9162
+                Assert.True(LW.Pump(() => row.Subject == tag + "b", 10000), "no 9162 reply");
+                Assert.NotEqual(added, row.ModifyDate);
+                Assert.Equal(FunctionUtility.Instance.FormatLongDateTime(row.ModifyDate), row.UIModifyDate);
+            }
+            finally
+            {
+                view.Close();
+            }
+        }
+
+        [Fact]
         public void CannedMessage_WithAnEmptySubject_IsRefused()
         {
             FrmProvisionMessageMain view = LW.OpenCannedMessages();

@@ -566,9 +566,9 @@ namespace HJMainUI.SectionProvisionMessage
                 // be set after this line. The view sorts by ModifyDate DESC, so the saved row
                 // moves to the top of the grid.
                 curSelectedRow.ItemArray = savedRow.ItemArray;
+                curSelectedRow.ModifyDate = modifyDate;
                 FunctionUtility.Instance.FillProvisionFormattingFields(curSelectedRow);
                 SaveShortcut(curSelectedRow);
-                curSelectedRow.ModifyDate = modifyDate;
                 SetEditState(FrmUIBase.EnumDoing.Edit);// 保存成功后， 切换到非编辑状态。
                 BusinessHelper.BusinessHelperInstance.IhjBusinessControl.OnProvisionMessageChanged("2");
                 hjBottomPanelToolbar1.SetResponseText(false, ResourceHelper.Instance.GetString("SMainUIProvisionEditSuccess"));

@@ -477,9 +477,9 @@ namespace HJMainUI.SectionProvisionMessage
                     // Copying ItemArray replaces every column from the form, so ModifyDate is set
                     // afterwards to keep the server's value.
                     selectedProvisionRow.ItemArray = newRow.ItemArray;
+                    selectedProvisionRow.ModifyDate = modifyDate;
                     FunctionUtility.Instance.FillProvisionFormattingFields(selectedProvisionRow);
                     this.SaveShortcut(selectedProvisionRow);
-                    selectedProvisionRow.ModifyDate = modifyDate;
                     this.SetEditState(FrmUIBase.EnumDoing.Edit);
                     BusinessHelper.BusinessHelperInstance.IhjBusinessControl.OnProvisionMessageChanged("0");
                     this.hjBottomPanelToolbar1.SetResponseText(false, ResourceHelper.Instance.GetString("SMainUIProvisionEditSuccess"));

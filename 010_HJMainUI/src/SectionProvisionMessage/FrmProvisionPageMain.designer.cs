@@ -1072,11 +1072,11 @@ namespace HJMainUI.SectionProvisionMessage
                 DataSetProvisionMessage.ProvisionMessageRow currRow = SelectedProvisionRow;
                 currRow.ItemArray = editRow.ItemArray;
 
+                currRow.ModifyDate = modifyDate;
+
                 FunctionUtility.Instance.FillProvisionFormattingFields(currRow);
 
                 this.SaveShortcut(currRow);
-
-                currRow.ModifyDate = modifyDate;
                 
                 SetEditState(FrmUIBase.EnumDoing.Edit);
 
