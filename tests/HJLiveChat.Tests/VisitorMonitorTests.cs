@@ -212,6 +212,33 @@ namespace HJLiveChat.Tests
             Assert.Equal(FunctionUtility.Instance.GetVisiterStartName("0"), Shown(snid, "VisitState"));
         }
 
+        /// <summary>The selected asking visitor is taken by another operator (9071 state 2): the buttons follow without a click.</summary>
+        [Fact]
+        public void SelectedVisitorChangingState_ChangesTheButtonsWithoutAClick()
+        {
+            string snid = "vm-btn-" + Run, page = null;
+            Assert.StartsWith("ok", Visitor("visit " + snid));
+            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            string group = Visitor("ask " + snid + " 你好").Split(' ')[2];
+            HJMainUI.HJControls.HJRichDataGrid grid = VisitorMonitorCenter.Instanc.DataGridVisitor;
+            Assert.True(WaitFor(() => f.Ui(() =>
+            {
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
+                    if ((string)((DataRowView)r.ListObject)["SNID"] == snid && ((DataRowView)r.ListObject)["localDataTag"].ToString() == group)
+                    { grid.ActiveRow = r; page = ((DataRowView)r.ListObject)["PageId"].ToString(); }
+                return page != null;
+            }), 15000), "no asking chat page");
+            Assert.True(WaitFor(() => f.Ui(() => VisitorMonitorCenter.Instanc.BtnAcceptInvite.Enabled), 5000), "接受请求 not enabled by the click");
+            using (var alice = LW.OperatorWire.Login("alice", "alice"))
+            {
+                alice.Send("9104;0;" + group + ";1001;2;" + snid + ";" + page);
+                string talking = FunctionUtility.Instance.GetVisiterStartName("2");
+                Assert.True(WaitFor(() => f.Ui(() => ((DataView)grid.DataSource).Table.Select("PageId = '" + page + "' and VisitState = '" + talking + "'").Length == 1), 15000), "not taken");
+                Assert.False(f.Ui(() => VisitorMonitorCenter.Instanc.BtnAcceptInvite.Enabled));
+                Assert.True(f.Ui(() => VisitorMonitorCenter.Instanc.MonitorChat.Enabled));   // an administrator may watch the chat
+            }
+        }
+
         [Fact]
         public void Invite_Sends9101_AndTheVisitorsAcceptanceOpensAChatGroup()
         {

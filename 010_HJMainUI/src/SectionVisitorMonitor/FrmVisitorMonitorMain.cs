@@ -2142,7 +2142,7 @@ namespace HJMainUI.SectionVisitorMonitor
 					// Buttons follow the new state only if the changed page is the selected one.
 					if(selectVPMR!=null)
 						if(selectVPMR.PageId == PageId)
-							changeEnabelButton(DVPMR.VisitState);
+							changeEnabelButton(itemsArray[dsDSPM.VisitPageMonitor.VisitStateColumn.Ordinal].ToString());
 				}
 			}
 
