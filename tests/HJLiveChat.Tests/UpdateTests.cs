@@ -52,8 +52,7 @@ namespace HJLiveChat.Tests
                 Directory.CreateDirectory(program);
                 foreach (string f in Directory.GetFiles(Bin))
                     if (!f.EndsWith(".pdb")) File.Copy(f, Path.Combine(program, Path.GetFileName(f)));
-                string config = Path.Combine(program, "HJLiveChat.exe.config");
-                SetKey(config, "NNeedUpdate", "1");
+                string config = Path.Combine(program, "HJLiveChat.exe.config");   // as shipped: NNeedUpdate 1
                 SetKey(config, "ServerVersion", "6.2.0.1");
                 Process p = Process.Start(new ProcessStartInfo("mono", "HJLiveChat.exe") { WorkingDirectory = program, UseShellExecute = false });
                 for (int i = 0; i < 600 && !p.HasExited && Key(config, "NNeedUpdate") != "0"; i++)
