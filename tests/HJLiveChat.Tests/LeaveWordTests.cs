@@ -248,7 +248,7 @@ namespace HJLiveChat.Tests
                 var grid = LW.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(view, "dataGridMessage");
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
                     if (((DataRowView)r.ListObject).Row == row) grid.ActiveRow = r;   // clicked: 保存修改
-                Application.DoEvents();
+                view.DataGrid_AfterSelectChange(grid, null);
                 LW.Field<HJTextBox>(view, "txtSubject").Text = tag + "b";
                 view.RightAddEditButton_EditClicked(null, EventArgs.Empty);   // 9162
                 Assert.True(LW.Pump(() => row.Subject == tag + "b", 10000), "no 9162 reply");
