@@ -16,7 +16,8 @@ namespace HJServer
         /// <summary>A visitor on a page (the browser side the real server talks to).</summary>
         public class Visitor
         {
-            public string Snid, PageId, Url, Name, Ip = "127.0.0.1", Enter, State = "0", Target = "", ServOp = "", Req = "", Talk = "", Left = "", Nick = "", Note = "", ModBy = "", ModTime = "", GroupId, Invited;
+            // State: of the page it is on; ChatState: of its chat window (1 asking, 2 chatting)
+            public string Snid, PageId, Url, Name, Ip = "127.0.0.1", Enter, State = "0", ChatState = "0", Target = "", ServOp = "", Req = "", Talk = "", Left = "", Nick = "", Note = "", ModBy = "", ModTime = "", GroupId, Invited;
         }
 
         /// <summary>A chat group: one visitor, its operators and monitoring operators, and its lines.</summary>
@@ -660,12 +661,12 @@ namespace HJServer
         {
             string url = chatPage == null ? v.Url : "";   // a chat window has no address (the client marks it _chatpage)
             var page = S["page"].Rows.FirstOrDefault(p => url.StartsWith(p[1], StringComparison.OrdinalIgnoreCase));
-            return new List<string> { v.Snid, chatPage ?? v.PageId, v.State, v.Target, v.ServOp, v.Ip, "", U(url), "Mozilla", "", "0", "", "", "1", v.Enter,
+            return new List<string> { v.Snid, chatPage ?? v.PageId, chatPage == null ? v.State : v.ChatState, v.Target, v.ServOp, v.Ip, "", U(url), "Mozilla", "", "0", "", "", "1", v.Enter,
                 page == null ? "" : page[2], "1024", "768", v.Enter, v.Req, v.Talk, v.Left };
         }
         List<string> Extras(Visitor v) { return new List<string> { "zh-cn", "Windows", v.Name, v.Nick, v.Note, v.Enter, "0", v.ModTime, v.ModBy }; }
 
-        void State(Visitor v, string st, string p3, string time, string page = null) { v.State = st; All(new Msg("9071", v.Snid, page ?? v.PageId, st, p3, time)); }
+        void State(Visitor v, string st, string p3, string time, string page = null) { if (page == null) v.State = st; else v.ChatState = st; All(new Msg("9071", v.Snid, page ?? v.PageId, st, p3, time)); }
 
         Msg GroupInit(string code, Group g, string receiver)
         {
@@ -771,7 +772,7 @@ namespace HJServer
                         {
                             if (g != null) return "error: already in group " + g.Id;
                             g = new Group { Id = Next(), V = v, Page = "PAGE" + Next() };
-                            groups[g.Id] = g; v.GroupId = g.Id; v.Req = Now(); v.State = "1";
+                            groups[g.Id] = g; v.GroupId = g.Id; v.Req = Now(); v.ChatState = "1";
                             All(new Msg("9072", "0", g.Id).Row(PageRecord(v, g.Page)));
                             All(new Msg("9103", v.Snid, g.Page, g.Id, U(text)));
                             State(v, "1", "0", v.Req, g.Page);
@@ -785,7 +786,7 @@ namespace HJServer
                             To(op, new Msg("9102", "0", v.PageId, cmd == "accept" ? "1" : "0"));
                             if (cmd == "refuse") { v.Invited = null; return "ok refused"; }
                             g = new Group { Id = Next(), V = v, Invited = true, Page = "PAGE" + Next() };
-                            groups[g.Id] = g; v.GroupId = g.Id; v.Req = Now();   // the request time of an invited chat is its acceptance
+                            groups[g.Id] = g; v.GroupId = g.Id; v.Req = Now(); v.ChatState = "0";   // the request time of an invited chat is its acceptance
                             All(new Msg("9074", "0", g.Id).Row(PageRecord(v, g.Page).Concat(Extras(v))));
                             StartChat(g, op);
                             return "ok group " + g.Id;

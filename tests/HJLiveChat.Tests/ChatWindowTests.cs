@@ -234,7 +234,7 @@ namespace HJLiveChat.Tests
         public void ChatOpenBeforeLogin_ComesWithItsGroupAtLogin()
         {
             // admin takes a visitor's request while alice is away; alice logs in after it: the chat page is listed
-            // talking, with the group id (localDataTag) that 监控对话 sends in 9116.
+            // talking, with the group id (localDataTag) that 监控对话 sends in 9116, beside its page, browsing.
             CloseConnections();
             string snid = "h1e" + DateTime.Now.Ticks % 100000;
             string page = Visitor("visit " + snid).Split(' ')[3];
@@ -244,6 +244,7 @@ namespace HJLiveChat.Tests
             Assert.Equal("", TestProfile.Login("alice", "alice"));
             var pages = DataAccessHelper.Instance.AccessCenter.LocalVisitPageMonitor.VisitPageMonitor;
             Assert.True(Wait(() => pages.Select("SNID = '" + snid + "' AND localDataTag = '" + group + "' AND VisitState = '2'").Length == 1, 15000), "no chat page of group " + group);
+            Assert.Single(pages.Select("SNID = '" + snid + "' AND PageId = '" + page + "' AND VisitState = '0'"));   // its page is still browsed
         }
 
         [Fact]
