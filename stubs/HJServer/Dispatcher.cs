@@ -825,7 +825,7 @@ namespace HJServer
                             return "ok bulletin " + r[0];
                         }
                     case "list":
-                        return string.Join(" | ", Visitors.Values.Select(x => x.Snid + " page " + x.PageId + " state " + x.State + (x.GroupId != null ? " group " + x.GroupId : "") + (x.Invited != null ? " invited" : "")))
+                        return string.Join(" | ", Visitors.Values.Select(x => x.Snid + " page " + x.PageId + " state " + x.State + (x.GroupId != null ? " group " + x.GroupId + " chat " + x.ChatState : "") + (x.Invited != null ? " invited" : "")))
                             + " || operators online: " + string.Join(",", Online.Select(o => OpName(o.OpId)));
                     default: return "error: unknown command " + cmd;
                 }

@@ -116,9 +116,9 @@ namespace HJLiveChat.Tests
             mp.commandCode = "9104";
             mp.commandArgs = new string[] { "0", group, HJSession.Instance.Credential.CompanyId, HJSession.Instance.Credential.UserId, snid, page };
             CommunicationHelper.IXmlParse.SendMsg(HJSession.Instance.ServerKey.ToString(), mp.toStringPack(CommunicationHelper.IXmlParse));
-            // state 2: the visitor chats with the operator
+            // chat state 2: the visitor chats with the operator
             DateTime until = DateTime.Now.AddSeconds(10);
-            while (!Visitor("list").Contains(snid + " page " + page + " state 2"))
+            while (!Visitor("list").Contains(snid + " page " + page + " state 0 group " + group + " chat 2"))
             {
                 Assert.True(DateTime.Now < until, "the operator did not take " + snid);
                 Thread.Sleep(100);

@@ -213,12 +213,7 @@ namespace HJLiveChat.Tests
                 try
                 {
                     string tag = LW.Tag();
-                    view.AddEditButton_AddClicked(null, EventArgs.Empty);
-                    LW.Field<HJTextBox>(view, "txtSubject").Text = tag;
-                    view.RightAddEditButton_AddClicked(null, EventArgs.Empty);   // 9160
-
-                    var table = DataAccessHelper.Instance.AccessCenter.LocalProvisionMessage.ProvisionMessage;
-                    Assert.True(LW.Pump(() => table.Select("Subject = '" + tag + "'").Length == 1, 10000), "no 9160 reply");
+                    LW.AddCannedMessage(view, tag);
                     string broadcast = admin.WaitFor("9161;", 10000);
                     Assert.NotNull(broadcast);
                     Assert.Contains(";" + tag + ";", broadcast);
@@ -237,12 +232,7 @@ namespace HJLiveChat.Tests
             try
             {
                 string tag = LW.Tag();
-                view.AddEditButton_AddClicked(null, EventArgs.Empty);
-                LW.Field<HJTextBox>(view, "txtSubject").Text = tag;
-                view.RightAddEditButton_AddClicked(null, EventArgs.Empty);   // 9160
-                var table = DataAccessHelper.Instance.AccessCenter.LocalProvisionMessage.ProvisionMessage;
-                Assert.True(LW.Pump(() => table.Select("Subject = '" + tag + "'").Length == 1, 10000), "no 9160 reply");
-                var row = (DataSetProvisionMessage.ProvisionMessageRow)table.Select("Subject = '" + tag + "'")[0];
+                var row = LW.AddCannedMessage(view, tag);
                 string added = row.ModifyDate;
                 Thread.Sleep(1100);   // the server's times are in seconds
                 var grid = LW.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(view, "dataGridMessage");
@@ -408,6 +398,17 @@ namespace HJLiveChat.Tests
         }
 
         /// <summary>The canned-message view of the section, shown, with its editor page (FormatMsg.htm) loaded.</summary>
+        /// <summary>Adds a canned message with this subject (添加, 9160) and returns its row once the server has answered.</summary>
+        public static DataSetProvisionMessage.ProvisionMessageRow AddCannedMessage(FrmProvisionMessageMain view, string subject)
+        {
+            view.AddEditButton_AddClicked(null, EventArgs.Empty);
+            Field<HJTextBox>(view, "txtSubject").Text = subject;
+            view.RightAddEditButton_AddClicked(null, EventArgs.Empty);   // 9160
+            var table = DataAccessHelper.Instance.AccessCenter.LocalProvisionMessage.ProvisionMessage;
+            Assert.True(Pump(() => table.Select("Subject = '" + subject + "'").Length == 1, 10000), "no 9160 reply");
+            return (DataSetProvisionMessage.ProvisionMessageRow)table.Select("Subject = '" + subject + "'")[0];
+        }
+
         public static FrmProvisionMessageMain OpenCannedMessages()
         {
             var subject = new ProvisionSubject();

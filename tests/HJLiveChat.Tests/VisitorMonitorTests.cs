@@ -245,18 +245,7 @@ namespace HJLiveChat.Tests
             string snid = "vm-inv-" + Run;
             Assert.StartsWith("ok", Visitor("visit " + snid));
             Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
-            InvitedChat(snid);
-        }
-
-        /// <summary>The rows of the visitor (its pages and its chat page) as the grid shows them.</summary>
-        DataRow[] Rows(string snid)
-        {
-            return f.Ui(() => ((DataView)VisitorMonitorCenter.Instanc.DataGridVisitor.DataSource).Table.Select("SNID = '" + snid + "'"));
-        }
-
-        /// <summary>Admin invites the listed visitor (主动邀请 → 9101) and it accepts: the chat group opens. Returns its id.</summary>
-        string InvitedChat(string snid)
-        {
+            string source = Shown(snid, "SearchEngineId");
             string pageId = FunctionUtility.Instance.GetVPMRfromLocalVisiterPageMonitor(snid).PageId;
 
             // The invite window the 主动邀请 button opens; its send button sends 9101.
@@ -273,30 +262,12 @@ namespace HJLiveChat.Tests
             Assert.True(WaitFor(() => (answer = Visitor("accept " + snid)).StartsWith("ok group"), 10000), "no invitation at the server: " + answer);
             string groupId = answer.Substring("ok group ".Length);
             Assert.True(WaitFor(() => f.Ui(() => FrmChat.Instance.TalkGroup.ContainsKey(groupId)), 15000), "no chat group " + groupId);
-            return groupId;
-        }
 
-        [Fact]
-        public void InvitedChat_KeepsTheVisitorsSource()
-        {
-            // The chat window's 9300 (control 4, the operator's card) is answered as control 4, which leaves the visitor's page row as it is.
-            string snid = "vm-src-" + Run;
-            Assert.StartsWith("ok", Visitor("visit " + snid));
-            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
-            string source = Shown(snid, "SearchEngineId");
-            InvitedChat(snid);
+            // The chat window's 9300 (control 4, the operator's card) is answered as control 4, which leaves the visitor's page row
+            // as it is; 对话时长 of the chat page is a span from the acceptance, the request time of an invited chat.
             Assert.False(WaitFor(() => Shown(snid, "SearchEngineId") != source, 3000), "来源 changed");
-        }
-
-        [Fact]
-        public void InvitedChat_CountsTheTalkFromTheAcceptance()
-        {
-            // 对话时长 of the chat page is a span from the acceptance, the request time of an invited chat.
-            string snid = "vm-talk-" + Run;
-            Assert.StartsWith("ok", Visitor("visit " + snid));
-            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
-            InvitedChat(snid);
-            Assert.True(WaitFor(() => Array.Exists(Rows(snid), r => f.Ui(() => r["StartTalkTime"].ToString()).StartsWith("00:0")), 15000), "no talk time span");
+            Assert.True(WaitFor(() => f.Ui(() => Array.Exists(((DataView)VisitorMonitorCenter.Instanc.DataGridVisitor.DataSource).Table.Select("SNID = '" + snid + "'"),
+                r => r["StartTalkTime"].ToString().StartsWith("00:0"))), 15000), "no talk time span");
         }
 
         [Fact]
