@@ -662,7 +662,7 @@ namespace HJServer
             string url = chatPage == null ? v.Url : "";   // a chat window has no address (the client marks it _chatpage)
             var page = S["page"].Rows.FirstOrDefault(p => url.StartsWith(p[1], StringComparison.OrdinalIgnoreCase));
             return new List<string> { v.Snid, chatPage ?? v.PageId, chatPage == null ? v.State : v.ChatState, v.Target, v.ServOp, v.Ip, "", U(url), "Mozilla", "", "0", "", "", "1", v.Enter,
-                page == null ? "" : page[2], "1024", "768", v.Enter, v.Req, v.Talk, v.Left };
+                page == null ? "" : page[2], "1024", "768", v.Enter, chatPage == null ? "" : v.Req, chatPage == null ? "" : v.Talk, chatPage == null ? "" : v.Left };   // the chat times only in the chat page's record
         }
         List<string> Extras(Visitor v) { return new List<string> { "zh-cn", "Windows", v.Name, v.Nick, v.Note, v.Enter, "0", v.ModTime, v.ModBy }; }
 
@@ -772,7 +772,7 @@ namespace HJServer
                         {
                             if (g != null) return "error: already in group " + g.Id;
                             g = new Group { Id = Next(), V = v, Page = "PAGE" + Next() };
-                            groups[g.Id] = g; v.GroupId = g.Id; v.Req = Now(); v.ChatState = "1";
+                            groups[g.Id] = g; v.GroupId = g.Id; v.Req = Now(); v.Talk = ""; v.ChatState = "1";   // a new request, not yet taken
                             All(new Msg("9072", "0", g.Id).Row(PageRecord(v, g.Page)));
                             All(new Msg("9103", v.Snid, g.Page, g.Id, U(text)));
                             State(v, "1", "0", v.Req, g.Page);

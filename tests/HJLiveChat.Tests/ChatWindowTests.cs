@@ -248,6 +248,29 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void ChatEndedBeforeLogin_LeavesNoChatTimesOnTheBrowsingRowOrTheNextRequest()
+        {
+            // admin takes a visitor's request and leaves the chat while alice is away; alice logs in after it:
+            // the visitor's page is listed browsing, with no request or talk time (等待时间, 对话时长 empty).
+            CloseConnections();
+            string snid = "h1f" + DateTime.Now.Ticks % 100000;
+            string page = Visitor("visit " + snid).Split(' ')[3];
+            string group = Visitor("ask " + snid + " hello").Split(' ')[2];
+            admin.Send("9104;0;" + group + ";1001;1;" + snid + ";" + page);
+            admin.WaitFor("9112");
+            admin.Send("9106;" + group);
+            string closed;
+            do closed = admin.WaitFor("9071"); while (!closed.StartsWith("<M><C>9071;" + snid + ";") || !closed.Contains(";3;"));   // the chat window closes
+            Assert.Equal("", TestProfile.Login("alice", "alice"));
+            var pages = DataAccessHelper.Instance.AccessCenter.LocalVisitPageMonitor.VisitPageMonitor;
+            Assert.True(Wait(() => pages.Select("SNID = '" + snid + "' AND PageId = '" + page + "'").Length == 1, 15000), "the visitor's page is not listed");
+            Assert.Single(pages.Select("SNID = '" + snid + "' AND ISNULL(RequestTime, '') = '' AND ISNULL(StartTalkTime, '') = ''"));
+            // a new request is not taken yet: its chat page has a request time and no talk time
+            string again = Visitor("ask " + snid + " again").Split(' ')[2];
+            Assert.True(Wait(() => pages.Select("SNID = '" + snid + "' AND localDataTag = '" + again + "' AND RequestTime <> '' AND ISNULL(StartTalkTime, '') = ''").Length == 1, 15000), "the new request carries a talk time");
+        }
+
+        [Fact]
         public void FileUploadedByTheFlashGoesOutAs9107()
         {
             string snid = "h1c" + DateTime.Now.Ticks % 100000;

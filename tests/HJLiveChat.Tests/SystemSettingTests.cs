@@ -201,13 +201,16 @@ namespace HJLiveChat.Tests
         [Fact]
         public void BlockedVisitorUnblocked_LeavesTheList()
         {
-            // The visitor is blocked as the monitor's LockVisiter does (9230); the block list is
+            // Three visitors are blocked as the monitor's LockVisiter does (9230); the block list is
             // downloaded as the main form does after login (9013).
             string snid = "ss1v" + DateTime.Now.Ticks % 100000;
-            var m = new MsgPack();
-            m.commandCode = "9230";
-            m.commandArgs = new string[] { HJSession.Instance.Credential.CompanyId, HJSession.Instance.Credential.UserId, snid, "1", "test", "127.0.0.1", "v", "here" };
-            CommunicationHelper.IXmlParse.SendMsg(HJSession.Instance.ServerKey.ToString(), m.toStringPack(CommunicationHelper.IXmlParse));
+            foreach (string s in new[] { snid + "a", snid + "b", snid + "c" })
+            {
+                var m = new MsgPack();
+                m.commandCode = "9230";
+                m.commandArgs = new string[] { HJSession.Instance.Credential.CompanyId, HJSession.Instance.Credential.UserId, s, "1", "test", "127.0.0.1", "v", "here" };
+                CommunicationHelper.IXmlParse.SendMsg(HJSession.Instance.ServerKey.ToString(), m.toStringPack(CommunicationHelper.IXmlParse));
+            }
             HJCommon.HJBusiness.DownloadBlankIPCompletedEventHandler merge = (err, ds) =>
             {
                 DataAccessHelper.Instance.AccessCenter.LocalBlankIP.Clear();
@@ -219,29 +222,39 @@ namespace HJLiveChat.Tests
                 DataSetBlankIP.BlankIPDataTable table = DataAccessHelper.Instance.AccessCenter.LocalBlankIP.BlankIP;
                 Assert.True(WaitFor(() =>
                 {
-                    if (table.Select("SNID = '" + snid + "'").Length > 0)
+                    if (table.Select("SNID LIKE '" + snid + "%'").Length == 3)
                         return true;
                     BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadBlankIP();
                     Thread.Sleep(500);
                     return false;
-                }), "the visitor was not blocked");
+                }), "the visitors were not blocked");
             }
             finally
             {
                 BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadBlankIPCompleted -= merge;
             }
 
+            // the first listed row is unblocked: it leaves the view's filter, the others stay with their own times
             var form = Show(new FrmSysBlankIP());
             var grid = (UltraGrid)Field(form, "dataGridViewBlankIP");
             DataView list = (DataView)grid.DataSource;
-            Assert.True(ViewHas(list, "SNID", snid));
-            foreach (UltraGridRow row in grid.Rows)
-                if (row.Cells["SNID"].Value.ToString() == snid)
-                    grid.ActiveRow = row;
+            int count = grid.Rows.Count;
+            string first = grid.Rows[0].Cells["SNID"].Value.ToString();
+            grid.ActiveRow = grid.Rows[0];
 
             Call(form, "hjBaseButton1_Click", null, null);
 
-            Assert.True(WaitFor(() => !ViewHas(list, "SNID", snid)), "the unblocked visitor is still in the list");
+            Assert.True(WaitFor(() => !ViewHas(list, "SNID", first)), "the unblocked visitor is still in the list");
+            Assert.Equal("解除封锁成功。", ((Control)Field(Field(form, "hjBottomPanelToolbar1"), "lblResponse")).Text);
+            Assert.Null(grid.ActiveRow);
+            Assert.Equal(count - 1, ((DataGridView)grid).Rows.Count);
+            var blocked = DataAccessHelper.Instance.AccessCenter.LocalBlankIP.BlankIP;
+            foreach (DataGridViewRow row in ((DataGridView)grid).Rows)
+            {
+                var data = (DataSetBlankIP.BlankIPRow)blocked.Select("SNID = '" + row.Cells["SNID"].Value + "'")[0];
+                Assert.Equal("", data.UnBlankOperatorID);
+                Assert.Equal(data.BlankTime.ToString(), row.Cells["BlankTime"].Value.ToString());
+            }
         }
 
         /// <summary>The section as OutlookTelphone builds it: subject (three views) and control, the record view shown.</summary>
@@ -376,6 +389,29 @@ namespace HJLiveChat.Tests
                 form.DataGrid_AfterSelectChange(grid, null);
                 Assert.Equal(page.PageName, ((HJComBox)Field(form, "comboBoxPage")).Text);
             }
+        }
+
+        [Fact]
+        public void PagePickedAgainAfterAnAreaRow_IsShownAndNamed()
+        {
+            var page = (DataSetMonitorPage.MonitorPageRow)DataAccessHelper.Instance.AccessCenter.LocalMonitorPage.MonitorPage.Rows[0];
+            var table = DataAccessHelper.Instance.AccessCenter.LocalMonitorFilter.MonitorFilter;
+            table.AddMonitorFilterRow("93", "001", page.PageId, page.PageName, "1", "a");
+            table.AddMonitorFilterRow("94", "001", "001", "地区", "0", "a");
+            var form = Show(new FrmSysMonitorFilter());
+            var grid = (UltraGrid)Field(form, "dataGridViewMonitorFilter");
+            var pages = (HJComBox)Field(form, "comboBoxPage");
+            // the page row, then the area row (the page box is cleared), then the same page picked in the box
+            foreach (int i in new[] { grid.Rows.Count - 2, grid.Rows.Count - 1 })
+            {
+                grid.ActiveRow = grid.Rows[i];
+                form.DataGrid_AfterSelectChange(grid, null);
+            }
+            ((RadioButton)Field(form, "hjRadioButton1")).Checked = true;
+            for (int i = 0; i < pages.Items.Count; i++)
+                if (page.PageId.Equals(pages.Items[i].DataValue)) pages.SelectedIndex = i;
+            Assert.Equal(page.PageName, pages.Text);
+            Assert.EndsWith("  " + page.PageName, (string)form.GetType().GetMethod("GetPageNameByCombox", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 // Stands in for Infragistics NetAdvantage's Infragistics.Win.UltraWinEditors.UltraComboEditor: a WinForms ComboBox
-// listing ValueListItems (data value + display text); Value is the selected item's DataValue.
+// listing ValueListItems (data value + display text); Value is the selected item's DataValue; a text not the
+// selected item's selects none.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -48,6 +49,17 @@ namespace Infragistics.Win.UltraWinEditors
 				if (i >= 0) Text = items[i].ToString();
 				else if (base.DropDownStyle != ComboBoxStyle.DropDownList)
 					Text = value == null || value == DBNull.Value ? "" : value.ToString();
+			}
+		}
+
+		/// <summary>A text that is not the selected item's leaves no item selected (as Infragistics does; Mono's ComboBox keeps it).</summary>
+		public override string Text
+		{
+			get { return base.Text; }
+			set
+			{
+				if (SelectedIndex >= 0 && value != items[SelectedIndex].ToString()) SelectedIndex = -1;
+				base.Text = value;
 			}
 		}
 

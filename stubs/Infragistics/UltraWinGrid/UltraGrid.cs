@@ -2,7 +2,7 @@
 // DataGridView: it shows the rows of the bound DataSet (its first table)/DataTable/DataView with the columns,
 // captions, widths and order set on DisplayLayout.Bands[0], raises InitializeLayout on binding, InitializeRow for
 // each row (also after a reset of the list), AfterSelectChange once when the current row changes and is selected (not for the rows Mono's DataGridView picks while it
-// removes or refills rows; a deleted selected row is reported after the deletion; a row the list moves, or whose neighbours come and go, stays current; the first row
+// removes or refills rows; a selected row deleted or filtered out is reported after it has gone; a row the list moves, or whose neighbours come and go, stays current; the first row
 // added to an empty list becomes current unselected, as the original follows the list's position; a click on a row selected in code reports it again), ClickCellButton for clicks on
 // Button-style columns and CellChange while a cell is edited; CheckBox columns show check boxes.
 using System;
@@ -67,7 +67,7 @@ namespace Infragistics.Win.UltraWinGrid
 			set
 			{
 				if (boundList != null) boundList.ListChanged -= BoundListChanged;
-				if (watchedTable != null) { watchedTable.RowDeleting -= TableRowDeleting; watchedTable.RowDeleted -= TableRowDeleted; }
+				if (watchedTable != null) { watchedTable.RowDeleting -= TableRowLeaving; watchedTable.RowDeleted -= TableRowLeft; watchedTable.RowChanging -= TableRowLeaving; watchedTable.RowChanged -= TableRowLeft; }
 				dataSource = value;
 				layoutPending = true;
 				DataSet ds = value as DataSet;
@@ -84,7 +84,7 @@ namespace Infragistics.Win.UltraWinGrid
 				boundList = value == null ? null : ListBindingHelper.GetList(value, base.DataMember) as IBindingList;
 				if (boundList != null) boundList.ListChanged += BoundListChanged;
 				watchedTable = boundList is DataView ? ((DataView)boundList).Table : null;
-				if (watchedTable != null) { watchedTable.RowDeleting += TableRowDeleting; watchedTable.RowDeleted += TableRowDeleted; }
+				if (watchedTable != null) { watchedTable.RowDeleting += TableRowLeaving; watchedTable.RowDeleted += TableRowLeft; watchedTable.RowChanging += TableRowLeaving; watchedTable.RowChanged += TableRowLeft; }
 				ClearActiveRow();
 			}
 		}
@@ -424,23 +424,26 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnSelectionChanged(EventArgs e)
 		{
 			base.OnSelectionChanged(e);
-			// While a deleted row is taken out (the list has lost it, the grid not yet, or has), Mono's
+			// While a deleted row, or a changed one that leaves the view's filter, is taken out (the list has lost it, the grid not yet, or has), Mono's
 			// DataGridView moves the selection to a row of its own choosing: that is not reported.
 			bool removing = deleting && (removed || boundList.Count != base.Rows.Count - (NewRowIndex >= 0 ? 1 : 0));
 			if (!initializing && !binding && !resetting && !removing)
 				RaiseAfterSelectChange();
 		}
 
-		private void TableRowDeleting(object sender, DataRowChangeEventArgs e) { deleting = true; }
+		/// <summary>A row is deleted or changed (a changed row may leave the view's filter).</summary>
+		private void TableRowLeaving(object sender, DataRowChangeEventArgs e) { if (e.Action == DataRowAction.Delete || e.Action == DataRowAction.Change) deleting = true; }
 
 		/// <summary>
-		/// After a deletion the reported row stays selected, at the list's position too (Mono's CurrencyManager may
-		/// have moved it elsewhere); if it was the deleted one, no row is selected and that is reported once.
+		/// After a deletion or a change the reported row stays selected, at the list's position too (Mono's CurrencyManager may
+		/// have moved it elsewhere); if it was the one that left, no row is selected and that is reported once.
 		/// </summary>
-		private void TableRowDeleted(object sender, DataRowChangeEventArgs e)
+		private void TableRowLeft(object sender, DataRowChangeEventArgs e)
 		{
+			if (e.Action != DataRowAction.Delete && e.Action != DataRowAction.Change) return;
+			bool left = e.Action == DataRowAction.Delete || removed;   // a changed row that stays in the view changes no selection
 			deleting = removed = false;
-			if (reportedRow == null || (CurrentRow == reportedRow && manager.Position == reportedRow.Index)) return;
+			if (!left || reportedRow == null || (CurrentRow == reportedRow && manager.Position == reportedRow.Index)) return;
 			bool lost = reportedRow.DataGridView != this;
 			bool was = initializing;
 			initializing = true;
