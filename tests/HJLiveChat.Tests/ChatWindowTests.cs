@@ -230,17 +230,24 @@ namespace HJLiveChat.Tests
             Assert.Contains("<TABLE id=\"" + groupA + "\">", ShowText());
         }
 
+        /// <summary>A visitor asks and admin takes the request while alice is logged out: the group.</summary>
+        string TakenByAdminWhileLoggedOut(string snid, out string page)
+        {
+            CloseConnections();
+            page = Visitor("visit " + snid).Split(' ')[3];
+            string group = Visitor("ask " + snid + " hello").Split(' ')[2];
+            admin.Send("9104;0;" + group + ";1001;1;" + snid + ";" + page);
+            admin.WaitFor("9112");
+            return group;
+        }
+
         [Fact]
         public void ChatOpenBeforeLogin_ComesWithItsGroupAtLogin()
         {
             // admin takes a visitor's request while alice is away; alice logs in after it: the chat page is listed
             // talking, with the group id (localDataTag) that 监控对话 sends in 9116, beside its page, browsing.
-            CloseConnections();
-            string snid = "h1e" + DateTime.Now.Ticks % 100000;
-            string page = Visitor("visit " + snid).Split(' ')[3];
-            string group = Visitor("ask " + snid + " hello").Split(' ')[2];
-            admin.Send("9104;0;" + group + ";1001;1;" + snid + ";" + page);
-            admin.WaitFor("9112");
+            string snid = "h1e" + DateTime.Now.Ticks % 100000, page;
+            string group = TakenByAdminWhileLoggedOut(snid, out page);
             Assert.Equal("", TestProfile.Login("alice", "alice"));
             var pages = DataAccessHelper.Instance.AccessCenter.LocalVisitPageMonitor.VisitPageMonitor;
             Assert.True(Wait(() => pages.Select("SNID = '" + snid + "' AND localDataTag = '" + group + "' AND VisitState = '2'").Length == 1, 15000), "no chat page of group " + group);
@@ -252,13 +259,8 @@ namespace HJLiveChat.Tests
         {
             // admin takes a visitor's request and leaves the chat while alice is away; alice logs in after it:
             // the visitor's page is listed browsing, with no request or talk time (等待时间, 对话时长 empty).
-            CloseConnections();
-            string snid = "h1f" + DateTime.Now.Ticks % 100000;
-            string page = Visitor("visit " + snid).Split(' ')[3];
-            string group = Visitor("ask " + snid + " hello").Split(' ')[2];
-            admin.Send("9104;0;" + group + ";1001;1;" + snid + ";" + page);
-            admin.WaitFor("9112");
-            admin.Send("9106;" + group);
+            string snid = "h1f" + DateTime.Now.Ticks % 100000, page;
+            admin.Send("9106;" + TakenByAdminWhileLoggedOut(snid, out page));
             string closed;
             do closed = admin.WaitFor("9071"); while (!closed.StartsWith("<M><C>9071;" + snid + ";") || !closed.Contains(";3;"));   // the chat window closes
             Assert.Equal("", TestProfile.Login("alice", "alice"));
