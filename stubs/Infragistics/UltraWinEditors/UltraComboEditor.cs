@@ -45,9 +45,7 @@ namespace Infragistics.Win.UltraWinEditors
 			{
 				int i = items.IndexOfDataValue(value);
 				SelectedIndex = i;
-				// the shown text follows the value, also when the item was already selected and its text cleared
-				if (i >= 0) Text = items[i].ToString();
-				else if (base.DropDownStyle != ComboBoxStyle.DropDownList)
+				if (i < 0 && base.DropDownStyle != ComboBoxStyle.DropDownList)
 					Text = value == null || value == DBNull.Value ? "" : value.ToString();
 			}
 		}
