@@ -312,6 +312,45 @@ namespace HJLiveChat.Tests
                 view.Close();
             }
         }
+
+        /// <summary>
+        /// A personal message with a shortcut, shown under 个人预存 and saved as a department's (9162), leaves the list:
+        /// its shortcut stays, and with no row selected the form is then in add mode.
+        /// </summary>
+        [Fact]
+        public void CannedMessage_SavedOutOfTheShownKind_KeepsItsShortcut()
+        {
+            FrmProvisionMessageMain view = LW.OpenCannedMessages();
+            try
+            {
+                string tag = LW.Tag();
+                LW.Field<HJTextBox>(view, "txtSubject").Text = tag;
+                LW.Field<HJShortcutTextBox>(view, "txtShortCut").Text = "Ctrl + 2";
+                view.RightAddEditButton_AddClicked(null, EventArgs.Empty);   // 9160
+                var table = DataAccessHelper.Instance.AccessCenter.LocalProvisionMessage.ProvisionMessage;
+                Assert.True(LW.Pump(() => table.Select("Subject = '" + tag + "'").Length == 1, 10000), "no 9160 reply");
+                var row = (DataSetProvisionMessage.ProvisionMessageRow)table.Select("Subject = '" + tag + "'")[0];
+                LW.Field<ProvisionSubject>(view, "subject").DataFilter = table.OpIDColumn.ColumnName + " <>  '0'";   // 显示方式 个人预存
+                var grid = LW.Field<HJRichDataGrid>(view, "dataGridMessage");
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
+                    if (((DataRowView)r.ListObject).Row == row) grid.ActiveRow = r;   // clicked
+                view.DataGrid_AfterSelectChange(grid, null);
+                LW.Field<HJRadioButton>(view, "rbDept").Checked = true;   // 类别预存
+                LW.Field<HJMainUI.HJControls.HJUserRoleControl.HJOpDepartCombox>(view, "comBoxDept").SelectedIndex = 0;
+                view.RightAddEditButton_EditClicked(null, EventArgs.Empty);   // 9162
+                Assert.True(LW.Pump(() => row.DeptID != "0", 10000), "no 9162 reply");
+                LW.Pump(() => LW.Field<HJTextBox>(view, "txtSubject").Text == "", 2000);
+                var shortcut = FunctionUtility.Instance.GetShortCutRow("0", row.ID);
+                Assert.Equal("Ctrl + 2", shortcut == null ? null : shortcut.KeyName);
+                Assert.DoesNotContain(grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>(), r => ((DataRowView)r.ListObject).Row == row);
+                Assert.Equal("Add", LW.Field<object>(view, "currDoing").ToString());
+                Assert.Equal("", LW.Field<HJTextBox>(view, "txtSubject").Text);
+            }
+            finally
+            {
+                view.Close();
+            }
+        }
     }
 
     /// <summary>Helpers of the leave-word and canned-message tests.</summary>
@@ -397,7 +436,6 @@ namespace HJLiveChat.Tests
             Assert.Equal(1, DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.LeaveWord.Count);
         }
 
-        /// <summary>The canned-message view of the section, shown, with its editor page (FormatMsg.htm) loaded.</summary>
         /// <summary>Adds a canned message with this subject (添加, 9160) and returns its row once the server has answered.</summary>
         public static DataSetProvisionMessage.ProvisionMessageRow AddCannedMessage(FrmProvisionMessageMain view, string subject)
         {
@@ -409,6 +447,7 @@ namespace HJLiveChat.Tests
             return (DataSetProvisionMessage.ProvisionMessageRow)table.Select("Subject = '" + subject + "'")[0];
         }
 
+        /// <summary>The canned-message view of the section, shown, with its editor page (FormatMsg.htm) loaded.</summary>
         public static FrmProvisionMessageMain OpenCannedMessages()
         {
             var subject = new ProvisionSubject();

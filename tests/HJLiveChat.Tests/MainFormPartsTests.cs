@@ -112,5 +112,38 @@ namespace HJLiveChat.Tests
                 HJSession.Instance.RemoveSession("INITDATA");
             }
         }
+
+        /// <summary>
+        /// The chat window's dialogs are shown and not disposed: one collected together with a form it owns (a file
+        /// dialog, a message box) is laid out by that form's finalizer, so its font must outlive it (else GDI+ fails on
+        /// the finalizer thread, which ends the program; the test host goes on, so the owned form records it).
+        /// </summary>
+        [Fact]
+        public void DialogCollectedWithAFormItOwns_LeavesTheProgramRunning()
+        {
+            TestProfile.Prepare();
+            HJMainUI.HJChatWin.ChatUI chat = new HJMainUI.HJChatWin.ChatUI(null, "G1", "V1");
+            for (int i = 1; i <= 1000 && OwnedForm.Failure == null; i++)
+            {
+                new OwnedForm().Owner = new HJMainUI.HJChatWin.FileWin(chat);   // 发送文件
+                if (i % 100 == 0)
+                {
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                }
+            }
+            Assert.Null(OwnedForm.Failure);
+        }
+
+        class OwnedForm : Form
+        {
+            public static Exception Failure;
+
+            protected override void Dispose(bool disposing)
+            {
+                try { base.Dispose(disposing); }
+                catch (Exception e) { Failure = e; }
+            }
+        }
     }
 }

@@ -245,7 +245,8 @@ namespace HJLiveChat.Tests
             Call(form, "hjBaseButton1_Click", null, null);
 
             Assert.True(WaitFor(() => !ViewHas(list, "SNID", first)), "the unblocked visitor is still in the list");
-            Assert.Equal("解除封锁成功。", ((Control)Field(Field(form, "hjBottomPanelToolbar1"), "lblResponse")).Text);
+            // no row is selected, and that is reported once the reply's handler has returned: the details are cleared
+            Assert.True(WaitFor(() => ((Control)Field(form, "sNIDTextBox")).Text == ""), "the unblocked visitor's details are still shown");
             Assert.Null(grid.ActiveRow);
             Assert.Equal(count - 1, ((DataGridView)grid).Rows.Count);
             var blocked = DataAccessHelper.Instance.AccessCenter.LocalBlankIP.BlankIP;

@@ -436,7 +436,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>
 		/// After a deletion or a change the reported row stays selected, at the list's position too (Mono's CurrencyManager may
-		/// have moved it elsewhere); if it was the one that left, no row is selected and that is reported once.
+		/// have moved it elsewhere); if it was the one that left, no row is selected and that is reported once: a deleted row at
+		/// once, a changed one after the code that changed it has returned (it may go on to read the form about that row).
 		/// </summary>
 		private void TableRowLeft(object sender, DataRowChangeEventArgs e)
 		{
@@ -453,7 +454,8 @@ namespace Infragistics.Win.UltraWinGrid
 				else { ActiveRow = Wrap(reportedRow); manager.Position = reportedRow.Index; }
 			}
 			finally { initializing = was; }
-			if (lost) RaiseAfterSelectChange();
+			if (lost && e.Action == DataRowAction.Change && IsHandleCreated) BeginInvoke((MethodInvoker)delegate { if (!IsDisposed) RaiseAfterSelectChange(); });
+			else if (lost) RaiseAfterSelectChange();
 		}
 
 		/// <summary>
