@@ -323,14 +323,8 @@ namespace HJLiveChat.Tests
             FrmProvisionMessageMain view = LW.OpenCannedMessages();
             try
             {
-                string tag = LW.Tag();
-                LW.Field<HJTextBox>(view, "txtSubject").Text = tag;
-                LW.Field<HJShortcutTextBox>(view, "txtShortCut").Text = "Ctrl + 2";
-                view.RightAddEditButton_AddClicked(null, EventArgs.Empty);   // 9160
-                var table = DataAccessHelper.Instance.AccessCenter.LocalProvisionMessage.ProvisionMessage;
-                Assert.True(LW.Pump(() => table.Select("Subject = '" + tag + "'").Length == 1, 10000), "no 9160 reply");
-                var row = (DataSetProvisionMessage.ProvisionMessageRow)table.Select("Subject = '" + tag + "'")[0];
-                LW.Field<ProvisionSubject>(view, "subject").DataFilter = table.OpIDColumn.ColumnName + " <>  '0'";   // 显示方式 个人预存
+                var row = LW.AddCannedMessage(view, LW.Tag(), "Ctrl + 2");
+                LW.Field<ProvisionSubject>(view, "subject").DataFilter = DataAccessHelper.Instance.AccessCenter.LocalProvisionMessage.ProvisionMessage.OpIDColumn.ColumnName + " <>  '0'";   // 显示方式 个人预存
                 var grid = LW.Field<HJRichDataGrid>(view, "dataGridMessage");
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
                     if (((DataRowView)r.ListObject).Row == row) grid.ActiveRow = r;   // clicked
@@ -436,11 +430,12 @@ namespace HJLiveChat.Tests
             Assert.Equal(1, DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.LeaveWord.Count);
         }
 
-        /// <summary>Adds a canned message with this subject (添加, 9160) and returns its row once the server has answered.</summary>
-        public static DataSetProvisionMessage.ProvisionMessageRow AddCannedMessage(FrmProvisionMessageMain view, string subject)
+        /// <summary>Adds a canned message with this subject and shortcut (添加, 9160) and returns its row once the server has answered.</summary>
+        public static DataSetProvisionMessage.ProvisionMessageRow AddCannedMessage(FrmProvisionMessageMain view, string subject, string shortcut = "")
         {
             view.AddEditButton_AddClicked(null, EventArgs.Empty);
             Field<HJTextBox>(view, "txtSubject").Text = subject;
+            Field<HJShortcutTextBox>(view, "txtShortCut").Text = shortcut;
             view.RightAddEditButton_AddClicked(null, EventArgs.Empty);   // 9160
             var table = DataAccessHelper.Instance.AccessCenter.LocalProvisionMessage.ProvisionMessage;
             Assert.True(Pump(() => table.Select("Subject = '" + subject + "'").Length == 1, 10000), "no 9160 reply");
