@@ -762,7 +762,7 @@ namespace HJMainUI
             // 
             // timer1
             // 
-            this.timer1 = new MyTimer.Timer(4000);
+            this.timer1 = new MyTimer.Timer(false, 4000);
             this.timer1.Tick += new MyTimer.Timer.TickHandler(this.timer1_Tick);
             // 
             // timer2

@@ -174,6 +174,37 @@ namespace HJLiveChat.Tests
             }
         }
 
+        /// <summary>
+        /// The idle switch (timer1, started by timer3 as 90 s after Load): idle past ChangeStateTime → D,
+        /// input (BeginDate now) → C, idle again → D again.
+        /// </summary>
+        [Fact]
+        public void IdleSwitchesToBusyAndBackAgainAndAgain()
+        {
+            Assert.True(ProgramFixture.Wait(() => HJSession.Instance.SocketState == HJCommon.HJEnum.SocketState.正常连接 && HJSession.Instance.MainFormInitOK, 120));
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            program.MainForm.Invoke((MethodInvoker)(() =>
+            {
+                new HJMainUI.Pattens.OnLineStateCommand().Execute(null);
+                if (typeof(HJMainForm).GetField("timer3", f).GetValue(program.MainForm) != null)
+                    typeof(HJMainForm).GetMethod("timer3_Tick", f).Invoke(program.MainForm, new object[] { null, EventArgs.Empty });
+            }));
+            try
+            {
+                MainUIManageCenter.Instance.BeginDate = DateTime.Now.AddHours(-1);
+                Assert.True(ProgramFixture.Wait(() => HJSession.Instance.WorkingStateCode == "D", 15), "no switch when idle");
+                MainUIManageCenter.Instance.BeginDate = DateTime.Now;
+                Assert.True(ProgramFixture.Wait(() => HJSession.Instance.WorkingStateCode == "C", 15), "no switch back on input");
+                MainUIManageCenter.Instance.BeginDate = DateTime.Now.AddHours(-1);
+                Assert.True(ProgramFixture.Wait(() => HJSession.Instance.WorkingStateCode == "D", 15), "no switch when idle again");
+            }
+            finally
+            {
+                MainUIManageCenter.Instance.BeginDate = DateTime.Now;
+                program.MainForm.Invoke((MethodInvoker)(() => new HJMainUI.Pattens.OnLineStateCommand().Execute(null)));
+            }
+        }
+
         /// <summary>The server stops (state 断开) and comes back: the relogin thread reconnects (9950).</summary>
         [Fact]
         public void ServerStopAndStartEndsConnected()

@@ -72,7 +72,7 @@ namespace HJMainUI.HJChatWin
             faceHtml.Navigate("about:blank");
 
             // 每30秒向服务器报告自己所在的对话组
-            heartBeatTimer = new MyTimer.Timer(30000);
+            heartBeatTimer = new MyTimer.Timer(false, 30000);
             heartBeatTimer.Tick += new MyTimer.Timer.TickHandler(SendHeartBeat_Tick);
             heartBeatTimer.Start();
         }

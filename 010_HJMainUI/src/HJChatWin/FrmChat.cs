@@ -81,6 +81,7 @@ namespace HJMainUI.HJChatWin
         private static void instance_Disposed(object sender, EventArgs e)
         {
             instance.disposed = true;
+            instance.heartBeatTimer.Stop();
         }
 
         /// <summary>
