@@ -34,7 +34,7 @@ namespace HJServer
         readonly Dictionary<string, string> idents = new Dictionary<string, string>();
         public readonly Dictionary<string, Visitor> Visitors = new Dictionary<string, Visitor>();
         readonly Dictionary<string, Group> groups = new Dictionary<string, Group>();
-        int seq = 1000;
+        long seq = (long)(DateTime.UtcNow - new DateTime(2000, 1, 1)).TotalMilliseconds;   // from the clock: no id comes again after a restart
         object gate { get { return this; } }   // one lock for TCP, visitor input and HTTP (Web locks the Dispatcher)
 
         public Dispatcher(Store s) { S = s; }
@@ -328,10 +328,11 @@ namespace HJServer
                         if (!Visitors.TryGetValue(m.A(2), out v) || v.State == "3" || v.PageId != m.A(3)) { c.Send(new Msg("9101", "1011", m.A(3))); break; }
                         if (v.Invited != null || v.GroupId != null) { c.Send(new Msg("9101", "1012", m.A(3))); break; }
                         v.Invited = me;
+                        State(v, "4", me, Now());
                         Console.WriteLine("visitor " + v.Snid + " invited by " + OpName(me) + ": " + HttpUtility.UrlDecode(m.A(4)) + "  (answer: accept|refuse " + v.Snid + ")");
                         break;
                     }
-                case "9305": { Visitor v; if (Visitors.TryGetValue(m.A(0), out v) && v.Invited == me) v.Invited = null; break; }
+                case "9305": { Visitor v; if (Visitors.TryGetValue(m.A(0), out v) && v.Invited == me) { v.Invited = null; State(v, "0", "", Now()); } break; }
                 case "9104":
                     {
                         Visitor v;
@@ -784,7 +785,9 @@ namespace HJServer
                             if (v.Invited == null) return "error: " + snid + " has no invitation";
                             string op = v.Invited;
                             To(op, new Msg("9102", "0", v.PageId, cmd == "accept" ? "1" : "0"));
-                            if (cmd == "refuse") { v.Invited = null; return "ok refused"; }
+                            v.Invited = null;
+                            State(v, "0", "", Now());
+                            if (cmd == "refuse") return "ok refused";
                             g = new Group { Id = Next(), V = v, Invited = true, Page = "PAGE" + Next() };
                             groups[g.Id] = g; v.GroupId = g.Id; v.Req = Now(); v.ChatState = "0";   // the request time of an invited chat is its acceptance
                             All(new Msg("9074", "0", g.Id).Row(PageRecord(v, g.Page).Concat(Extras(v))));

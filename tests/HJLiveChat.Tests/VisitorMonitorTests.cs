@@ -270,6 +270,80 @@ namespace HJLiveChat.Tests
                 r => r["StartTalkTime"].ToString().StartsWith("00:0"))), 15000), "no talk time span");
         }
 
+        /// <summary>An invited visitor (9101) is listed as 被邀请 until it refuses.</summary>
+        [Fact]
+        public void InvitedVisitor_IsListedAsInvitedUntilItRefuses()
+        {
+            string snid = "vm-invd-" + Run;
+            Assert.StartsWith("ok", Visitor("visit " + snid));
+            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            string pageId = FunctionUtility.Instance.GetVPMRfromLocalVisiterPageMonitor(snid).PageId;
+            f.Ui(() =>
+            {
+                var invite = new InviteFrom(snid, pageId, "");
+                invite.Show();
+                typeof(InviteFrom).GetMethod("SendMAsk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(invite, new object[] { null, EventArgs.Empty });
+                return true;
+            });
+            Assert.True(WaitFor(() => Shown(snid, "VisitState") == FunctionUtility.Instance.GetVisiterStartName("4"), 15000), "not listed as invited");
+            Assert.StartsWith("ok", Visitor("refuse " + snid));
+            Assert.True(WaitFor(() => Shown(snid, "VisitState") == FunctionUtility.Instance.GetVisiterStartName("0"), 15000), "still listed as invited");
+        }
+
+        /// <summary>The grid scrolled down to its last row; rows leave until all fit: every row is shown again, from the top.</summary>
+        [Fact]
+        public void RowsLeavingAScrolledGrid_ShowItFromTheTop()
+        {
+            HJMainUI.HJControls.HJRichDataGrid grid = VisitorMonitorCenter.Instanc.DataGridVisitor;
+            foreach (DataRow r in f.Ui(() => ((DataView)grid.DataSource).Table.Select()))
+                Visitor("leave " + f.Ui(() => r["SNID"].ToString()));
+            Assert.True(WaitFor(() => f.Ui(() => grid.Rows.Count) == 0, 15000), "the list did not empty");
+            var ours = new ArrayList();
+            while (f.Ui(() => grid.DisplayedRowCount(false)) >= f.Ui(() => grid.Rows.Count) - 2)
+            {
+                string snid = "vm-scr" + ours.Count + "-" + Run;
+                Assert.StartsWith("ok", Visitor("visit " + snid));
+                Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+                ours.Add(snid);
+            }
+            f.Ui(() => grid.ActiveRow = grid.Rows[grid.Rows.Count - 1]);
+            for (int i = 1; f.Ui(() => grid.DisplayedRowCount(false)) < f.Ui(() => grid.Rows.Count) - 1; i++)
+            {
+                int left = f.Ui(() => grid.Rows.Count);
+                Visitor("leave " + ours[i]);
+                Assert.True(WaitFor(() => f.Ui(() => grid.Rows.Count) < left, 15000), "the visitor did not leave");
+            }
+            Visitor("leave " + ours[ours.Count - 2]);
+            Assert.True(WaitFor(() => f.Ui(() => grid.DisplayedRowCount(false) == grid.Rows.Count), 15000), "rows hidden above the grid");
+        }
+
+        /// <summary>The selected visitor leaves (no row selected), another arrives: still no row is selected or shown.</summary>
+        [Fact]
+        public void AVisitorArrivingAfterTheSelectedOneLeft_IsNotSelected()
+        {
+            string[] ours = { "vm-lfA-" + Run, "vm-lfB-" + Run, "vm-lfC-" + Run };
+            HJMainUI.HJControls.HJRichDataGrid grid = VisitorMonitorCenter.Instanc.DataGridVisitor;
+            Func<bool> anySelected = () => f.Ui(() => ((DataGridView)grid).SelectedRows.Count > 0);
+            Func<string> shown = () => f.Ui(() => ((VisiterInfo)grid.FindForm().Controls.Find("visiterInfoUI", true)[0]).SNID);
+            foreach (string snid in new[] { ours[0], ours[1] })
+            {
+                Assert.StartsWith("ok", Visitor("visit " + snid));
+                Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            }
+            f.Ui(() =>
+            {
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
+                    if ((string)((DataRowView)r.ListObject)["SNID"] == ours[1]) grid.ActiveRow = r;
+                return true;
+            });
+            Assert.Equal(ours[1], shown());
+            Visitor("leave " + ours[1]);
+            Assert.True(WaitFor(() => Row(ours[1]) == null && !anySelected(), 15000), "the visitor's row stayed selected");
+            Assert.StartsWith("ok", Visitor("visit " + ours[2]));
+            Assert.True(WaitFor(() => Row(ours[2]) != null, 15000), "no row for the visitor");
+            Assert.False(WaitFor(() => anySelected() || shown() != ours[1], 2000), "a row nobody picked is selected");
+        }
+
         [Fact]
         public void Block_AddsTheVisitorToTheBlockList()
         {

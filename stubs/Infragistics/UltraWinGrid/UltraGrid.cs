@@ -2,8 +2,9 @@
 // DataGridView: it shows the rows of the bound DataSet (its first table)/DataTable/DataView with the columns,
 // captions, widths and order set on DisplayLayout.Bands[0], raises InitializeLayout on binding, InitializeRow for
 // each row (also after a reset of the list), AfterSelectChange once when the current row changes and is selected (not for the rows Mono's DataGridView picks while it
-// removes or refills rows; a selected row deleted or filtered out is reported after it has gone; a row the list moves, or whose neighbours come and go, stays current; the first row
-// added to an empty list becomes current unselected, as the original follows the list's position; a click on a row selected in code reports it again), ClickCellButton for clicks on
+// removes or refills rows or follows the list's position; a selected row deleted or filtered out is reported after it has gone; a row the list moves, or whose neighbours come and go,
+// stays current; a refilled list keeps the selected row where it still holds it; while no row is selected, a row that becomes current for the list stays unselected, as the first row
+// added to an empty list, since the original follows the list's position; a click on a row selected in code reports it again; rows shown again from the top once all fit), ClickCellButton for clicks on
 // Button-style columns and CellChange while a cell is edited; CheckBox columns show check boxes.
 using System;
 using System.Collections.Generic;
@@ -30,8 +31,11 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool resetting;
 		private CurrencyManager manager;
 		private DataGridViewRow reportedRow;
+		private object reportedItem;
 		private bool reportedByClick;
 		private bool clicking;
+		private bool following;
+		private bool followed;
 
 		public UltraGrid()
 		{
@@ -125,9 +129,9 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			base.OnDataBindingComplete(e);
 			// Subscribed after the DataGridView's own handler, so ManagerListChanged sees each list change done.
-			if (manager != null) manager.ListChanged -= ManagerListChanged;
+			if (manager != null) { manager.ListChanged -= ManagerListChanged; manager.CurrentChanged -= ManagerCurrentChanged; manager.PositionChanged -= ManagerPositionChanged; }
 			manager = BindingContext == null ? null : BindingContext[base.DataSource, base.DataMember] as CurrencyManager;
-			if (manager != null) manager.ListChanged += ManagerListChanged;
+			if (manager != null) { manager.ListChanged += ManagerListChanged; manager.CurrentChanged += ManagerCurrentChanged; manager.PositionChanged += ManagerPositionChanged; }
 			resetting = false;
 			if (initializing || e.ListChangedType != ListChangedType.Reset || Columns.Count == 0) return;
 			initializing = true;
@@ -167,13 +171,38 @@ namespace Infragistics.Win.UltraWinGrid
 			base.OnRowsRemoved(e);
 			removed = deleting;
 			if (base.Rows.Count == 0) resetting = true;
+			// Mono's DataGridView keeps its first shown row and drops the scroll bar once all rows fit: the rows above it
+			// could no longer be seen. It shows them from the top then (a resize has it follow the scroll bar again).
+			else if (VerticalScrollingOffset > 0 && base.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + (ColumnHeadersVisible ? ColumnHeadersHeight : 0)
+				+ (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0) <= Height)
+			{
+				VerticalScrollBar.Value = 0;
+				OnResize(EventArgs.Empty);
+			}
 		}
 
 		private void ManagerListChanged(object sender, ListChangedEventArgs e)
 		{
 			bool reset = resetting && e.ListChangedType == ListChangedType.Reset;
 			resetting = false;
-			if (reset) reportedRow = null;
+			// The rows were refilled (a filter or the sort changed) in a shown grid: the row last reported stays selected where the
+			// list still holds it; else no row is, and that is reported.
+			if (reset && !IsHandleCreated) reportedRow = null;
+			else if (reset)
+			{
+				DataGridViewRow again = null, was = reportedRow;
+				foreach (DataGridViewRow r in base.Rows)
+					if (was != null && ItemOf(r.DataBoundItem) == reportedItem) again = r;
+				initializing = true;
+				try
+				{
+					if (again == null) CurrentCell = null;
+					else { ActiveRow = Wrap(again); manager.Position = again.Index; }
+				}
+				finally { initializing = false; }
+				reportedRow = again ?? was;
+				if (again == null) RaiseAfterSelectChange();
+			}
 			// A row moved in the list (a sorted field changed) or added before the current one (the position has moved on):
 			// Mono's DataGridView refills or appends its rows and keeps the current place; as in the original, the current
 			// row stays on its data row, and that is no selection change.
@@ -208,9 +237,31 @@ namespace Infragistics.Win.UltraWinGrid
 			finally { initializing = false; }
 		}
 
+		/// <summary>
+		/// The list's position moves (the CurrencyManager tells CurrentChanged before PositionChanged, which Mono's DataGridView
+		/// follows by selecting the row there). Where this grid moved it (a click, a key, the code), its current row is there
+		/// already; else the list moved it (rows added, deleted or refilled), and the row selected for that is not reported.
+		/// </summary>
+		private void ManagerCurrentChanged(object sender, EventArgs e) { following = CurrentRow == null || CurrentRow.Index != manager.Position; }
+
+		private void ManagerPositionChanged(object sender, EventArgs e) { EndFollowing(); }
+
+		/// <summary>What is drawn selected is the row last reported: while none is, a row selected for the list is deselected.</summary>
+		private void EndFollowing()
+		{
+			following = false;
+			if (!followed) return;
+			followed = false;
+			if (reportedRow != null) return;
+			initializing = true;
+			try { ClearSelection(); }
+			finally { initializing = false; }
+		}
+
 		/// <summary>A row added to the bound list gets its InitializeRow (the DataGridView has added it by now).</summary>
 		private void BoundListChanged(object sender, ListChangedEventArgs e)
 		{
+			EndFollowing();
 			if (initializing || e.ListChangedType != ListChangedType.ItemAdded || e.NewIndex < 0 || e.NewIndex >= base.Rows.Count) return;
 			initializing = true;
 			try { RaiseInitializeRow(e.NewIndex); }
@@ -424,10 +475,11 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnSelectionChanged(EventArgs e)
 		{
 			base.OnSelectionChanged(e);
-			// While a deleted row, or a changed one that leaves the view's filter, is taken out (the list has lost it, the grid not yet, or has), Mono's
-			// DataGridView moves the selection to a row of its own choosing: that is not reported.
-			bool removing = deleting && (removed || boundList.Count != base.Rows.Count - (NewRowIndex >= 0 ? 1 : 0));
-			if (!initializing && !binding && !resetting && !removing)
+			// While the list has changed and the grid not yet (or a deleted row, or a changed one that leaves the view's filter, has been
+			// taken out), Mono's DataGridView moves the selection to a row of its own choosing: that is not reported.
+			bool stale = boundList != null && boundList.Count != base.Rows.Count - (NewRowIndex >= 0 ? 1 : 0);
+			if (following || resetting || stale) followed = true;
+			if (!initializing && !binding && !resetting && !(deleting && removed) && !following && !stale)
 				RaiseAfterSelectChange();
 		}
 
@@ -467,9 +519,12 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if ((CurrentRow == reportedRow && (reportedByClick || !clicking || CurrentRow == null)) || (CurrentRow != null && !CurrentRow.Selected)) return;
 			reportedRow = CurrentRow;
+			reportedItem = CurrentRow == null ? null : ItemOf(CurrentRow.DataBoundItem);
 			reportedByClick = clicking;
 			OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
 		}
+
+		private static object ItemOf(object item) { DataRowView view = item as DataRowView; return view == null ? item : view.Row; }
 
 		/// <summary>Mono's DataGridView changes nothing for a click on the selected current row: one selected in code is reported for the click.</summary>
 		protected override void OnMouseDown(MouseEventArgs e)
