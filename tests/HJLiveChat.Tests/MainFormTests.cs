@@ -191,12 +191,12 @@ namespace HJLiveChat.Tests
             }));
             try
             {
-                MainUIManageCenter.Instance.BeginDate = DateTime.Now.AddHours(-1);
-                Assert.True(ProgramFixture.Wait(() => HJSession.Instance.WorkingStateCode == "D", 15), "no switch when idle");
+                // idle: the start stays an hour back (a mouse message the display sends on its own would move it to now)
+                Func<bool> idle = () => { MainUIManageCenter.Instance.BeginDate = DateTime.Now.AddHours(-1); return HJSession.Instance.WorkingStateCode == "D"; };
+                Assert.True(ProgramFixture.Wait(idle, 15), "no switch when idle");
                 MainUIManageCenter.Instance.BeginDate = DateTime.Now;
                 Assert.True(ProgramFixture.Wait(() => HJSession.Instance.WorkingStateCode == "C", 15), "no switch back on input");
-                MainUIManageCenter.Instance.BeginDate = DateTime.Now.AddHours(-1);
-                Assert.True(ProgramFixture.Wait(() => HJSession.Instance.WorkingStateCode == "D", 15), "no switch when idle again");
+                Assert.True(ProgramFixture.Wait(idle, 15), "no switch when idle again");
             }
             finally
             {

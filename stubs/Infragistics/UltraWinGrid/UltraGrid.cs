@@ -36,6 +36,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool clicking;
 		private bool following;
 		private bool followed;
+		private DataGridViewRow currentSeen;
 
 		public UltraGrid()
 		{
@@ -110,6 +111,7 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return CurrentRow == null || CurrentRow.Index < 0 ? null : Wrap(CurrentRow); }
 			set
 			{
+				if (!initializing) following = false;
 				if (value == null || value.GridRow.DataGridView != this || value.GridRow.IsNewRow) { CurrentCell = null; return; }
 				foreach (DataGridViewCell cell in value.GridRow.Cells)
 					if (cell.Visible) { CurrentCell = cell; return; }
@@ -129,9 +131,11 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			base.OnDataBindingComplete(e);
 			// Subscribed after the DataGridView's own handler, so ManagerListChanged sees each list change done.
-			if (manager != null) { manager.ListChanged -= ManagerListChanged; manager.CurrentChanged -= ManagerCurrentChanged; manager.PositionChanged -= ManagerPositionChanged; }
+			if (manager != null) { manager.ListChanged -= ManagerListChanged; manager.CurrentChanged -= ManagerCurrentChanged; }
 			manager = BindingContext == null ? null : BindingContext[base.DataSource, base.DataMember] as CurrencyManager;
-			if (manager != null) { manager.ListChanged += ManagerListChanged; manager.CurrentChanged += ManagerCurrentChanged; manager.PositionChanged += ManagerPositionChanged; }
+			if (manager != null) { manager.ListChanged += ManagerListChanged; manager.CurrentChanged += ManagerCurrentChanged; }
+			// BoundListChanged ends a list change, after the CurrencyManager (made by now) has handled it.
+			if (boundList != null) { boundList.ListChanged -= BoundListChanged; boundList.ListChanged += BoundListChanged; }
 			resetting = false;
 			if (initializing || e.ListChangedType != ListChangedType.Reset || Columns.Count == 0) return;
 			initializing = true;
@@ -186,13 +190,13 @@ namespace Infragistics.Win.UltraWinGrid
 			bool reset = resetting && e.ListChangedType == ListChangedType.Reset;
 			resetting = false;
 			// The rows were refilled (a filter or the sort changed) in a shown grid: the row last reported stays selected where the
-			// list still holds it; else no row is, and that is reported.
+			// list still holds it; else no row is, and that is reported. With none reported, the current row follows the list's position.
 			if (reset && !IsHandleCreated) reportedRow = null;
-			else if (reset)
+			else if (reset && reportedRow != null)
 			{
-				DataGridViewRow again = null, was = reportedRow;
+				DataGridViewRow again = null;
 				foreach (DataGridViewRow r in base.Rows)
-					if (was != null && ItemOf(r.DataBoundItem) == reportedItem) again = r;
+					if (ItemOf(r.DataBoundItem) == reportedItem) again = r;
 				initializing = true;
 				try
 				{
@@ -200,8 +204,8 @@ namespace Infragistics.Win.UltraWinGrid
 					else { ActiveRow = Wrap(again); manager.Position = again.Index; }
 				}
 				finally { initializing = false; }
-				reportedRow = again ?? was;
 				if (again == null) RaiseAfterSelectChange();
+				else reportedRow = again;
 			}
 			// A row moved in the list (a sorted field changed) or added before the current one (the position has moved on):
 			// Mono's DataGridView refills or appends its rows and keeps the current place; as in the original, the current
@@ -239,14 +243,19 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>
 		/// The list's position moves (the CurrencyManager tells CurrentChanged before PositionChanged, which Mono's DataGridView
-		/// follows by selecting the row there). Where this grid moved it (a click, a key, the code), its current row is there
-		/// already; else the list moved it (rows added, deleted or refilled), and the row selected for that is not reported.
+		/// follows by selecting the row there). Where this grid moved it (a click, a key, the code), its current row has moved
+		/// already (it tells CurrentCellChanged after); else the list moved it (rows added, deleted or refilled), and a row selected
+		/// until the change is done is not reported.
 		/// </summary>
-		private void ManagerCurrentChanged(object sender, EventArgs e) { following = CurrentRow == null || CurrentRow.Index != manager.Position; }
+		private void ManagerCurrentChanged(object sender, EventArgs e) { if (!initializing && CurrentRow == currentSeen) following = true; }
 
-		private void ManagerPositionChanged(object sender, EventArgs e) { EndFollowing(); }
+		protected override void OnCurrentCellChanged(EventArgs e)
+		{
+			base.OnCurrentCellChanged(e);
+			currentSeen = CurrentRow;
+		}
 
-		/// <summary>What is drawn selected is the row last reported: while none is, a row selected for the list is deselected.</summary>
+		/// <summary>A list change is done. What is drawn selected is the row last reported: while none is, a row selected for the list is deselected.</summary>
 		private void EndFollowing()
 		{
 			following = false;
@@ -530,6 +539,7 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			clicking = true;
+			following = false;
 			try
 			{
 				base.OnMouseDown(e);
