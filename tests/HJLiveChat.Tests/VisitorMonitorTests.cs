@@ -124,6 +124,19 @@ namespace HJLiveChat.Tests
             return r == null ? null : f.Ui(() => r[column].ToString());
         }
 
+        /// <summary>The invite window the 主动邀请 button opens for the visitor's page; its send button sends 9101.</summary>
+        void Invite(string snid)
+        {
+            string pageId = FunctionUtility.Instance.GetVPMRfromLocalVisiterPageMonitor(snid).PageId;
+            f.Ui(() =>
+            {
+                var invite = new InviteFrom(snid, pageId, "");
+                invite.Show();
+                typeof(InviteFrom).GetMethod("SendMAsk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(invite, new object[] { null, EventArgs.Empty });
+                return true;
+            });
+        }
+
         [Fact]
         public void PushedVisitor_AppearsAsARowWithItsPage()
         {
@@ -246,16 +259,7 @@ namespace HJLiveChat.Tests
             Assert.StartsWith("ok", Visitor("visit " + snid));
             Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
             string source = Shown(snid, "SearchEngineId");
-            string pageId = FunctionUtility.Instance.GetVPMRfromLocalVisiterPageMonitor(snid).PageId;
-
-            // The invite window the 主动邀请 button opens; its send button sends 9101.
-            f.Ui(() =>
-            {
-                var invite = new InviteFrom(snid, pageId, "");
-                invite.Show();
-                typeof(InviteFrom).GetMethod("SendMAsk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(invite, new object[] { null, EventArgs.Empty });
-                return true;
-            });
+            Invite(snid);
 
             // The server knows the invitation only if 9101 arrived.
             string answer = null;
@@ -277,14 +281,7 @@ namespace HJLiveChat.Tests
             string snid = "vm-invd-" + Run;
             Assert.StartsWith("ok", Visitor("visit " + snid));
             Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
-            string pageId = FunctionUtility.Instance.GetVPMRfromLocalVisiterPageMonitor(snid).PageId;
-            f.Ui(() =>
-            {
-                var invite = new InviteFrom(snid, pageId, "");
-                invite.Show();
-                typeof(InviteFrom).GetMethod("SendMAsk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(invite, new object[] { null, EventArgs.Empty });
-                return true;
-            });
+            Invite(snid);
             Assert.True(WaitFor(() => Shown(snid, "VisitState") == FunctionUtility.Instance.GetVisiterStartName("4"), 15000), "not listed as invited");
             Assert.StartsWith("ok", Visitor("refuse " + snid));
             Assert.True(WaitFor(() => Shown(snid, "VisitState") == FunctionUtility.Instance.GetVisiterStartName("0"), 15000), "still listed as invited");
