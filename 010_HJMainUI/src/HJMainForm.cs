@@ -956,6 +956,8 @@ namespace HJMainUI
                 globalHook.StopMouseHook();
                 globalHook = null;
             }
+            // The idle switch repeats; stopped here, no tick reaches the closed form.
+            timer1.Stop();
         }
 
         //事件监听初始化

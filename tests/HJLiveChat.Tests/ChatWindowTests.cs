@@ -51,8 +51,7 @@ namespace HJLiveChat.Tests
             ui.Start();
             Assert.True(ready.WaitOne(30000));
             chat = made;
-            HJSession.Instance.MainFormInitOK = true;
-            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DoBuffedCommand(null);
+            TestProfile.ReplayBufferedCommands();
         }
 
         public void Dispose()

@@ -99,8 +99,7 @@ namespace HJLiveChat.Tests
             try
             {
                 Assert.Equal("", TestProfile.Login("alice", "alice"));
-                HJSession.Instance.MainFormInitOK = true;   // what HJMainForm does once it is up
-                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DoBuffedCommand(null);
+                TestProfile.ReplayBufferedCommands();
                 var pages = DataAccessHelper.Instance.AccessCenter.LocalVisitPageMonitor.VisitPageMonitor;
                 Assert.True(VisitorMonitorTests.WaitFor(() => pages.Select("SNID = '" + snid + "'").Length > 0, 15000), "the visitor is not in the list");
             }

@@ -225,6 +225,40 @@ namespace HJLiveChat.Tests
             }
         }
 
+        /// <summary>邀请语: phrases added beside the company's (hidden by the view, as after login) take IDs of their own, so the
+        /// double-clicked one is the one 修改 edits.</summary>
+        [Fact]
+        public void AddedInvitePhraseDoubleClickedIsTheOneEdited()
+        {
+            UserCredential credential = new UserCredential("alice", "alice", "democo");
+            credential.UserId = "2";
+            HJSession.Instance.Credential = credential;
+            DataSetInviteWord.InviteWordDataTable table = DataAccessHelper.Instance.AccessCenter.LocalInviteWord.InviteWord;
+            table.Clear();
+            table.AddInviteWordRow("2", "1", "0", "您好，需要帮助吗？", 1, "B");
+            const System.Reflection.BindingFlags NP = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            using (FrmPersonalInvite page = new FrmPersonalInvite())
+            {
+                page.Show();
+                var grid = (HJMainUI.HJControls.HJRichDataGrid)Find(page, "hjRichDataGrid1");
+                Control box = Find(page, "textBoxAddInvite");
+                foreach (string text in new[] { "第一条邀请语", "第二条邀请语" })
+                {
+                    box.Text = text;
+                    typeof(FrmPersonalInvite).GetMethod("buttonAdd_Click", NP).Invoke(page, new object[] { null, EventArgs.Empty });
+                }
+                grid.ActiveRow = grid.Rows[1];
+                typeof(FrmPersonalInvite).GetMethod("hjRichDataGrid1_CellDoubleClicked", NP).Invoke(page, new object[] { EventArgs.Empty });
+                Assert.Equal("第二条邀请语", box.Text);
+                box.Text = "Edited second";
+                typeof(FrmPersonalInvite).GetMethod("hjAddEditButton1_EditClicked", NP).Invoke(page, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Edited second", grid.Rows[1].Cells["MessageContent"].Value);
+                Assert.Equal("您好，需要帮助吗？", table.Select("OperID='0'")[0]["MessageContent"]);
+                page.Close();
+            }
+            table.Clear();
+        }
+
         [Fact]
         public void GeneralSettingsAreSavedAndReadBackAfterTheFormRestarts()
         {

@@ -75,6 +75,23 @@ namespace HJLiveChat.Tests
             return error;
         }
 
+        /// <summary>
+        /// What HJMainForm does once it is up: MainFormInitOK, then the commands buffered until then are replayed. The
+        /// server sends the visitors' pages after the login's answer; the replay waits until no more are buffered, so the
+        /// client's message thread is not handling server messages on the same tables while this thread replays them.
+        /// </summary>
+        public static void ReplayBufferedCommands()
+        {
+            HJBusiness.CommandBuff buffer = HJBusiness.HJBusinessFunLab.BusinessGeneralFunLab.commBuff;
+            for (int count = -1, i = 0; count != buffer.Count && i < 20; i++)
+            {
+                count = buffer.Count;
+                Thread.Sleep(1000);
+            }
+            HJSession.Instance.MainFormInitOK = true;
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DoBuffedCommand(null);
+        }
+
         /// <summary>Closes the client's connections and marks it disconnected, so the next Login connects again.</summary>
         public static void Disconnect()
         {

@@ -252,6 +252,30 @@ namespace HJLiveChat.Tests
             }
         }
 
+        /// <summary>A row's colour follows its state (InitializeRow): the asking chat page is green, taken by another operator orange.</summary>
+        [Fact]
+        public void AskingChatPage_IsGreenUntilTakenThenOrange()
+        {
+            string snid = "vm-clr-" + Run, page = null;
+            Assert.StartsWith("ok", Visitor("visit " + snid));
+            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            string group = Visitor("ask " + snid + " 你好").Split(' ')[2];
+            HJMainUI.HJControls.HJRichDataGrid grid = VisitorMonitorCenter.Instanc.DataGridVisitor;
+            Func<System.Drawing.Color> colour = () => f.Ui(() =>
+            {
+                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
+                    if ((string)((DataRowView)r.ListObject)["SNID"] == snid && ((DataRowView)r.ListObject)["localDataTag"].ToString() == group)
+                    { page = ((DataRowView)r.ListObject)["PageId"].ToString(); return r.Appearance.ForeColor; }
+                return System.Drawing.Color.Empty;
+            });
+            Assert.True(WaitFor(() => colour() == System.Drawing.Color.FromArgb(102, 153, 0), 15000), "the asking chat page is not green");
+            using (var alice = LW.OperatorWire.Login("alice", "alice"))
+            {
+                alice.Send("9104;0;" + group + ";1001;2;" + snid + ";" + page);
+                Assert.True(WaitFor(() => colour() == System.Drawing.Color.FromArgb(255, 102, 0), 15000), "the chat page taken is not orange");
+            }
+        }
+
         [Fact]
         public void Invite_Sends9101_AndTheVisitorsAcceptanceOpensAChatGroup()
         {

@@ -89,9 +89,13 @@ namespace HJMainUI.SectionPersonalSetting
             }
             else
             {
-                // IDs come from a counter that starts at zero each time the form is created, so
-                // the first added row gets "1".
-                this.maxNo++;
+                // IDs come from a counter that starts at zero each time the form is created and
+                // steps over the IDs the table already holds, so edit and delete find this row.
+                do
+                {
+                    this.maxNo++;
+                }
+                while (Helper.DataAccessHelper.Instance.AccessCenter.LocalInviteWord.InviteWord.Select(Helper.DataAccessHelper.Instance.AccessCenter.LocalInviteWord.InviteWord.IDColumn.ColumnName + "='" + this.maxNo + "'").Length > 0);
                 InviteWordRow row = Helper.DataAccessHelper.Instance.AccessCenter.LocalInviteWord.InviteWord.NewInviteWordRow();
                 row.LanguageID = HJSession.Instance.LangueId;
                 row.OperID = HJSession.Instance.Credential.UserId;
