@@ -124,6 +124,15 @@ namespace HJLiveChat.Tests
             return r == null ? null : f.Ui(() => r[column].ToString());
         }
 
+        /// <summary>The grid row of the visitor's chat page (its chat group's), or null; on the form's thread.</summary>
+        static Infragistics.Win.UltraWinGrid.UltraGridRow ChatPage(string snid, string group)
+        {
+            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in VisitorMonitorCenter.Instanc.DataGridVisitor.Rows)
+                if ((string)((DataRowView)r.ListObject)["SNID"] == snid && ((DataRowView)r.ListObject)["localDataTag"].ToString() == group)
+                    return r;
+            return null;
+        }
+
         /// <summary>The invite window the 主动邀请 button opens for the visitor's page; its send button sends 9101.</summary>
         void Invite(string snid)
         {
@@ -236,9 +245,8 @@ namespace HJLiveChat.Tests
             HJMainUI.HJControls.HJRichDataGrid grid = VisitorMonitorCenter.Instanc.DataGridVisitor;
             Assert.True(WaitFor(() => f.Ui(() =>
             {
-                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
-                    if ((string)((DataRowView)r.ListObject)["SNID"] == snid && ((DataRowView)r.ListObject)["localDataTag"].ToString() == group)
-                    { grid.ActiveRow = r; page = ((DataRowView)r.ListObject)["PageId"].ToString(); }
+                var r = ChatPage(snid, group);
+                if (r != null) { grid.ActiveRow = r; page = ((DataRowView)r.ListObject)["PageId"].ToString(); }
                 return page != null;
             }), 15000), "no asking chat page");
             Assert.True(WaitFor(() => f.Ui(() => VisitorMonitorCenter.Instanc.BtnAcceptInvite.Enabled), 5000), "接受请求 not enabled by the click");
@@ -252,7 +260,8 @@ namespace HJLiveChat.Tests
             }
         }
 
-        /// <summary>A row's colour follows its state (InitializeRow): the asking chat page is green, taken by another operator orange.</summary>
+        /// <summary>A row's colour follows its state (InitializeRow): the asking chat page is green, taken by another operator orange,
+        /// also once rows are listed above it.</summary>
         [Fact]
         public void AskingChatPage_IsGreenUntilTakenThenOrange()
         {
@@ -260,19 +269,23 @@ namespace HJLiveChat.Tests
             Assert.StartsWith("ok", Visitor("visit " + snid));
             Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
             string group = Visitor("ask " + snid + " 你好").Split(' ')[2];
-            HJMainUI.HJControls.HJRichDataGrid grid = VisitorMonitorCenter.Instanc.DataGridVisitor;
             Func<System.Drawing.Color> colour = () => f.Ui(() =>
             {
-                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in grid.Rows)
-                    if ((string)((DataRowView)r.ListObject)["SNID"] == snid && ((DataRowView)r.ListObject)["localDataTag"].ToString() == group)
-                    { page = ((DataRowView)r.ListObject)["PageId"].ToString(); return r.Appearance.ForeColor; }
-                return System.Drawing.Color.Empty;
+                var r = ChatPage(snid, group);
+                if (r == null) return System.Drawing.Color.Empty;
+                page = ((DataRowView)r.ListObject)["PageId"].ToString();
+                return r.Appearance.ForeColor;
             });
             Assert.True(WaitFor(() => colour() == System.Drawing.Color.FromArgb(102, 153, 0), 15000), "the asking chat page is not green");
             using (var alice = LW.OperatorWire.Login("alice", "alice"))
             {
                 alice.Send("9104;0;" + group + ";1001;2;" + snid + ";" + page);
                 Assert.True(WaitFor(() => colour() == System.Drawing.Color.FromArgb(255, 102, 0), 15000), "the chat page taken is not orange");
+                // A visitor arriving a second later is listed above it (entry times are in seconds): the colour stays with the chat page.
+                Thread.Sleep(1100);
+                Assert.StartsWith("ok", Visitor("visit vm-clr2-" + Run));
+                Assert.True(WaitFor(() => Row("vm-clr2-" + Run) != null, 15000), "no row for the visitor");
+                Assert.Equal(System.Drawing.Color.FromArgb(255, 102, 0), colour());
             }
         }
 

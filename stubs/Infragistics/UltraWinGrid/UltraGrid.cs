@@ -1,7 +1,7 @@
 // Stands in for Infragistics NetAdvantage's Infragistics.Win.UltraWinGrid.UltraGrid, built on a WinForms
 // DataGridView: it shows the rows of the bound DataSet (its first table)/DataTable/DataView with the columns,
 // captions, widths and order set on DisplayLayout.Bands[0], raises InitializeLayout on binding, InitializeRow for
-// each row (also after a reset of the list, for a row whose values changed and for the rows a moved row passed), AfterSelectChange once when the current row changes and is selected (not for the rows Mono's DataGridView picks while it
+// each row (also after a reset of the list, for a row whose values changed and for the rows whose data changed place), AfterSelectChange once when the current row changes and is selected (not for the rows Mono's DataGridView picks while it
 // removes or refills rows or follows the list's position; a selected row deleted or filtered out is reported after it has gone; a row the list moves, or whose neighbours come and go,
 // stays current; a refilled list keeps the selected row where it still holds it; while no row is selected, a row that becomes current for the list stays unselected, as the first row
 // added to an empty list, since the original follows the list's position; a click on a row selected in code reports it again; rows shown again from the top once all fit), ClickCellButton for clicks on
@@ -268,20 +268,21 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>
-		/// A row added to the bound list or whose values changed gets its InitializeRow, and so do the rows whose place changed
-		/// when a row moved (the DataGridView has them by now).
+		/// A row whose values changed gets its InitializeRow, and so does each row whose data changed place (the DataGridView has
+		/// them by now): Mono's DataGridView appends a row for a row added to the list (the bound items follow the list's order,
+		/// so from the added row on each row shows the next data row), and makes all rows again for a row moved.
 		/// </summary>
 		private void BoundListChanged(object sender, ListChangedEventArgs e)
 		{
 			EndFollowing();
-			bool moved = e.ListChangedType == ListChangedType.ItemMoved;
-			if (initializing || !moved && e.ListChangedType != ListChangedType.ItemAdded && e.ListChangedType != ListChangedType.ItemChanged
-				|| e.NewIndex < 0 || e.NewIndex >= base.Rows.Count || moved && (e.OldIndex < 0 || e.OldIndex >= base.Rows.Count)) return;
+			ListChangedType type = e.ListChangedType;
+			if (initializing || type != ListChangedType.ItemAdded && type != ListChangedType.ItemChanged && type != ListChangedType.ItemMoved
+				|| e.NewIndex < 0 || e.NewIndex >= base.Rows.Count) return;
 			initializing = true;
 			try
 			{
-				for (int i = moved ? Math.Min(e.OldIndex, e.NewIndex) : e.NewIndex; i <= (moved ? Math.Max(e.OldIndex, e.NewIndex) : e.NewIndex); i++)
-					RaiseInitializeRow(i);
+				for (int i = type == ListChangedType.ItemMoved ? 0 : e.NewIndex; i < (type == ListChangedType.ItemChanged ? e.NewIndex + 1 : base.Rows.Count); i++)
+					if (i != NewRowIndex) RaiseInitializeRow(i);
 			}
 			finally { initializing = false; }
 		}
