@@ -232,13 +232,7 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 			// Mono's DataGridView refills its rows on a list reset (Clear, Merge) without DataBindingComplete.
 			if (e.ListChangedType != ListChangedType.Reset || initializing || binding) return;
-			initializing = true;
-			try
-			{
-				for (int i = 0; i < base.Rows.Count; i++)
-					if (i != NewRowIndex) RaiseInitializeRow(i);
-			}
-			finally { initializing = false; }
+			RaiseInitializeRows(0, base.Rows.Count);
 		}
 
 		/// <summary>
@@ -278,10 +272,16 @@ namespace Infragistics.Win.UltraWinGrid
 			ListChangedType type = e.ListChangedType;
 			if (initializing || type != ListChangedType.ItemAdded && type != ListChangedType.ItemChanged && type != ListChangedType.ItemMoved
 				|| e.NewIndex < 0 || e.NewIndex >= base.Rows.Count) return;
+			RaiseInitializeRows(type == ListChangedType.ItemMoved ? 0 : e.NewIndex, type == ListChangedType.ItemChanged ? e.NewIndex + 1 : base.Rows.Count);
+		}
+
+		/// <summary>InitializeRow for the rows from <paramref name="from"/> up to <paramref name="to"/> (not Mono's blank new row); what the handlers write is no list change of its own.</summary>
+		private void RaiseInitializeRows(int from, int to)
+		{
 			initializing = true;
 			try
 			{
-				for (int i = type == ListChangedType.ItemMoved ? 0 : e.NewIndex; i < (type == ListChangedType.ItemChanged ? e.NewIndex + 1 : base.Rows.Count); i++)
+				for (int i = from; i < to; i++)
 					if (i != NewRowIndex) RaiseInitializeRow(i);
 			}
 			finally { initializing = false; }
