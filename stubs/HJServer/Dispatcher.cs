@@ -338,8 +338,10 @@ namespace HJServer
                         Visitor v;
                         if (!Visitors.TryGetValue(m.A(4), out v) || v.GroupId != m.A(1) || !groups.ContainsKey(v.GroupId)) break;
                         var g = groups[v.GroupId];
-                        if (m.A(0) != "0" || g.Ops.Count > 0) break;
-                        StartChat(g, me);
+                        if (g.Ops.Count > 0) break;
+                        if (m.A(0) == "0") StartChat(g, me);
+                        // 拒绝请求 (1): the visitor is told, and the request ends as its group does
+                        else if (m.A(0) == "1") { Console.WriteLine("visitor " + v.Snid + " refused by " + OpName(me)); EndGroup(g); }
                         break;
                     }
                 case "9230":

@@ -277,7 +277,7 @@ namespace HJServer
         #endregion
 
         #region uploads and chat record pages
-        /// <summary>WebClient.UploadFile: multipart/form-data, one file part. ft=3 (预存文件) goes to data/presavefile, ft=1 to data/screenimages, else data/files.</summary>
+        /// <summary>WebClient.UploadFile: multipart/form-data, one file part. ft=3 (预存文件) goes to data/presavefile under the name asked for, ft=1 to data/screenimages, else data/files.</summary>
         void Upload(HttpListenerContext c)
         {
             string name = Path.GetFileName(c.Request.QueryString["filename"] ?? "");
@@ -288,7 +288,8 @@ namespace HJServer
             int start = IndexOf(all, Encoding.ASCII.GetBytes("\r\n\r\n"), IndexOf(all, boundary, 0)) + 4;
             int end = IndexOf(all, boundary, start) - 2;
             if (name == "" || start < 4 || end < start) { Text(c, 200, "error", "text/plain"); return; }
-            string stored = DateTime.Now.ToString("yyyyMMddHHmmssfff") + "_" + name;
+            // 预存文件的快捷键存的是客户端所要的文件名 (已含公司、工号和时间)，所以按这个名字存放
+            string stored = folder == "presavefile" ? name : DateTime.Now.ToString("yyyyMMddHHmmssfff") + "_" + name;
             Directory.CreateDirectory(Path.Combine(files, folder));
             File.WriteAllBytes(Path.Combine(files, folder, stored), all.Skip(start).Take(end - start).ToArray());
             // 截图 (ft=1) 的回答直接作为 <img src> 插入对话，预存文件 (ft=3) 的回答存为文件地址 (查看、发给访客)，所以都给出完整地址

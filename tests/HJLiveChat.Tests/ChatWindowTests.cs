@@ -314,6 +314,24 @@ namespace HJLiveChat.Tests
             Assert.Equal(new System.Drawing.Size(60, 40), System.Drawing.Image.FromStream(new MemoryStream(jpeg)).Size);
         }
 
+        [Fact]
+        public void PagesSetBackToBackEachKeepTheirOwnFile()
+        {
+            // FrmChat gives its input browser and its display browser their pages one right after the other
+            // (FrmChat.Vars.cs); each browser then loads the file its page was written to.
+            HJWebbrowser input = new HJWebbrowser(), show = new HJWebbrowser();
+            FieldInfo file = typeof(HJWebbrowser).GetField("fileName", NP);
+            for (int i = 0; i < 200; i++)
+            {
+                string inputPage = "<html><body contenteditable='true'>" + i + new string('-', 600) + "</body></html>";
+                string showPage = "<html><body>" + i + "</body></html>";
+                input.DocumentText = inputPage;
+                show.DocumentText = showPage;
+                Assert.Equal(inputPage, File.ReadAllText((string)file.GetValue(input)));
+                Assert.Equal(showPage, File.ReadAllText((string)file.GetValue(show)));
+            }
+        }
+
         /// <summary>A second operator on a plain socket, speaking the wire format ($&lt;M&gt;&lt;C&gt;code;args&lt;/C&gt;…&lt;/M&gt;^).</summary>
         class RawOperator : IDisposable
         {

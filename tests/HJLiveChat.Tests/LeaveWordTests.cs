@@ -314,6 +314,37 @@ namespace HJLiveChat.Tests
         }
 
         /// <summary>
+        /// A file added under 预存文件 with a shortcut: the shortcut names the file that the chat window sends for it
+        /// (SProSaveFileDownUrl + "/" + the shortcut's value), which downloads the file.
+        /// </summary>
+        [Fact]
+        public void CannedFile_AddedWithAShortcut_IsWhatTheShortcutLinksTo()
+        {
+            FrmProvisionFile view = LW.Field<FrmProvisionFile>(new ProvisionSubject(), "frmFile");
+            view.Show();
+            try
+            {
+                string local = Path.Combine(Path.GetTempPath(), LW.Tag() + ".txt");
+                File.WriteAllText(local, "canned file " + LW.Tag());
+                view.AddEditButton_AddClicked(null, EventArgs.Empty);
+                var post = LW.Field<HJHttpPostFile>(view, "hjHttpPostFile");
+                typeof(HJHttpPostFile).GetField("localFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(post, local);   // chosen with 浏览
+                post.HttpFileName = FunctionUtility.Instance.GetHttpPostFileName(local);
+                LW.Field<HJTextBox>(view, "txtContent").Text = "file";
+                LW.Field<HJShortcutTextBox>(view, "txtShortCut").Text = "Ctrl + 5";
+                view.RightAddEditButton_AddClicked(null, EventArgs.Empty);   // upload (ft=3), then 9160
+                var shortcuts = DataAccessHelper.Instance.AccessCenter.LocalShortcut.Shortcut;
+                Assert.True(LW.Pump(() => shortcuts.FindByKeyName("Ctrl + 5") != null, 20000), "not added");
+                string url = SystemParams.Instance.SProSaveFileDownUrl + "/" + shortcuts.FindByKeyName("Ctrl + 5").DataValue;
+                Assert.Equal(File.ReadAllBytes(local), new WebClient().DownloadData(url));
+            }
+            finally
+            {
+                view.Close();
+            }
+        }
+
+        /// <summary>
         /// A personal message with a shortcut, shown under 个人预存 and saved as a department's (9162), leaves the list:
         /// its shortcut stays, and with no row selected the form is then in add mode.
         /// </summary>

@@ -393,6 +393,7 @@ namespace HJMainUI.HJChatWin
         {
             fileWin = new FileWin(this);
             fileWin.ShowDialog();
+            fileWin.Dispose();
         }
 
        

@@ -480,6 +480,7 @@ namespace HJMainUI.HJChatWin
             LinkWin lwin = new LinkWin();
             string linkStr = "";
             lwin.ShowDialog();
+            lwin.Dispose();
             if (lwin.InsertUrl != "")
             {
                 if (lwin.InsertUrl.ToLower().IndexOf("http://") != -1)
@@ -719,6 +720,14 @@ namespace HJMainUI.HJChatWin
         private void ExitCurrentChat_Click()
         {
             if (MessageBox.Show("您要关闭所有的对话吗？", "退出交谈", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                LeaveAllChats();
+        }
+
+        /// <summary>
+        /// 关闭所有的对话（退出交谈确认后，以及退出系统、切换用户时）
+        /// </summary>
+        public void LeaveAllChats()
+        {
             {
                 System.Collections.ArrayList a = new System.Collections.ArrayList();
                 foreach (ChatGroup ccg in talkGroup.Values)
@@ -758,6 +767,7 @@ namespace HJMainUI.HJChatWin
         {
             InviteClient cig = new InviteClient(true, (ChatGroup)talkGroup[mTcon1.SelectedItemKey]);
             cig.ShowDialog();
+            cig.Dispose();
             if (cig.SelectedUser.Length > 0)
             {
                 string users = "";
@@ -781,6 +791,7 @@ namespace HJMainUI.HJChatWin
             ChatGroup cg = (ChatGroup)talkGroup[mTcon1.SelectedItemKey];
             InviteClient cic = new InviteClient(false, cg);
             cic.ShowDialog();
+            cic.Dispose();
             if (cic.SelectedUser.Length > 0)
             {
                 string users = "";

@@ -112,6 +112,7 @@ namespace HJMainUI.HJChatWin
             InviteForAudioChat iac = new InviteForAudioChat(cg);
             if (iac.TatolUser > 0)
                 iac.ShowDialog();
+            iac.Dispose();
 
             // With no other users the dialog is skipped and the invite is still sent, with "-1" as
             // the target list.

@@ -559,6 +559,7 @@ namespace HJMainUI.HJChatWin
 
             FrmScreen frm = new FrmScreen(AllBitmap, this);
             frm.ShowDialog();
+            frm.Dispose();
             if (picLocalPath != "")
             {
                 string str = "<img src='" + picLocalPath + "'></img>";

@@ -583,7 +583,7 @@ namespace HJMainUI.HJControls
 				// uses FunctionUtility.Instance.tempfolder.
 				this.fileName = System.Windows.Forms.Application.StartupPath + "\\tempfolder\\" + this.fileName;
 
-				System.IO.FileStream file = System.IO.File.Open( fileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.Write );
+				System.IO.FileStream file = System.IO.File.Open( fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.Write );
 				System.IO.StreamWriter w = new System.IO.StreamWriter( file );
 				w.Write( value );
 				file.Flush();
@@ -598,7 +598,8 @@ namespace HJMainUI.HJControls
 
 		/// <summary>
 		/// Builds yyyyMMddHHmmss followed by a 4-digit millisecond value, for example 2024 03 05 14
-		/// 07 09 0042 joined into one string, plus .html.
+		/// 07 09 0042 joined into one string, plus .html. When a page written before already holds
+		/// that name (two pages set in the same millisecond), _1, _2, ... follows the time.
 		/// </summary>
 		private string CreateFileName()
 		{
@@ -610,7 +611,10 @@ namespace HJMainUI.HJControls
 			sb.Append( FunctionUtility.Instance.FormatString( System.DateTime.Now.Minute, 2 ) );
 			sb.Append( FunctionUtility.Instance.FormatString( System.DateTime.Now.Second, 2 ) );
 			sb.Append( FunctionUtility.Instance.FormatString( System.DateTime.Now.Millisecond, 4 ) );
-			return sb.ToString() + ".html";
+			string name = sb.ToString();
+			for( int i = 1; System.IO.File.Exists( System.Windows.Forms.Application.StartupPath + "\\tempfolder\\" + name + ".html" ); i++ )
+				name = sb.ToString() + "_" + i;
+			return name + ".html";
 		}
 
 		private string fileName = "";

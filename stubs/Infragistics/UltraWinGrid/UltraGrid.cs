@@ -4,7 +4,7 @@
 // each row (also after a reset of the list, for a row whose values changed and for the rows whose data changed place), AfterSelectChange once when the current row changes and is selected (not for the rows Mono's DataGridView picks while it
 // removes or refills rows or follows the list's position; a selected row deleted or filtered out is reported after it has gone; a row the list moves, or whose neighbours come and go,
 // stays current; a refilled list keeps the selected row where it still holds it; while no row is selected, a row that becomes current for the list stays unselected, as the first row
-// added to an empty list, since the original follows the list's position; a click on a row selected in code reports it again; rows shown again from the top once all fit), ClickCellButton for clicks on
+// added to an empty list, since the original follows the list's position; a click on a row selected in code reports it again; rows shown again from the top once all fit, after rows are removed or the grid grows), ClickCellButton for clicks on
 // Button-style columns and CellChange while a cell is edited; CheckBox columns show check boxes.
 using System;
 using System.Collections.Generic;
@@ -175,9 +175,22 @@ namespace Infragistics.Win.UltraWinGrid
 			base.OnRowsRemoved(e);
 			removed = deleting;
 			if (base.Rows.Count == 0) resetting = true;
-			// Mono's DataGridView keeps its first shown row and drops the scroll bar once all rows fit: the rows above it
-			// could no longer be seen. It shows them from the top then (a resize has it follow the scroll bar again).
-			else if (VerticalScrollingOffset > 0 && base.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + (ColumnHeadersVisible ? ColumnHeadersHeight : 0)
+			else ShowRowsFromTopOnceAllFit();
+		}
+
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			ShowRowsFromTopOnceAllFit();
+		}
+
+		/// <summary>
+		/// Mono's DataGridView keeps its first shown row and drops the scroll bar once all rows fit (rows removed, or the grid
+		/// grown): the rows above it could no longer be seen. It shows them from the top then (a resize has it follow the scroll bar again).
+		/// </summary>
+		void ShowRowsFromTopOnceAllFit()
+		{
+			if (VerticalScrollingOffset > 0 && base.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + (ColumnHeadersVisible ? ColumnHeadersHeight : 0)
 				+ (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0) <= Height)
 			{
 				VerticalScrollBar.Value = 0;
