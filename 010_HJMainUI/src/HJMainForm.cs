@@ -932,9 +932,9 @@ namespace HJMainUI
         /// </summary>
         private void HJMainForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Open chats are left (9106) while the connection is still up, so the chat window has
-            // none left to ask about when the program exits.
-            if (HJSession.Instance.ChatGroupIDs.Count > 0)
+            // Open chat tabs are left (9106) while the connection is still up, so the chat window
+            // has none left to ask about when the program exits.
+            if (HJMainUI.HJChatWin.FrmChat.Instance.TalkGroup.Count > 0)
                 HJMainUI.HJChatWin.FrmChat.Instance.LeaveAllChats();
             if (HJSession.Instance.SocketState != HJCommon.HJEnum.SocketState.代理连接)
             {
