@@ -194,7 +194,7 @@ namespace Infragistics.Win.UltraWinGrid
 				+ (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0) <= Height)
 			{
 				VerticalScrollBar.Value = 0;
-				OnResize(EventArgs.Empty);
+				base.OnResize(EventArgs.Empty);
 			}
 		}
 
