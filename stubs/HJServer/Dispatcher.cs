@@ -66,7 +66,7 @@ namespace HJServer
                 {
                     S["operator"].Set(op, "Logout", Now());
                     S["operator"].Set(op, "Onlinetime", ((int)(DateTime.Now - c.LoginTime).TotalMinutes).ToString());
-                    S["operator"].Set(op, "Status", StatusId("A"));
+                    S["operator"].Set(op, "Status", StatusId("A")); S["operator"].Version++;
                 }
                 foreach (var g in groups.Values.Where(g => g.Ops.Contains(c.OpId)).ToList()) LeaveGroup(g, c.OpId);
                 All(new Msg("9008", c.OpId, StatusId("A")));
@@ -152,7 +152,7 @@ namespace HJServer
                         string opId = m.Code == "9008" ? me : m.A(0), st = m.Code == "9008" ? m.A(0) : m.A(1);
                         var o = op.Find(opId);
                         if (o == null || S["status"].Find(st) == null) { reply(new object[] { "0019" }); break; }
-                        op.Set(o, "Status", st);
+                        op.Set(o, "Status", st); op.Version++;
                         All(new Msg("9008", opId, st));
                         break;
                     }
