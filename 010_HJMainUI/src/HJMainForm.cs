@@ -934,8 +934,7 @@ namespace HJMainUI
         {
             // Open chat tabs are left (9106) while the connection is still up, so the chat window
             // has none left to ask about when the program exits.
-            if (HJMainUI.HJChatWin.FrmChat.Instance.TalkGroup.Count > 0)
-                HJMainUI.HJChatWin.FrmChat.Instance.LeaveAllChats();
+            HJMainUI.HJChatWin.FrmChat.Instance.LeaveAllChats();
             if (HJSession.Instance.SocketState != HJCommon.HJEnum.SocketState.代理连接)
             {
                 CommunicationHelper.CommunicationInstance.RemoveCommunictionSystem();
