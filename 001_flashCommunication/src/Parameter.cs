@@ -40,7 +40,7 @@ namespace flashCommunication{
 	   }
 	  }
 	 }
-	 private string types="string[],int[],int32,int16,int64,number[],array[],object[]";
+	 private string types="string[],int[],int32,int16,int64,number[],array[],object[],int32[]";
 	 public Parameter(params object[] Args)
 	 {
 	  init(Args);
@@ -84,6 +84,12 @@ namespace flashCommunication{
         else  t="object";
       return t;
      }
+	 private static object[] toObjectArray(Array a)
+	 {
+	  object[] o=new object[a.Length];
+	  Array.Copy(a,o,a.Length);
+	  return o;
+	 }
 	 private void parseToParameter(Parameter parent,params object[] Args)
 	 {
 	  if(type=="array")
@@ -93,7 +99,7 @@ namespace flashCommunication{
 	   {
 	    string ntype=Args[i].GetType().Name.ToLower();
 	    if(ntype.IndexOf("[]")!=-1)
-	     arr.Add(new Parameter((object[])Args[i]));
+	     arr.Add(new Parameter(toObjectArray((Array)Args[i])));
 	    else
 	     arr.Add(new Parameter(Args[i]));
 	    // The first element sets detailType and any later mismatch fixes it at "object", e.g.
@@ -152,8 +158,8 @@ namespace flashCommunication{
 	  p.detailType=((XmlNode)xnl[i]).Name;
 	  if(p.type!="undefined")
 	  {
-	   // A node whose first child is not a property keeps its InnerText as a string, which
-	   // includes an empty <array/>.
+	   // A node whose first child is not a property keeps its InnerText as a string; an empty
+	   // <array/> gets an empty array.
 	   if(((XmlNode)xnl[i]).FirstChild!=null&&((XmlNode)xnl[i]).FirstChild.Name=="property")
 	   {
     	    if(p.type=="array")
@@ -164,7 +170,9 @@ namespace flashCommunication{
     	    {
      	     p.data=parsetoparameter3(((XmlNode)xnl[i]).ChildNodes);
     	    }
-	   }else
+	   }else if(p.type=="array")
+	    p.data=new Parameter[0];
+	   else
 	    p.data=((XmlNode)xnl[i]).InnerText;
 	  }
 	  odl.Add(p);
@@ -224,7 +232,8 @@ namespace flashCommunication{
 	  for(int i=0;i<a.Length;i++)
 	   r=r+a.GetValue(i).ToString()+",";
 	  // Drops the trailing comma, so 1,2, becomes [1,2].
-	  r=r.Remove(r.Length-1,1);
+	  if(a.Length>0)
+	   r=r.Remove(r.Length-1,1);
 	  r+="]";
 	  return r;
 	 }
@@ -232,7 +241,7 @@ namespace flashCommunication{
 	 private string parseToString()
 	 {
 	  if(type=="string")
-	   return "<string>"+data.ToString()+"</string>";
+	   return "<string>"+System.Security.SecurityElement.Escape(data.ToString())+"</string>";
 	  else if(type=="number"||type.IndexOf("int")!=-1)
 	   return "<number>"+data.ToString()+"</number>";
 	  else if(type=="array")
