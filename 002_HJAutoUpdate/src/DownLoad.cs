@@ -175,6 +175,8 @@ namespace HJAutoUpdate {
               this.progressBar1.Invoke(new PerfetStep(this.PerfetStep1));
               this.label4.Invoke(new ChangeTotal(this.ChangeTotal1), new object[] { this.GetBili((long)this.GetDownLoadSize(), (long)this.downloadSize) });
             }
+            else
+              this.streams[i] = new MemoryStream();
           }
         }
       }
@@ -214,7 +216,7 @@ namespace HJAutoUpdate {
         this.progressBar1.Invoke(new ChangeStep(this.ChangeStep1));
         this.label1.Invoke(new ChangeText(this.ChangeText1), new object[] { "正在替换原有文件，请稍候..." });
         for (count = 0; count < this.fileList.Length; count++) {
-          if (this.streams[count].Length != this.autoLoad.GetLengthByFileName(this.fileList[count], 0)) {
+          if (this.streams[count] == null || this.streams[count].Length != this.autoLoad.GetLengthByFileName(this.fileList[count], 0)) {
             MessageBox.Show("在下载更新版本过程中发生未知错误，请稍候再试......", "5107网站伴侣系统提示");
             this.flag = false;
             base.Invoke(new CloseWindow(this.CloseWindow1));
