@@ -416,6 +416,10 @@ namespace HJBusiness.HJBusinessFunLab
             if (bound.Length == 0)
                 return false;
             string host = urlDomain;
+            // Any query or fragment is cut off before the host is read.
+            int q = host.IndexOfAny(new char[] { '?', '#' });
+            if (q >= 0)
+                host = host.Substring(0, q);
             // User-info before "@" is stripped, so "user@evil" cannot pose as the bound host.
             int at = host.LastIndexOf('@');
             if (at >= 0)
