@@ -178,6 +178,24 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void ReplyOfAnotherOperator_IsStoredWithItsSubjectAndDate()
+        {
+            string tag = LW.Tag();
+            LW.Visitor("word v" + tag + " " + tag + "@example.com " + tag + " 留言");
+            LW.LoadList(tag);
+            string id = ((DataSetLeaveWord.LeaveWordRow)DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.LeaveWord.Rows[0]).ID;
+            var replies = DataAccessHelper.Instance.AccessCenter.LocalLeaveWordResponse.LeaveWordResponse;
+            using (var admin = LW.OperatorWire.Login("admin", "admin"))
+            {
+                admin.Send("9260;" + id + ";管理员;Re:" + tag + ";已处理");   // broadcast to alice as 9262
+                Assert.True(LW.Pump(() => replies.Select("LeaveWordID = '" + id + "'").Length == 1, 10000), "no 9262 broadcast");
+            }
+            var row = (DatasetLeaveWordResponse.LeaveWordResponseRow)replies.Select("LeaveWordID = '" + id + "'")[0];
+            Assert.Equal("Re:" + tag, row.ResponseSubject);
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), row.ResponseDate);
+        }
+
+        [Fact]
         public void MovedLeaveWord_GoesToTheChosenOperator()
         {
             string tag = LW.Tag();

@@ -86,7 +86,8 @@ namespace HJBusiness.HJBusinessFunLab
             row.ID = msgPack.commandArgs[0];
             row.LeaveWordID = msgPack.commandArgs[1];
             row.OperatorName = msgPack.commandArgs[2];
-            row.ResponseDate = FunctionUtility.Instance.FormatShortDateTime(msgPack.commandArgs[2]);
+            // The broadcast carries no date; the server dates the response when it receives it.
+            row.ResponseDate = DateTime.Now.ToString("yyyy-MM-dd");
             row.ResponseSubject = msgPack.commandArgs[3];
             row.ResponseContent = msgPack.commandArgs[4];
             DataAccessHelper.Instance.AccessCenter.LocalLeaveWordResponse.LeaveWordResponse.AddLeaveWordResponseRow(row);
