@@ -45,9 +45,8 @@ namespace HJBusiness.HJBusinessFunLab
                     }
                 }
             }
-            // On success commandArgs[0] is always "0", so this call stores "0" as the version. The
-            // server version is never read here.
-            ChangeDomainBindingVersion(pack.commandArgs[0]);
+            // On success commandArgs[0] is "0" and commandArgs[1] carries the version.
+            ChangeDomainBindingVersion(pack.commandArgs[1]);
             HJBusinessControl.HjBusinessControlInstance.OnDownloadDomainBindingCompleted("", columns);
         }
 

@@ -44,7 +44,7 @@ namespace HJBusiness.HJBusinessFunLab
                     }
                 }
             }
-            // The version is read from commandArgs[1], unlike the domain download.
+            // The version is read from commandArgs[1], as in the domain download.
             // ChangeMonitorFilterVersion does nothing, so the value has no effect.
             ChangeMonitorFilterVersion(pack.commandArgs[1]);
             HJBusinessControl.HjBusinessControlInstance.OnDownloadMonitorFilterCompleted("", columns);
