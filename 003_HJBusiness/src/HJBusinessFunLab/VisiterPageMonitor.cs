@@ -222,15 +222,20 @@ namespace HJBusiness.HJBusinessFunLab
                         
                         ArrayList commands = HJSession.Instance.GetSession(recordItems[i][0]) as ArrayList;
 
+                        MsgPack msgPackOne = new MsgPack();
+                        msgPackOne.commandCode = msgPack.commandCode;
+                        msgPackOne.commandArgs = msgPack.commandArgs;
+                        msgPackOne.datas = new RecordItem[] { recordItems[i] };
+
                         if (commands == null)
                         {
                             commands  = new ArrayList();
-                            commands.Add(msgPack);
+                            commands.Add(msgPackOne);
                             bool re =  HJSession.Instance.WriteSession(recordItems[i][0] , commands);
                         }
                         else
                         {
-                            commands.Add(msgPack);
+                            commands.Add(msgPackOne);
                             // The list is written back under the same key after removal; a
                             // WriteSession that refuses to overwrite an existing key is the likely
                             // reason for the remove.
@@ -366,15 +371,20 @@ namespace HJBusiness.HJBusinessFunLab
 
                     ArrayList commands = HJSession.Instance.GetSession(recordItems[i][0]) as ArrayList;
 
+                    MsgPack msgPackOne = new MsgPack();
+                    msgPackOne.commandCode = msgPack.commandCode;
+                    msgPackOne.commandArgs = msgPack.commandArgs;
+                    msgPackOne.datas = new RecordItem[] { recordItems[i] };
+
                     if (commands == null)
                     {
                         commands = new ArrayList();
-                        commands.Add(msgPack);
+                        commands.Add(msgPackOne);
                         bool re = HJSession.Instance.WriteSession(recordItems[i][0], commands);
                     }
                     else
                     {
-                        commands.Add(msgPack);
+                        commands.Add(msgPackOne);
                         HJSession.Instance.RemoveSession(recordItems[i][0]);
                         bool re = HJSession.Instance.WriteSession(recordItems[i][0], commands);
                     }
@@ -387,7 +397,7 @@ namespace HJBusiness.HJBusinessFunLab
                     msgPack9070A.commandArgs = new string[2] { "0", "1" };
 
                     RecordItem ri = new RecordItem();
-                    ri.Add(msgPack.datas[0][0]);
+                    ri.Add(recordItems[i][0]);
                     ri.Add("");
                     ri.Add("");
                     ri.Add("");
