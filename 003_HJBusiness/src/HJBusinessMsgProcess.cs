@@ -764,10 +764,11 @@ namespace HJBusiness
         {
             try
             {
-                // Only the two communication events are removed; the fake proxy subscription added
-                // in initEvents stays, and a later start adds it a second time.
+                // The two communication events and the fake proxy subscription added in initEvents
+                // are all removed, so a later start adds each of them once.
                 CommunicationHelper.IXmlParse.MsgComing -= this.MsgComingEvent;
                 CommunicationHelper.IXmlParse.ErrorComing -= this.ErrorComingEvent;
+                FakeProxyHelper.FPInstance.FakeProxyMsgComingEventComing -= new FakeProxyHelper.FakeProxyMsgComingEventHandler(FPInstance_FakeProxyMsgComingEventComing);
             }
             catch (Exception exp)
             {
