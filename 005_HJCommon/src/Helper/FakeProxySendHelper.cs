@@ -97,7 +97,7 @@ namespace HJCommon.Helper
                 msg = "$" + msg + "^";
             msg = System.Web.HttpUtility.UrlEncode(msg);
             // Form body: c=<check code>&m=<encoded message>.
-            string postData = "c=" + checkCode + "&m=" + msg;
+            string postData = "c=" + System.Web.HttpUtility.UrlEncode(checkCode) + "&m=" + msg;
 
             try
             {
