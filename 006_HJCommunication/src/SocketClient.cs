@@ -177,6 +177,11 @@ namespace HJCommunication
                         Error(this, err);
                     return;
                 }
+                catch (ObjectDisposedException err)
+                {
+                    HJCommon.Helper.LogHelp.Loghelp.trace( err.ToString() );
+                    return;
+                }
             }
         }
 
@@ -212,13 +217,15 @@ namespace HJCommunication
                 if (Sended != null)
                     Sended(ia.AsyncState);
             }
+            catch (ObjectDisposedException err)
+            {
+                HJCommon.Helper.LogHelp.Loghelp.trace( err.ToString() );
+            }
             catch (SocketException err)
             {
                 HJCommon.Helper.LogHelp.Loghelp.trace( err.ToString() );
                 if (Error != null)
                     Error(this, err);
-                else
-                    throw err;
             }
         }
 
