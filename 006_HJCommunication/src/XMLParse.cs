@@ -340,7 +340,7 @@ namespace HJCommunication
         public string PackToString(MsgPack mp)
         {
             // Builds <M><C>code;arg1;arg2</C><D><R><F>v</F>...</R></D></M>. Values are
-            // concatenated without XML escaping.
+            // XML-escaped before they are concatenated.
             string s1 = "<M>";
             string s2 = "</M>";
             string s3 = "<C>";
@@ -356,12 +356,12 @@ namespace HJCommunication
             string re = s1;
 
             re += s3;
-            re += mp.commandCode;
+            re += System.Security.SecurityElement.Escape(Convert.ToString(mp.commandCode));
             if (mp.commandArgs != null && mp.commandArgs.Length > 0)
             {
                 for (int i = 0; i < mp.commandArgs.Length; i++)
                 {
-                    re = re + ";" + mp.commandArgs[i];
+                    re = re + ";" + System.Security.SecurityElement.Escape(Convert.ToString(mp.commandArgs[i]));
                 }
             }
             re += s4;
@@ -377,7 +377,7 @@ namespace HJCommunication
                     for (int j = 0; j < mp.datas[i].length; j++)
                     {
                         re += s9;
-                        re += mp.datas[i][j];
+                        re += System.Security.SecurityElement.Escape(Convert.ToString(mp.datas[i][j]));
                         re += s10;
                     }
                     re += s8;

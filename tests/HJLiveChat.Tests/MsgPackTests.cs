@@ -35,6 +35,24 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void ValuesWithMarkupCharactersParseBackUnchanged()
+        {
+            RecordItem ri = new RecordItem();
+            ri.Add("R&D <sales>");
+            MsgPack mp = new MsgPack();
+            mp.commandCode = "9253";
+            mp.commandArgs = new string[] { "A&B" };
+            mp.datas = new RecordItem[] { ri };
+            XMLParse parser = new XMLParse();
+
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(mp.toStringPack(parser));
+            MsgPack back = (MsgPack)typeof(XMLParse).GetMethod("ToPack", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(parser, new object[] { doc });
+            Assert.Equal(new string[] { "A&B" }, back.commandArgs);
+            Assert.Equal("R&D <sales>", back.datas[0][0]);
+        }
+
+        [Fact]
         public void NoArgsAndNoDatasGiveBareCommand()
         {
             MsgPack mp = new MsgPack();
