@@ -664,6 +664,7 @@ namespace HJControlLibrary.HJUserListC
                     node = new MyListNode();
                     node.Text = text;
                     node.setImage(image);
+                    node.parent = this;
                     this.subNodes.Add(node);
                 }
                 else
@@ -671,6 +672,7 @@ namespace HJControlLibrary.HJUserListC
                     node = new MyListNode();
                     node.Text = text;
                     node.setImage(image);
+                    node.parent = this;
                     this.subNodes.Add(node);
                     this.Hpic.Visiblility = true;
                     this.Hpic.SetImage(Resource.CalmeVan.HJResourceManager.Instance.GetImage("+.bmp"), true);
