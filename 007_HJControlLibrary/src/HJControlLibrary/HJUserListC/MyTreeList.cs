@@ -361,6 +361,8 @@ namespace HJControlLibrary.HJUserListC
 			this.nodePanel.Height = 0;
 			this.nodePanel.Width = 0;
 			XYc.lheight = this.lheight;
+			XYc.lwidth = this.lwidth;
+			XYc.lwidth2 = this.lwidth2;
 			canDrag = true;
 			this.mouseOverColor = Color.FromArgb(230,230,230) ;
 			this.selectedColor = Color.FromArgb(200,200,230);
@@ -980,7 +982,10 @@ namespace HJControlLibrary.HJUserListC
 				if(nodes[i].parent!=null)
 					nodes[i].parent.removeNode(nodes[i]);
 				else
+				{
+					delNodeEvent(nodes[i]);
 					this.nodes.Remove(nodes[i]);
+				}
 				//添加到新父节点
 				nodes[i].parent = toNode;
 				if(toNode!=null)//给新父节点加上该节点
