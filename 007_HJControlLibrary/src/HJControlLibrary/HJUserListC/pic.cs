@@ -170,7 +170,7 @@ namespace HJControlLibrary.HJUserListC {
 						 c<b_image.Width+x;c++) {
 						// Badge pixels that match the background colour are skipped, so the base
 						// image shows through.
-						if (!b_image.GetPixel(c-x,r-y).Equals(transparentColor)) {
+						if (b_image.GetPixel(c-x,r-y).ToArgb() != transparentColor.ToArgb()) {
 							newImage.SetPixel(c,r,b_image.GetPixel(c-x,r-y));
 						}
 					}
