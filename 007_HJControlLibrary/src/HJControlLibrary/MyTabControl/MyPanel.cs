@@ -26,9 +26,11 @@ namespace HJControlLibrary.MyTabControl
         public MyPanel(IContainer container)
 		{
             // The panel adds itself to the supplied container before initialization, so the owner
-            // disposes it. This constructor never calls initVars or SetStyle.
+            // disposes it. This constructor calls initVars but not SetStyle.
             container.Add(this);
             InitializeComponent();
+
+            initVars();
         } 
 
 
