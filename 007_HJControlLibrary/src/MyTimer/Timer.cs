@@ -127,7 +127,8 @@ namespace MyTimer
         #region 线程运行函数
         void TimerRunFun()
         {
-            while (working)
+            System.Threading.Thread self = System.Threading.Thread.CurrentThread;
+            while (working && t == self)
             {
                 // The interval counts in milliseconds from startTime, so Start called while
                 // running pushes the next tick back.
@@ -164,7 +165,13 @@ namespace MyTimer
                     c = d.Target as Control;
                     if (c != null && c.InvokeRequired)
                     {
-                        c.Invoke(d, args);
+                        try
+                        {
+                            c.Invoke(d, args);
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                     else
                     {
