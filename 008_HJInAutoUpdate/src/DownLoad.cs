@@ -244,6 +244,8 @@ namespace HJInAutoUpdate
 							progressBar1.Invoke(new PerfetStep(PerfetStep1));
 							label4.Invoke(new ChangeTotal(this.ChangeTotal1),new object[]{this.GetBili((long)this.GetDownLoadSize(),(long)downloadSize)});
 						}
+						else
+							streams[i] = new MemoryStream();
 					}
 				}
 			}
@@ -392,6 +394,12 @@ namespace HJInAutoUpdate
 			catch(Exception E)
 			{
                 String error = E.ToString();
+				if(flag)
+				{
+					MessageBox.Show("在下载更新版本过程中发生未知错误，请稍候再试......","5107网站伴侣系统提示");
+					flag = false;
+					this.Invoke(new CloseWindow(CloseWindow1));
+				}
 				flag = false;
 			}
 		}
