@@ -57,9 +57,9 @@ namespace HJInAutoUpdate
 				autoLoad = new HJInAutoUpdate.AutoLoad.HJAutoUpload();			
 				fileList = autoLoad.GetNewFiles(localVersionNo);
 				downloadSize = (decimal)autoLoad.GetNeedUpdateFileSize(localVersionNo);
-				streams = new MemoryStream [ fileList.Length];
 				if(fileList !=null)
 				{
+					streams = new MemoryStream [ fileList.Length];
 					for(int i=0;i<fileList.Length;i++)
 					{
 						int toalCounts = 0;
@@ -77,6 +77,8 @@ namespace HJInAutoUpdate
 								streams[i].Write(bTmp,0,int.Parse(bTmp.Length.ToString( )));
 							}
 						}
+						else
+							streams[i] = new MemoryStream();
 					}
 				}
 			}
@@ -170,6 +172,7 @@ namespace HJInAutoUpdate
 				string [] files = Directory.GetFiles(filePath);
 				for(i=0;i<fileList.Length;i++)
 				{
+					isCopy = false;
 					for(j=0;j<files.Length ;j++)
 					{
 						if(GetFileName(files[j]).CompareTo(fileList[i].Substring(fileList[i].IndexOf("\\")+1))==0)
