@@ -296,7 +296,7 @@ namespace HJMainUI
         {
             string user = HJCommon.HJSession.Instance.Credential.CompanyId + HJCommon.HJSession.Instance.Credential.UserId;
             string time = System.DateTime.Now.ToString("yyyy:MM:dd").Replace(":", "") + System.DateTime.Now.ToLongTimeString().Replace(":", "");
-            string post = @"prestorefile" + user + time + localFile.Substring(localFile.LastIndexOf("."));
+            string post = @"prestorefile" + user + time + Path.GetExtension(localFile);
             return post;
         }
 
