@@ -355,7 +355,7 @@ namespace HJMainUI.HJChatWin
 
             string sendMsg = DateTime.Now.ToLongTimeString()
                 + " " + userName
-                + (userName2 == null || userName2 == "" ? "" : "[" + userName2 + "]")
+                + (userName2 == null || userName2 == "" ? "" : "[" + HttpUtility.HtmlEncode(userName2) + "]")
                 + (chatType == "1" ? " 悄悄" : " ")
                 + "说:";
             if (formId.ToLower().IndexOf("page") != -1)
@@ -633,15 +633,19 @@ namespace HJMainUI.HJChatWin
         {
             if (SendingType == "0")
             {
+                if (talkGroup[groupId] == null || ((ChatGroup)talkGroup[groupId]).Users[fromId] == null)
+                    return;
                 string path = System.Web.HttpUtility.UrlDecode(Data, System.Text.Encoding.UTF8);
-                string strmsg = ((ChatUserInfo)((ChatGroup)talkGroup[groupId]).Users[fromId]).ToString() + " 给您发送了一个<a href=\"#\" id=\"" + path +
+                string strmsg = ((ChatUserInfo)((ChatGroup)talkGroup[groupId]).Users[fromId]).ToString() + " 给您发送了一个<a href=\"#\" id=\"" + HttpUtility.HtmlAttributeEncode(path) +
                             "\" name=\"s_" + SendingType + "\">文件</a>.";
                 this.SystemSay(groupId, strmsg);
             }
             else if (SendingType == "1")
             {
+                if (talkGroup[groupId] == null || ((ChatGroup)talkGroup[groupId]).Users[fromId] == null)
+                    return;
                 string path = System.Web.HttpUtility.UrlDecode(Data, System.Text.Encoding.UTF8);
-                string strmsg = ((ChatUserInfo)((ChatGroup)talkGroup[groupId]).Users[fromId]).ToString() + " 给您推送了一个网页，您可以点击 <a href=\"#\" id=\"" + path +
+                string strmsg = ((ChatUserInfo)((ChatGroup)talkGroup[groupId]).Users[fromId]).ToString() + " 给您推送了一个网页，您可以点击 <a href=\"#\" id=\"" + HttpUtility.HtmlAttributeEncode(path) +
                   "\" name=\"s_" + SendingType + "\">这里</a>打开。";
                 this.SystemSay(groupId, strmsg);
             }
@@ -656,7 +660,7 @@ namespace HJMainUI.HJChatWin
 
                 string temp = ((ChatUserInfo)((ChatGroup)talkGroup[groupId]).Users[fromId]).userName2;
                 ((ChatGroup)talkGroup[groupId]).rename(fromId, Data);
-                this.SystemSay(groupId, "[" + temp + "] 更名为 [" + Data + "]");
+                this.SystemSay(groupId, "[" + HttpUtility.HtmlEncode(temp) + "] 更名为 [" + HttpUtility.HtmlEncode(Data) + "]");
                 mTcon1_SelectedChanged(mTcon1, new HJControlLibrary.MyTabControl.MyPanel(), true);
             }
             else if (SendingType == "3")
