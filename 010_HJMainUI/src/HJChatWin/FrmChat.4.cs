@@ -185,7 +185,7 @@ namespace HJMainUI.HJChatWin
                     HJSession.Instance.ChatGroupIDs.Remove(groupId);//移出全局对话组
                     // The leave notice has to run before delUser, because it looks up the leaving
                     // user's name in Users.
-                    SomeOneLeftGroup(groupId, opId);
+                    if (cg.Users.ContainsKey(opId)) SomeOneLeftGroup(groupId, opId);
                     if (!cg.delUser(opId))
                     {
                         LogHelp.Loghelp.trace("客服（或访客）登录(离开)交谈组消息出错：不存在该用户，不能删除！");
