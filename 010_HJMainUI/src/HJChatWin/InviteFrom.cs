@@ -53,6 +53,7 @@ namespace HJMainUI.HJChatWin
 		{
 			if( disposing )
 			{
+				BusinessHelper.BusinessHelperInstance.IhjBusinessControl.VisitPageMonitorLeft -= new VisitPageMonitorLeftHandler(IhjBusinessControl_VisitPageMonitorLeft);
 				if(components != null)
 				{
 					components.Dispose();
