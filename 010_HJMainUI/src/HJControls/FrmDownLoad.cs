@@ -222,8 +222,8 @@ namespace HJMainUI.HJControls
         private delegate void ChangePrograssStep(int maxNum);
 
         /// <summary>
-        /// The CloseSelf delegate and the CloseSelf1 method are not referenced anywhere in the code
-        /// shown.
+        /// The CloseSelf delegate and the CloseSelf1 method close the form from the worker thread
+        /// through BeginInvoke.
         /// </summary>
         private delegate void CloseSelf();
 
@@ -290,10 +290,12 @@ namespace HJMainUI.HJControls
             }
             catch
             {
+                if (!flag)
+                    return;
                 timer1.Stop();
                 HJCommon.Helper.MsgBoxHelper.ShowErrorMessage("下载文件失败！");
                 flag = false;
-                this.Close();
+                this.BeginInvoke(new CloseSelf(this.CloseSelf1));
             }
         }
 
@@ -410,9 +412,9 @@ namespace HJMainUI.HJControls
             {
                 if (this._thread != null)
                 {
-                    // The worker is aborted only while it is running or blocked. Errors from Abort
+                    // The worker is aborted only while it is still alive. Errors from Abort
                     // are swallowed so closing always proceeds.
-                    if (this._thread.ThreadState == ThreadState.Running || this._thread.ThreadState == ThreadState.WaitSleepJoin)
+                    if (this._thread.IsAlive)
                         this._thread.Abort();
                     this._thread = null;
                 }
