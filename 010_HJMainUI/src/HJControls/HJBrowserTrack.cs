@@ -193,13 +193,13 @@ namespace HJMainUI.HJControls
                         m = s.IndexOf("^&*");
                         if (m > -1)
                             row.PageName = s.Substring(0, m);
-                        s = s.Substring(m + 3);
+                        s = m > -1 ? s.Substring(m + 3) : string.Empty;
                         m = s.IndexOf("^&*");
                         if (m > -1)
                             row.LoginTime = s.Substring(0, m);
-                        s = s.Substring(m + 3);
+                        s = m > -1 ? s.Substring(m + 3) : string.Empty;
                         if (!FunctionUtility.Instance.IsNullOrEmpty(s))
-                            row.LogoutTime = s.Substring(0, m);
+                            row.LogoutTime = s;
                         dt.AddVisitorTraceRow(row);
                     }
 
@@ -231,13 +231,13 @@ namespace HJMainUI.HJControls
                         m = s.IndexOf("^&*");
                         if (m > -1)
                             row.PageName = s.Substring(0, m);
-                        s = s.Substring(m + 3);
+                        s = m > -1 ? s.Substring(m + 3) : string.Empty;
                         m = s.IndexOf("^&*");
                         if (m > -1)
                             row.LoginTime = s.Substring(0, m);
-                        s = s.Substring(m + 3);
+                        s = m > -1 ? s.Substring(m + 3) : string.Empty;
                         if (!FunctionUtility.Instance.IsNullOrEmpty(s))
-                            row.LogoutTime = s.Substring(0, m);
+                            row.LogoutTime = s;
                         dt.AddVisitorTraceRow(row);
                     }
 
