@@ -107,7 +107,7 @@ namespace HJMainUI.HJControls
 
 		public void Reset()
 		{
-			this.ResetText();
+			this.Checked = false;
 		}
 
 		#region IHJBaseControl 成员
