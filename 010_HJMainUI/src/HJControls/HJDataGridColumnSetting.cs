@@ -403,6 +403,9 @@ namespace HJMainUI.HJControls
 			this.hjRichDataGrid1.Create();
 			this.CreateTable();
 			this.hjRichDataGrid1.DataSource = this.dt;
+			// Rows filled before the grid was bound are marked now that the grid shows them.
+			if(this._tableName!="")
+				this.CellFormatting();
 		}
 	}
 }
