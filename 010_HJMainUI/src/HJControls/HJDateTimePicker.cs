@@ -106,9 +106,9 @@ namespace HJMainUI.HJControls
         {
             get
             {
-                // Value is typed as object, so this throws when the editor holds no value; the
-                // text returned comes from the current culture's date format.
-                return this.Value.ToString();
+                // Value is typed as object and is null when the editor holds no value, which
+                // gives ""; otherwise the text returned comes from the current culture's date format.
+                return this.Value == null ? "" : this.Value.ToString();
             }
             set
             {
