@@ -121,7 +121,6 @@ namespace HJMainUI.HJControls
 		{
 			asyncUpload = (AsyncUploadFileEventHandler)ar.AsyncState;
 			asyncUpload.EndInvoke(ar);
-			OnHttpPostWorkingCompleted(EnumHttpPostType.上传文件, "");
 		}
 		#endregion
 
@@ -135,6 +134,7 @@ namespace HJMainUI.HJControls
 			{
 				this.OnBeginHttpPostWorking(EnumHttpPostType.上传文件);
 				this.remoteFileName = this.HttpPost.Upload(this.localFileName, this.HttpFileName);
+				this.OnHttpPostWorkingCompleted(EnumHttpPostType.上传文件, "");
 			}
 			catch
 			{
@@ -153,12 +153,12 @@ namespace HJMainUI.HJControls
 		public void AsyncDownloadFile(string fileUrl)
 		{
 			this.asyncDownload = new AsyncDownloadEventHandler(this.DownloadFile);
-			this.asyncDownload.BeginInvoke(fileUrl, new AsyncCallback(this.AsyncDownloadCallback), null);
+			this.asyncDownload.BeginInvoke(fileUrl, new AsyncCallback(this.AsyncDownloadCallback), this.asyncDownload);
 		}
 
 		private void AsyncDownloadCallback(IAsyncResult ar)
 		{
-			this.asyncDownload.EndInvoke(ar);
+			((AsyncDownloadEventHandler)ar.AsyncState).EndInvoke(ar);
 			this.OnHttpPostWorkingCompleted(EnumHttpPostType.下载文件, "");
 		}
 		#endregion
@@ -212,8 +212,15 @@ namespace HJMainUI.HJControls
 
 		private void AsyncDeleteCallback(IAsyncResult ar)
 		{
-			this.asyncDelete.EndInvoke(ar);
-			this.OnHttpPostWorkingCompleted(EnumHttpPostType.删除文件, "");
+			try
+			{
+				this.asyncDelete.EndInvoke(ar);
+				this.OnHttpPostWorkingCompleted(EnumHttpPostType.删除文件, "");
+			}
+			catch (Exception ex)
+			{
+				this.OnHttpPostWorkingCompleted(EnumHttpPostType.删除文件, ex.Message);
+			}
 		}
 		#endregion
 
