@@ -187,7 +187,6 @@ namespace HJMainUI.HJControls
                 // The caption is drawn 4 px down so it lines up with the text inside the box.
                 g.DrawString(this._subject, Font, brush, 0, 4);
             }
-            g.Dispose();
         }
 
         protected override void OnResize(EventArgs e)
