@@ -59,6 +59,7 @@ namespace HJMainUI.HJControls
         {
             if (disposing)
             {
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadLeaveWordResponseCompleted -= new DownloadLeaveWordResponseCompletedEventHandler(IhjBusinessControl_DownloadLeaveWordResponseCompleted);
                 if (components != null)
                 {
                     components.Dispose();
