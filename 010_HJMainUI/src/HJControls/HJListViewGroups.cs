@@ -74,6 +74,7 @@ namespace HJMainUI.HJControls
                 // one. The replaced group's controls leave the parent before the new group's
                 // controls are added.
                 Remove(this[index]);
+                AddEvent(value);
                 groups.Insert(index, value);
                 // Label and list are added in the opposite order to Add. Any layout that depends
                 // on the order of the parent's controls will see the two paths differently.
