@@ -104,7 +104,7 @@ namespace HJMainUI.HJControls
 
 		public void Reset()
 		{
-			this.ResetText();
+			this.Checked = false;
 		}
 
 		public void SetReadOnly(bool flag)
