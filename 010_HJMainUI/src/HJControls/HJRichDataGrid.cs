@@ -170,10 +170,9 @@ namespace HJMainUI.HJControls{
 			}
 		protected override void OnCreateControl(){
 			// InitializeComponent sets DefaultProperty to false, so this styling runs only on the
-			// first call. When DefaultProperty is already false, base.OnCreateControl is not
-			// called either.
+			// first call. base.OnCreateControl is called every time.
+			base.OnCreateControl();
 			if (_defaultProperty) {
-				base.OnCreateControl();
 				this.InitializeComponent();
 				this.DisplayLayout.ScrollBarLook.Appearance.BorderColor = System.Drawing.SystemColors.Control;
 				this.DisplayLayout.ScrollBarLook.Appearance.BorderColor3DBase = System.Drawing.SystemColors.Control;
@@ -339,6 +338,8 @@ namespace HJMainUI.HJControls{
 			string tempDataType=string.Empty;
 			System.Xml.XmlNodeList nodelist=null;
 			node=GetzNodeFromName();
+			if (node == null)
+				return;
 			nodelist=node.ChildNodes;
 			for(i=0;i<nodelist.Count;i++){
 				tempDataType=nodelist[i].Attributes["DataType"].Value.Trim();
@@ -675,13 +676,17 @@ namespace HJMainUI.HJControls{
 		/// </summary>
 		/// <param name="index"></param>
 		public void ActiveCurrentRow(int index){
-			// index is 1-based. Zero or a negative index selects the first row, and an index above
-			// Rows.Count throws.
+			// index is 1-based. A negative index counts from the last row. Zero, or a negative
+			// index beyond the row count, selects the first row, and an index above Rows.Count throws.
 			if (this.Rows.Count == 0)
 				this.ActiveRow = null;
 			else if(index>=1){
 				this.ActiveRow = this.Rows[index - 1];
 				this.Rows[index-1].Selected = true;
+			}
+			else if(index<0 && this.Rows.Count+index>=0){
+				this.ActiveRow = this.Rows[this.Rows.Count + index];
+				this.Rows[this.Rows.Count + index].Selected = true;
 			}
 			else{
 				this.ActiveRow = this.Rows[0];
