@@ -424,8 +424,6 @@ namespace HJMainUI.HJControls
                 else if (warrentType == BTWarrentEnum.A_VISIBLE)
                 {
                     setVisible(btKey, warrent);
-                    //记录权限
-                    warrants[btKey] = warrent;
                     // Layout runs again here after setVisible has already laid out the row; the
                     // result is the same.
                     layout();
