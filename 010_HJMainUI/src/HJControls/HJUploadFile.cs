@@ -193,8 +193,6 @@ namespace HJMainUI.HJControls
 		{
 			asyncUpload = (AsyncUploadFileEventHandler)ar.AsyncState;
 			asyncUpload.EndInvoke(ar);
-
-			OnFtpWorkingCompleted(EnumFtpType.上传文件,"");
 		}
 		private void UploadFile()
 		{
@@ -206,7 +204,9 @@ namespace HJMainUI.HJControls
 			catch
 			{
 				OnFtpWorkingCompleted(EnumFtpType.上传文件,ResourceHelper.Instance.GetString("SMainUIUploadFileError"));
+				return;
 			}
+			OnFtpWorkingCompleted(EnumFtpType.上传文件,"");
 		}
 
 		/// <summary>
@@ -215,14 +215,14 @@ namespace HJMainUI.HJControls
 		/// <param name="openFile">파일을 다운로드받고 그 파일을 열지?</param>
 		public void AsyncDownloadFile(bool openFile)
 		{
-			asyncDownload= new AsyncDownloadEventHandler(DownloadFile);
-			asyncDownload.BeginInvoke(openFile,new AsyncCallback(AsyncDownloadCallback),null);
+			AsyncDownloadEventHandler downloadHandler = new AsyncDownloadEventHandler(DownloadFile);
+			downloadHandler.BeginInvoke(openFile,new AsyncCallback(AsyncDownloadCallback),downloadHandler);
 		}
 
 		private void AsyncDownloadCallback(IAsyncResult ar)
 		{
-			asyncDownload.EndInvoke(ar);
-			OnFtpWorkingCompleted(EnumFtpType.下载文件,"");
+			AsyncDownloadEventHandler downloadHandler = (AsyncDownloadEventHandler)ar.AsyncState;
+			downloadHandler.EndInvoke(ar);
 		}
 		private void DownloadFile(bool openFile)
 		{
@@ -244,6 +244,7 @@ namespace HJMainUI.HJControls
 						catch
 						{
 							OnFtpWorkingCompleted(EnumFtpType.下载文件,ResourceHelper.Instance.GetString("SMainUIOpenFileError"));
+							return;
 						}
 					}
 				}					
@@ -251,7 +252,9 @@ namespace HJMainUI.HJControls
 			catch
 			{
 				OnFtpWorkingCompleted(EnumFtpType.下载文件,ResourceHelper.Instance.GetString("SMainUIDownloadFileError"));
+				return;
 			}
+			OnFtpWorkingCompleted(EnumFtpType.下载文件,"");
 		}
 	
 		private string delFilaName;
@@ -266,7 +269,15 @@ namespace HJMainUI.HJControls
 		}
 		private void AsyncDeleteCallback(IAsyncResult ar)
 		{
-			asyncDelete.EndInvoke(ar);
+			try
+			{
+				asyncDelete.EndInvoke(ar);
+			}
+			catch(Exception ex)
+			{
+				OnFtpWorkingCompleted(EnumFtpType.删除文件,ex.Message);
+				return;
+			}
 			OnFtpWorkingCompleted(EnumFtpType.删除文件,"");
 		}
 		public void DeleteFile()
