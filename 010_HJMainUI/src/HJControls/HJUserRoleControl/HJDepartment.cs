@@ -39,6 +39,12 @@ namespace HJMainUI.HJControls.HJUserRoleControl
             InitializeDepartment();
         }
 
+        private void HJDepartment_Disposed(object sender, System.EventArgs e)
+        {
+            if (isInitialized)
+                FunctionUtility.Instance.CurrentUserRoleChanged -= new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+        }
+
         public void InitializeDepartment()
         {
             if (!isInitialized)
@@ -50,6 +56,7 @@ namespace HJMainUI.HJControls.HJUserRoleControl
                 
                 // Subscribed only on the first call, so later refreshes add no second handler.
                 FunctionUtility.Instance.CurrentUserRoleChanged += new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+                this.Disposed += new System.EventHandler(HJDepartment_Disposed);
             }
 
             this.SuspendLayout();
