@@ -37,6 +37,11 @@ namespace HJMainUI.HJControls.HJUserRoleControl
             InitializeDepartment();
         }
 
+        private void HJManagedDepartment_Disposed(object sender, System.EventArgs e)
+        {
+            FunctionUtility.Instance.CurrentUserRoleChanged -= new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+        }
+
         public void InitializeDepartment()
         {
             if (!isInitialized)
@@ -44,6 +49,7 @@ namespace HJMainUI.HJControls.HJUserRoleControl
                 // A blank caption becomes one space so the default row stays visible.
                 if (DefaultRowText=="")DefaultRowText =" ";
                 FunctionUtility.Instance.CurrentUserRoleChanged += new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+                this.Disposed += new System.EventHandler(HJManagedDepartment_Disposed);
             }
 
             this.SuspendLayout();
