@@ -25,6 +25,13 @@ namespace HJMainUI.HJControls.HJUserRoleControl
 
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && isInitialized)
+                FunctionUtility.Instance.CurrentUserRoleChanged -= new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// Ignored until InitializeOperator has run once.
         /// </summary>
