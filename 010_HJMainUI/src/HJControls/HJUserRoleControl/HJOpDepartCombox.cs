@@ -38,12 +38,18 @@ namespace HJMainUI.HJControls.HJUserRoleControl
             InitializeDepartment();
         }
 
+        private void HJOpDepartCombox_Disposed(object sender, System.EventArgs e)
+        {
+            FunctionUtility.Instance.CurrentUserRoleChanged -= new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+        }
+
         public void InitializeDepartment()
         {
             if (!isInitialized)
             {
                 if (DefaultRowText == "") DefaultRowText = " ";
                 FunctionUtility.Instance.CurrentUserRoleChanged += new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+                this.Disposed += new System.EventHandler(HJOpDepartCombox_Disposed);
             }
 
             this.SuspendLayout();
