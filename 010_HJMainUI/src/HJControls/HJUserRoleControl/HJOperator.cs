@@ -41,6 +41,13 @@ namespace HJMainUI.HJControls.HJUserRoleControl
 
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && isInitialized)
+                FunctionUtility.Instance.CurrentUserRoleChanged -= new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// Rebuilds for the last department that was set.
         /// </summary>
