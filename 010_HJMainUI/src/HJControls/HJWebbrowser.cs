@@ -523,7 +523,7 @@ namespace HJMainUI.HJControls
 				}
 
 			}
-			else if( eventobj.srcElement.parentElement.tagName == "A" )
+			else if( eventobj.srcElement.parentElement != null && eventobj.srcElement.parentElement.tagName == "A" )
 			{
 				if( DocumentClickLink != null )
 				{
