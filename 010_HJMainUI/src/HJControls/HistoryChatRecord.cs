@@ -342,17 +342,23 @@ namespace HJMainUI.HJControls
                 //浏览次数至访客系统信息
                 inteStart = strContent.IndexOf("浏览次数");
                 intEnd = strContent.IndexOf("<span style='font-family:SIMSUN; font-style:normal; font-size:16px; text-decoration:none; font-weight:bold; color:#000000'>访客系统信息");
-                NewContent = strContent.Substring(0, inteStart);
-                NewContent1 = strContent.Substring(intEnd);
-                strContent = NewContent + "<br>" + NewContent1;
+                if (inteStart >= 0 && intEnd >= 0)
+                {
+                    NewContent = strContent.Substring(0, inteStart);
+                    NewContent1 = strContent.Substring(intEnd);
+                    strContent = NewContent + "<br>" + NewContent1;
+                }
 
                 //访客浏览轨迹至对话内容
                 inteStart = strContent.IndexOf("<span style='font-family:SIMSUN; font-style:normal; font-size:16px; text-decoration:none; font-weight:bold; color:#000000'>访客浏览轨迹");
                 intEnd = strContent.IndexOf("<span style='font-family:SIMSUN; font-style:normal; font-size:16px; text-decoration:none; font-weight:bold; color:#000000'>对话内容");
-                NewContent = strContent.Substring(0, inteStart);
-                NewContent1 = strContent.Substring(intEnd);
+                if (inteStart >= 0 && intEnd >= 0)
+                {
+                    NewContent = strContent.Substring(0, inteStart);
+                    NewContent1 = strContent.Substring(intEnd);
 
-                strContent = NewContent + NewContent1;
+                    strContent = NewContent + NewContent1;
+                }
             }
             #endregion
             
