@@ -1127,7 +1127,8 @@ namespace HJMainUI
         private void IhjBusinessControl_BroadCastDomainBindingModified(DataSetDomainBinding.DomainBindingRow modifyRow)
         {
             DataSetDomainBinding.DomainBindingRow dr = HJCommon.Helper.DataAccessHelper.Instance.AccessCenter.LocalDomainBinding.DomainBinding.FindByID(modifyRow.ID);
-            dr.ItemArray = modifyRow.ItemArray.Clone() as object[];
+            if (dr != null)
+                dr.ItemArray = modifyRow.ItemArray.Clone() as object[];
         }
 
         private void IhjBusinessControl_BroadCastDomainBindingAdded(DataSetDomainBinding.DomainBindingRow newRow)
