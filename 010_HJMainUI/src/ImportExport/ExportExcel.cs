@@ -126,9 +126,9 @@ namespace HJMainUI.ImportExport
 			// responsive but can take input while the export runs.
 			ExportPercent=0;			
 			
-			// Only the bare file name is kept and the extension forced to .xls, so any directory
-			// in destFile is dropped and the save location is left to Excel's default folder.
-			destFile=Path.GetFileNameWithoutExtension(destFile)+".xls";
+			// The extension is forced to .xls and any directory in destFile is kept; an empty
+			// name stays empty, so the workbook is not saved.
+			destFile=Path.ChangeExtension(destFile,".xls");
 
 			try
 			{
@@ -405,7 +405,7 @@ namespace HJMainUI.ImportExport
 							thisWorkbook.Sheets[lastPageNum],
 							1,System.Reflection.Missing.Value)); 
 					else
-						currentWorkSheet=(Excel.Worksheet)(thisWorkbook.Sheets[hjSheet.Index-1]);
+						currentWorkSheet=(Excel.Worksheet)(thisWorkbook.Sheets[hjSheet.Index]);
 								
 					//SHEET的命名
 					if (hjSheet.Caption!="")
