@@ -491,8 +491,8 @@ namespace HJMainUI.POPWin
         }
 
         /// <summary>
-        /// Links every occurrence of linkText. The search resumes one character after each hit, so
-        /// overlapping matches are linked too. Set Text first, because the Text setter clears all
+        /// Links every occurrence of linkText. The search resumes after the end of each hit, so
+        /// overlapping matches are skipped. Set Text first, because the Text setter clears all
         /// links.
         /// </summary>
         public void AddLink(string linkText, object linkData)
@@ -502,7 +502,7 @@ namespace HJMainUI.POPWin
             while (index != -1)
             {
                 this.linkLabel.Links.Add(index, linkText.Length, linkData);
-                index = this.linkLabel.Text.IndexOf(linkText, index + 1);
+                index = this.linkLabel.Text.IndexOf(linkText, index + Math.Max(linkText.Length, 1));
             }
         }
 
