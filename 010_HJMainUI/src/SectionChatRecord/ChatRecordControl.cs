@@ -1157,6 +1157,7 @@ namespace HJMainUI.SectionChatRecord
         private void ExcelOutput()
         {
             string errshow = "";
+            Excel.Application excel = null;
             try
             {
                 // Runs on a background thread and reads the chatRecords and excelFileName fields
@@ -1164,7 +1165,7 @@ namespace HJMainUI.SectionChatRecord
                 // while this one is running.
                 if (chatRecords != null && chatRecords.ChatRecords.Rows.Count > 0)
                 {
-                    Excel.Application excel = new ApplicationClass();
+                    excel = new ApplicationClass();
                     object oMissing = System.Reflection.Missing.Value;
 
                     string TempleteFile = System.Windows.Forms.Application.StartupPath + "\\Office\\ChatRecordTemplete.xls";
@@ -1241,10 +1242,17 @@ namespace HJMainUI.SectionChatRecord
                  this.Invoke(new ClosePrograssBar(ClosePrograssBar1));
                     MsgBoxHelper.ShowInformation("导出成功!");
                 }
+                else
+                    this.Invoke(new ClosePrograssBar(ClosePrograssBar1));
             }
             catch (Exception er)
             {
                 Console.WriteLine(er.ToString());
+                if (excel != null)
+                {
+                    excel.Quit();
+                    excel = null;
+                }
                this.Invoke(new ClosePrograssBar(ClosePrograssBar1));
                 /**
                 错误处理
