@@ -717,13 +717,13 @@ namespace HJMainUI.SectionClientManage
         private void ExcelOutput()
         {
             String message = "";
+            Excel.Application ExcelApp = null;
             try
             {
                 // The row count is checked again on the worker thread because the table can be
                 // replaced by a download in the meantime.
                 if (!DataAccessHelper.Instance.AccessCenter.LocalClientInfor.ClientInfor.Rows.Count.Equals(0))
                 {
-                    Excel.Application ExcelApp;
                     ExcelApp = new Excel.ApplicationClass();
 
                     object missing = System.Reflection.Missing.Value;
@@ -797,6 +797,17 @@ namespace HJMainUI.SectionClientManage
             {
                 // Any exception re-enables the control through the same UI-thread path before the
                 // failure message is shown.
+                if (ExcelApp != null)
+                {
+                    try
+                    {
+                        ExcelApp.Quit();
+                    }
+                    catch
+                    {
+                    }
+                    ExcelApp = null;
+                }
                 this.Invoke(new ClosePrograssBar(this.ClosePrograssBar1));
                 message = HJCommon.Helper.ResourceHelper.Instance.GetString("SClientExportExcelFailure");
                 MsgBoxHelper.ShowInformation(message);
