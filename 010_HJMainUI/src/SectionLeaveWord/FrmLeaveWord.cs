@@ -1407,12 +1407,17 @@ namespace HJMainUI.SectionLeaveWord
 		#endregion
 		#region 改成从服务器的方式获取
 		/// <summary>
-		/// Every completed reply is added to the local response table, but appended to the response
-		/// tab only when that tab is showing. The date is always written to _selectedRow, whichever
-		/// message the reply belongs to.
+		/// Every successful reply is added to the local response table, but appended to the response
+		/// tab only when that tab is showing its message. The date is written to the message the
+		/// reply belongs to.
 		/// </summary>
 		private void IhjBusinessControl_LeaveWordNewResponseCompleted(string errMsg, string ID, string leaveWordID, string responseDate, string responseSubject, string responseContent)
 		{
+			if (errMsg != "")
+			{
+				MsgBoxHelper.ShowErrorMessage(errMsg);
+				return;
+			}
 			DatasetLeaveWordResponse.LeaveWordResponseRow row = DataAccessHelper.Instance.AccessCenter.LocalLeaveWordResponse.LeaveWordResponse.NewLeaveWordResponseRow();
 			row.ID = ID;
 			row.LeaveWordID = leaveWordID;
@@ -1422,17 +1427,18 @@ namespace HJMainUI.SectionLeaveWord
 			row.OperatorName = HJCommon.HJSession.Instance.Credential.Name;
 
 			DataAccessHelper.Instance.AccessCenter.LocalLeaveWordResponse.LeaveWordResponse.AddLeaveWordResponseRow(row);
-			if (this.hjTabControl1.SelectedTab.Index == 1 && this._selectedRow != null)
+			if (this.hjTabControl1.SelectedTab.Index == 1 && this._selectedRow != null && this._selectedRow.ID == leaveWordID)
 				leaveWordResponse.AppendLeaveWordResponse(row);
-			if (this._selectedRow != null)
-				this._selectedRow.ResponseDate = FunctionUtility.Instance.FormatShortDateTime(responseDate);
+			DataSetLeaveWord.LeaveWordRow wordRow = DataAccessHelper.Instance.AccessCenter.LocalLeaveWord.LeaveWord.FindByID(leaveWordID);
+			if (wordRow != null)
+				wordRow.ResponseDate = FunctionUtility.Instance.FormatShortDateTime(responseDate);
 		}
 
 		private void IhjBusinessControl_BroadCastLeaveWordResponseAdded(HJCommon.DataAccess.DatasetLeaveWordResponse.LeaveWordResponseRow newRow)
 		{
-			// Broadcast rows are shown only while the response tab is selected; they are not
+			// Broadcast rows are shown only while the response tab shows their message; they are not
 			// stored locally here.
-			if (this.hjTabControl1.SelectedTab.Index == 1 && this._selectedRow != null)
+			if (this.hjTabControl1.SelectedTab.Index == 1 && this._selectedRow != null && newRow.LeaveWordID == this._selectedRow.ID)
 				leaveWordResponse.AppendLeaveWordResponse(newRow);
 		}
 
