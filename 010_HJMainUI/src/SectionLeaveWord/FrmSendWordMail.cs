@@ -207,6 +207,7 @@ namespace HJMainUI.SectionLeaveWord
 			{
 				if( disposing )
 				{
+					BusinessHelper.BusinessHelperInstance.IhjBusinessControl .ProvisionMessageChanged -=new HJCommon.HJBusiness.ProvisionMessageChangedEventHandler(IhjBusinessControl_ProvisionMessageChanged);
 					if(components != null)
 					{
 						components.Dispose();
@@ -531,9 +532,12 @@ namespace HJMainUI.SectionLeaveWord
 					System.Web.Mail.SmtpMail.Send(myMessage);
 				
 				}
-				catch
+				catch(Exception ex)
 				{
+					this.ClosePrograssBar();
+					MsgBoxHelper.ShowInformation(ex.Message);
 					this.Close();
+					return;
 				}
 			
 				string LWResponse = "---------------------------" + Environment.NewLine;
