@@ -659,12 +659,13 @@ namespace HJMainUI.SectionLeaveWord
         private void ExcelOutput()
         {
             string resultInfo = string.Empty;
+            Excel.Application excelApplication = null;
 
             try
             {
                 if (LeaveWordData.Instance.Dv.Count > 0)
                 {
-                    Excel.Application excelApplication = new Excel.ApplicationClass();
+                    excelApplication = new Excel.ApplicationClass();
 
                     object missing = System.Reflection.Missing.Value;
 
@@ -733,6 +734,11 @@ namespace HJMainUI.SectionLeaveWord
             }
             catch
             {
+                if (excelApplication != null)
+                {
+                    excelApplication.Quit();
+                    excelApplication = null;
+                }
                 this.Invoke(new ClosePrograssBar(this.ClosePrograssBar1));
                 resultInfo = HJCommon.Helper.ResourceHelper.Instance.GetString("SLeaveWordExportExcelFailure");
                 HJCommon.Helper.MsgBoxHelper.ShowInformation(resultInfo);
@@ -781,6 +787,7 @@ namespace HJMainUI.SectionLeaveWord
             }
 
             // Re-attaches the pushed-row feed whether or not the download succeeded.
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.BroadCastLeaveWordAdded -= new HJCommon.HJBusiness.BroadCastLeaveWordAddedEventHandler(this.IhjBusinessControl_BroadCastLeaveWordAdded);
             BusinessHelper.BusinessHelperInstance.IhjBusinessControl.BroadCastLeaveWordAdded += new HJCommon.HJBusiness.BroadCastLeaveWordAddedEventHandler(this.IhjBusinessControl_BroadCastLeaveWordAdded);
         }
 
@@ -798,6 +805,8 @@ namespace HJMainUI.SectionLeaveWord
 
                 // With no download to follow, the panel is re-enabled here.
                 ClosePrograssBar1();
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.BroadCastLeaveWordAdded -= new HJCommon.HJBusiness.BroadCastLeaveWordAddedEventHandler(this.IhjBusinessControl_BroadCastLeaveWordAdded);
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.BroadCastLeaveWordAdded += new HJCommon.HJBusiness.BroadCastLeaveWordAddedEventHandler(this.IhjBusinessControl_BroadCastLeaveWordAdded);
             }
             else
             {
