@@ -41,6 +41,11 @@ namespace HJMainUI.SectionPersonalSetting
         }
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadNoteMessageCompleted -= new HJCommon.HJBusiness.DownloadNoteMessageCompletedEventHandler(IhjBusinessControl_DownloadNoteMessageCompleted);
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.NoteMessageBindedCompleted -= new HJCommon.HJBusiness.NoteMessageBindedCompletedEventHandler(IhjBusinessControl_NoteMessageBindedCompleted);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
