@@ -42,6 +42,8 @@ namespace HJMainUI.SectionPersonalSetting
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                Helper.BusinessHelper.BusinessHelperInstance.IhjBusinessControl.InviteWordSetAddedCompleted -= new InviteWordSetAddedCompletedEventHandler(this.IhjBusinessControl_InviteWordSetAddedCompleted);
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
@@ -212,6 +214,10 @@ namespace HJMainUI.SectionPersonalSetting
                 // The row is remembered until the edit is applied or cancelled. Enter then routes
                 // to the edit path instead of add.
                 this.editInviteRow = hjRichDataGrid1.FindRowFromDataView("ID") as InviteWordRow;
+                if (this.editInviteRow == null)
+                {
+                    return;
+                }
 
                 this.state = State.Edit;
                 this.textBoxAddInvite.Text = editInviteRow.MessageContent;
