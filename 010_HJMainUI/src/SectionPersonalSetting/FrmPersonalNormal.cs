@@ -732,6 +732,10 @@ namespace HJMainUI.SectionPersonalSetting
         private void DeleteStartup()
         {
             string fileStr = GetStartupPath();
+            if (!Directory.Exists(fileStr))
+            {
+                return;
+            }
             string[] strs = Directory.GetFiles(fileStr);
             if (strs != null && strs.Length > 0)
             {
