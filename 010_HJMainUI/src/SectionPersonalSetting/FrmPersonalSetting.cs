@@ -1283,10 +1283,10 @@ namespace HJMainUI.SectionPersonalSetting
 				this.IsSaveSuccess = true;
 				this.IsChange = false;
 			}
-			catch
+			catch(Exception ex)
 			{
+				ErrMsg = ex.Message;
 				OnSaveFailure();
-				ErrMsg = ResourceHelper.Instance.GetString("SMainUIEditCommonSuccess");
 				IsSaveSuccess = false;
 			}
 		}
