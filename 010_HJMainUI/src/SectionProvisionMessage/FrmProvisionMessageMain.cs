@@ -381,7 +381,11 @@ namespace HJMainUI.SectionProvisionMessage
             {
                 row.OpID = "0";
             }
-            // comBoxDept.Value is read without a null check whenever department scope is checked.
+            // Department scope with no department chosen gives no row.
+            if (this.rbDept.Checked && (this.comBoxDept.Value == null))
+            {
+                return null;
+            }
             row.DeptID = this.rbDept.Checked ? this.comBoxDept.Value.ToString() : "0";
             row.MsgType = "0";
             FunctionUtility.Instance.FillProvisionFormattingFields(row);
@@ -1178,6 +1182,7 @@ namespace HJMainUI.SectionProvisionMessage
         private void msgContent_DocumentComplete(object sender, AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEvent e)
         {
             this.ClosePrograssBar();
+            this.isDocumentComplete = true;
             if (this.dataGridMessage.Rows.Count > 0)
             {
                 this.dataGridMessage.ActiveRow = this.dataGridMessage.Rows[0];
@@ -1187,10 +1192,9 @@ namespace HJMainUI.SectionProvisionMessage
             {
                 this.DataGrid_AfterSelectChange(null, null);
             }
-            // The flag is set after the selection above, so a bind triggered by that selection
-            // still skips the script calls; the read-only or edit mode is applied directly below
-            // instead.
-            this.isDocumentComplete = true;
+            // The flag is set before the selection above, so a bind triggered by that selection
+            // pushes its content into the editor; the read-only or edit mode is also applied
+            // directly below.
             if (this.txtSubject.ReadOnly)
             {
                 this.msgContent.InvokeScript("setReadonly", new object[0]);
