@@ -914,7 +914,7 @@ namespace HJMainUI.SectionProvisionMessage
 
         private DataSetProvisionMessage.ProvisionMessageRow GetProvisionRowByTextBox()
         {
-            if (txtUrl.IsEmpty || txtContent.IsEmpty)
+            if (txtUrl.IsEmpty || txtContent.IsEmpty || (rbDept.Checked && comBoxDept.Value == null))
                 return null;
 
             DataSetProvisionMessage.ProvisionMessageRow currRow = SelectedProvisionRow;
