@@ -62,6 +62,7 @@ namespace HJMainUI.SectionSystemSetting
 		/// <param name="disposing"></param>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing) BusinessHelper.BusinessHelperInstance.IhjBusinessControl.BlankIPUnBlankCompleted -= new BlankIPUnBlankCompletedEventHandler(IhjBusinessControl_BlankIPUnBlankCompleted);
 			if (disposing && components != null) components.Dispose();
 			base.Dispose(disposing);
 		}
@@ -612,7 +613,7 @@ namespace HJMainUI.SectionSystemSetting
 				this.selectedRow = this.dataGridViewBlankIP.FindRowFromDataView("ID") as HJCommon.DataAccess.DataSetBlankIP.BlankIPRow;
 				// Both "0" and "" count as still blocked; any other value means someone already
 				// lifted the block, and the service is not called.
-				if (selectedRow.UnBlankOperatorID == "0" || selectedRow.UnBlankOperatorID == "")
+				if (selectedRow != null && (selectedRow.UnBlankOperatorID == "0" || selectedRow.UnBlankOperatorID == ""))
 				{
 					// The progress bar stays open until BlankIPUnBlankCompleted calls
 					// ClosePrograssBar, on success and on error alike.
