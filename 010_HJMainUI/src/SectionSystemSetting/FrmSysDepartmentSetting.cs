@@ -92,6 +92,17 @@ namespace HJMainUI.SectionSystemSetting
 			{
 				components.Dispose();
 			}
+			if(disposing)
+			{
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.SysDepartmentAddCompleted
+                    -= new SysDepartmentAddCompletedEventHandler(IhjBusinessControl_SysDepartmentAddCompleted);
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.SysDepartmentModifyCompleted
+                    -= new SysDepartmentModifyCompletedEventHandler(IhjBusinessControl_SysDepartmentModifyCompleted);
+                DataAccessHelper.Instance.AccessCenter.LocalDepartment.Department.RowDeleting -= new DataRowChangeEventHandler(Department_RowDeleting);
+                DataAccessHelper.Instance.AccessCenter.LocalDepartment.Department.RowChanging -= new DataRowChangeEventHandler(Department_RowChanging);
+                DataAccessHelper.Instance.AccessCenter.LocalOperatorList.Operator.RowChanging -= new DataRowChangeEventHandler(Operator_RowChanging);
+                FunctionUtility.Instance.CurrentUserRoleChanged -= new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+			}
 			base.Dispose(disposing);
 		}
 		
@@ -1430,7 +1441,8 @@ namespace HJMainUI.SectionSystemSetting
                 DepartmentRow row = GetDepartmentRowByTextBox();
                 row.UILanguageName = FunctionUtility.Instance.GetLanguageNameByID(row.ShowLanguageId);
                 // Overwriting ItemArray replaces all columns of the selected row, including the UI
-                // language name computed just above.
+                // language name computed just above. Manager names and agent count are computed
+                // again below.
                 selectedRow.ItemArray = row.ItemArray;
                 if (changeRows != null && changeRows.Length > 0)
                 {
@@ -1446,6 +1458,7 @@ namespace HJMainUI.SectionSystemSetting
                     // pending edits.
                     DataAccessHelper.Instance.AccessCenter.LocalOperDept.OperDept.AcceptChanges();
                 }
+                FormatDeptmentData();
                 // Rebinding reloads the agent grid and its baseline, so the saved state becomes
                 // the new "unchanged" reference.
                 BindContentBySelectedRow();
