@@ -630,7 +630,6 @@ namespace HJMainUI.SectionTelphone
                     {
                         operTelRow = (DataSetOperatorTelphone.OperatorTelphoneRow)row;
                         operTelRow.Telphone = telRow.Telphone;
-                        operTelRow.Number800 = telRow.Telphone;
                     }
                 }
                 int count = DataAccessHelper.Instance.AccessCenter.LocalOperatorTelphone.OperatorTelphone.Count;
