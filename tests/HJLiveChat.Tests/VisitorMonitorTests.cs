@@ -260,6 +260,27 @@ namespace HJLiveChat.Tests
             }
         }
 
+        /// <summary>A double-click on the asking chat page accepts the request (9104) as 接受请求 does.</summary>
+        [Fact]
+        public void DoubleClickOnTheAskingChatPage_AcceptsTheRequest()
+        {
+            string snid = "vm-dbl-" + Run;
+            f.Ui(() => FrmChat.Instance);   // the chat window that takes the group, as the main form makes it 4 s after its load
+            Assert.StartsWith("ok", Visitor("visit " + snid));
+            Assert.True(WaitFor(() => Row(snid) != null, 15000), "no row for the visitor");
+            string group = Visitor("ask " + snid + " 你好").Split(' ')[2];
+            Assert.True(WaitFor(() => f.Ui(() =>
+            {
+                var r = ChatPage(snid, group);
+                if (r != null) VisitorMonitorCenter.Instanc.DataGridVisitor.ActiveRow = r;
+                return r != null;
+            }), 15000), "no asking chat page");
+            Assert.True(WaitFor(() => f.Ui(() => VisitorMonitorCenter.Instanc.BtnAcceptInvite.Enabled), 5000), "接受请求 not enabled by the click");
+            object form = typeof(VisitorMonitorCenter).GetField("frm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(VisitorMonitorCenter.Instanc);
+            f.Ui(() => form.GetType().GetMethod("dataGridVisitor_CellDoubleClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty }));
+            Assert.True(WaitFor(() => f.Ui(() => FrmChat.Instance.TalkGroup.ContainsKey(group)), 15000), "no chat group " + group);
+        }
+
         /// <summary>A row's colour follows its state (InitializeRow): the asking chat page is green, taken by another operator orange,
         /// also once rows are listed above it.</summary>
         [Fact]

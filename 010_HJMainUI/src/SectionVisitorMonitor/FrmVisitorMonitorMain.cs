@@ -2229,6 +2229,7 @@ namespace HJMainUI.SectionVisitorMonitor
                 if (myStateFlag) BusinessHelper.BusinessHelperInstance.IhjBusinessControl.ChangeMyState(MyState.Value.ToString());
                 HJSession.Instance.WorkingStateCode = MyState.Value.ToString();
                 HJSession.Instance.WorkingStateCodeChanged += new WorkingStateCodeChangedHandler(Instance_WorkingStateCodeChanged);
+                myStateFlag = false;
                 // State "D" reached by anything other than a manual change is marked as an
                 // automatic change.
                 if (HJSession.Instance.WorkingStateCode.Equals("D") &&
@@ -2321,7 +2322,7 @@ namespace HJMainUI.SectionVisitorMonitor
 		#endregion
 		private void dataGridVisitor_CellDoubleClicked(System.EventArgs e)
 		{
-			if(!this.btnInitiative.Enabled)
+			if(!this.btnInitiative.Enabled && !this.btnAcceptInvite.Enabled && !this.MonitorChat.Enabled)
 				return;
 			if(this.dataGridVisitor.ActiveRow != null)
 			{
