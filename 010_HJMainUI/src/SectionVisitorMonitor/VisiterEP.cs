@@ -367,6 +367,8 @@ namespace HJMainUI.SectionVisitorMonitor
                     this.邮件2.Text = "";
                     this.职称2.Text = "";
                     this.网址2.Text = "";
+                    this.QQ.Text = "";
+                    this.MSN.Text = "";
                 }
                 else
                     if (l < 3 && l >= 2)
