@@ -448,13 +448,13 @@ namespace HJMainUI.POPWin
             int tagindex = 0;
            
             tagindex = this.linkLabel.Text.IndexOf(linkText);
-            // Every occurrence of linkText becomes a link; searching from tagindex + 1 also
-            // catches overlapping matches. Links must be added after Text is set, because the Text
-            // setter clears them.
+            // Every occurrence of linkText becomes a link; the search resumes after the end of each
+            // hit, so overlapping matches are skipped. Links must be added after Text is set,
+            // because the Text setter clears them.
             while (tagindex != -1)
             {
                 this.linkLabel.Links.Add(tagindex, linkText.Length, linkData);
-                tagindex = this.linkLabel.Text.IndexOf(linkText, tagindex + 1);
+                tagindex = this.linkLabel.Text.IndexOf(linkText, tagindex + Math.Max(linkText.Length, 1));
                 
             }
         }
