@@ -115,7 +115,6 @@ namespace HJMainUI.HJControls
 					g.DrawLine(p,0,Height,0,0);
 				}
 			}
-			g.Dispose();
 		}
 		protected override void OnResize(EventArgs e)
 		{
