@@ -20,7 +20,7 @@ using Xunit;
 namespace HJLiveChat.Tests
 {
     /// <summary>
-    /// Chat records ([CR1], jobs 17–18) against the stand-in server. An administrator logs in through the
+    /// Chat records against the stand-in server. An administrator logs in through the
     /// business layer; a visitor (the server's visitor port, LSPort+2) chats and leaves, which the server keeps
     /// as a chat record. The main window's chat record section (ChatRecordControl + FrmChatRecordMain) searches
     /// through BusinessWebHelper (004 → 013, web types 4/5/8), remarks through 9154, views through 9156.

@@ -1,5 +1,4 @@
-// Proposed tests for [V1]: 007 HJControlLibrary.HJUserListC.HJUserList (the operator list of
-// OperatorListControl). 007 is already referenced by tests/HJLiveChat.Tests, so this file can join now.
+// Tests of 007 HJControlLibrary.HJUserListC.HJUserList (the operator list of OperatorListControl).
 // WinForms controls: run under Xvfb.
 using System.Xml;
 using HJControlLibrary.HJUserListC;

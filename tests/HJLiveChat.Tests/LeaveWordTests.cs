@@ -1,6 +1,4 @@
-// Proposed tests for [LW1] (010 leave-words and canned messages). They join tests/HJLiveChat.Tests when
-// 010 is in the build (the tests project then references 010_HJMainUI/HJMainUI.csproj and
-// stubs/Infragistics, stubs/IEBrowser, stubs/ShockwaveFlash). They need the stand-in server (CI starts it
+// Tests of 010's leave-words and canned messages. They need the stand-in server (CI starts it
 // on 127.0.0.1:8080/8081/8082, from HJLiveChat.exe.config) and Xvfb (WinForms). The reply mail goes to the
 // SMTP server named by appSettings SmtpHost/SmtpPort of the running program's config (in the test host:
 // tests/HJLiveChat.Tests/App.config); the test listens there itself and records the mail.

@@ -12,7 +12,7 @@ using Xunit;
 namespace HJLiveChat.Tests
 {
     /// <summary>
-    /// [P1] The personal settings pages of 010 (HJMainUI.SectionPersonalSetting) as FrmPersonalSettingMain drives
+    /// The personal settings pages of 010 (HJMainUI.SectionPersonalSetting) as FrmPersonalSettingMain drives
     /// them: CheckInputValidate, then SaveData, then SaveSuccess/SaveFailure. Profile and password go to the
     /// stand-in server (127.0.0.1:8080 from HJLiveChat.exe.config) as 9254; the general settings are kept locally
     /// (LiveChatProfile under the temporary folder of TestProfile). Needs a display.

@@ -1,6 +1,5 @@
-// Proposed tests for [SS1] (system settings and telephone sections of 010). They need
-// tests/HJLiveChat.Tests to reference 010_HJMainUI/HJMainUI.csproj and stubs/Infragistics/Infragistics.csproj,
-// the stand-in server on 127.0.0.1:8080 (as for LoginTests) and a display (Xvfb): the views are real forms.
+// Tests of the system settings and telephone sections of 010. They need the stand-in server on
+// 127.0.0.1:8080 (as for LoginTests) and a display (Xvfb): the views are real forms.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-// Proposed tests for [V1] (visitor monitoring, JOBS 5-9): they need tests/HJLiveChat.Tests to reference
-// 010_HJMainUI/HJMainUI.csproj and stubs/Infragistics/Infragistics.csproj, so they join with [MF1] when
-// 010 is in the build. They run the program as it runs: log in against the stand-in server started by
+// Tests of visitor monitoring. They run the program as it runs: log in against the stand-in server started by
 // .ci/run (LS/FS from HJLiveChat.exe.config), build HJMainForm on its own UI thread, and play the
 // visitor through the server's visitor-command port (LS port + 2). Run under Xvfb.
 using System;

@@ -1,6 +1,5 @@
-// Proposed tests for [M1] (010 shared base). They need tests/HJLiveChat.Tests to reference
-// 010_HJMainUI/HJMainUI.csproj and stubs/Infragistics/Infragistics.csproj, so they join the test
-// project with [MF1], when 010 compiles as a whole. Run under Xvfb (WinForms).
+// Tests of 010's shared base: menu commands, ControlCommandCenter and FrmMainBase's paging.
+// Run under Xvfb (WinForms).
 using System;
 using System.Data;
 using System.Reflection;
@@ -22,7 +21,7 @@ namespace HJLiveChat.Tests
         public void Execute(object sender) { LastSender = sender; }
     }
 
-    public class M1CommandTests
+    public class CommandTests
     {
         [Fact]
         public void CommandCache_ReturnsTheCachedCommand_AndExecuteIsReached()
@@ -63,7 +62,7 @@ namespace HJLiveChat.Tests
         }
     }
 
-    public class M1ControlCommandCenterTests
+    public class ControlCommandCenterTests
     {
         [Fact]
         public void ChangeControlState_DisablesButtonsWhoseFunctionIsNotGranted()
@@ -118,7 +117,7 @@ namespace HJLiveChat.Tests
         }
     }
 
-    public class M1FrmMainBaseTests
+    public class FrmMainBaseTests
     {
         [Fact]
         public void NextAndPrevious_MoveThroughTheBoundRows()
