@@ -215,14 +215,13 @@ namespace HJMainUI.HJControls
 		/// <param name="openFile">파일을 다운로드받고 그 파일을 열지?</param>
 		public void AsyncDownloadFile(bool openFile)
 		{
-			AsyncDownloadEventHandler downloadHandler = new AsyncDownloadEventHandler(DownloadFile);
-			downloadHandler.BeginInvoke(openFile,new AsyncCallback(AsyncDownloadCallback),downloadHandler);
+			asyncDownload= new AsyncDownloadEventHandler(DownloadFile);
+			asyncDownload.BeginInvoke(openFile,new AsyncCallback(AsyncDownloadCallback),asyncDownload);
 		}
 
 		private void AsyncDownloadCallback(IAsyncResult ar)
 		{
-			AsyncDownloadEventHandler downloadHandler = (AsyncDownloadEventHandler)ar.AsyncState;
-			downloadHandler.EndInvoke(ar);
+			((AsyncDownloadEventHandler)ar.AsyncState).EndInvoke(ar);
 		}
 		private void DownloadFile(bool openFile)
 		{
