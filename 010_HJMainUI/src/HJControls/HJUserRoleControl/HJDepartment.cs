@@ -41,8 +41,7 @@ namespace HJMainUI.HJControls.HJUserRoleControl
 
         private void HJDepartment_Disposed(object sender, System.EventArgs e)
         {
-            if (isInitialized)
-                FunctionUtility.Instance.CurrentUserRoleChanged -= new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
+            FunctionUtility.Instance.CurrentUserRoleChanged -= new FunctionUtility.CurrentUserRoleChangedEventHandler(Instance_CurrentUserRoleChanged);
         }
 
         public void InitializeDepartment()
