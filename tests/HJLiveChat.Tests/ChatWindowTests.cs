@@ -168,6 +168,9 @@ namespace HJLiveChat.Tests
 
             Visitor("say " + snid + " where is my parcel");
             Assert.True(Wait(() => ShowText().Contains("where is my parcel"), 10000), ShowText());
+            // markup in a visitor's line is shown as it was typed
+            Visitor("say " + snid + " a <b>bold</b> offer");
+            Assert.True(Wait(() => ShowText().Contains("a &lt;b&gt;bold&lt;/b&gt; offer"), 10000), ShowText());
 
             // admin is invited into the group (9108) so he receives what is said in it.
             ToolbarWithAdminPicked("InviteOPs");

@@ -361,7 +361,7 @@ namespace HJMainUI.HJChatWin
             if (formId.ToLower().IndexOf("page") != -1)
             {
                 sendMsg = "<span style='font-size:12px;color:#666666;'>" + sendMsg + "</span><br>";
-                sendMsg += HttpUtility.UrlDecode(text);
+                sendMsg += HttpUtility.HtmlEncode(HttpUtility.UrlDecode(text));
             }
             else
             {
