@@ -337,6 +337,48 @@ namespace HJLiveChat.Tests
         }
 
         [Fact]
+        public void ClientCardOfAVisitorWithoutOne_ComesBackEmpty_ThenIsSavedWithNoSexPicked()
+        {
+            // the 客户名片 tab of a visitor the server has no card of: the reply carries no record data
+            string snid = nick + "c";
+            DataSetClientInfor.ClientInforDataTable card = null;
+            DownloadClientInforCompletedEventHandler h = (err, table, module) => { if (module == "ClientInfo") card = table; };
+            BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadClientInfor += h;
+            try
+            {
+                Action ask = () =>
+                {
+                    card = null;
+                    MsgPack msg = new MsgPack();
+                    msg.commandCode = "9404";
+                    msg.commandArgs = new string[] { HJSession.Instance.Credential.CompanyId, snid, "ClientInfo" };
+                    CommunicationHelper.IXmlParse.SendMsg(HJSession.Instance.ServerKey.ToString(), msg.toStringPack(CommunicationHelper.IXmlParse));
+                    PumpUntil(() => card != null);
+                };
+                MsgPack none = new MsgPack();
+                none.commandCode = "9400";
+                none.commandArgs = new string[] { "0", "ClientInfo" };
+                HJBusiness.HJBusinessFunLab.ClientInforManage.OnDownloadClientInforList(new HJBusiness.HJBusinessMsgProcess.BMsgPack(none, HJSession.Instance.ServerKey.ToString()));
+                PumpUntil(() => card != null, 5);
+                Assert.NotNull(card);
+                Assert.Equal(0, card.Rows.Count);
+
+                // a new card with a name and no sex picked, then asked for with 9404 as FrmChatRecordMain sends it
+                var form = new HJMainUI.SectionClientManage.ClientInfor();
+                form.ReSNID = snid;
+                ((Control)Get(form, "textBoxRealName")).Text = "Zhang";
+                form.addClientInfor();
+                ask();
+                Assert.Equal(1, card.Rows.Count);
+                Assert.Equal("不详", ((DataSetClientInfor.ClientInforRow)card.Rows[0]).Sex);
+            }
+            finally
+            {
+                BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadClientInfor -= h;
+            }
+        }
+
+        [Fact]
         public void TheClientSectionShowsItsWholeFilter()
         {
             main = new HJMainForm();

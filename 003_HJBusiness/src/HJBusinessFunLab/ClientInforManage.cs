@@ -28,7 +28,7 @@ namespace HJBusiness.HJBusinessFunLab
             // failure. The last element of commandArgs is passed back to the controller on both
             // paths so it can pair this reply with its request.
             MsgPack responPack = receivePack.msgPack;
-            RecordItem[] records = responPack.datas;
+            RecordItem[] records = responPack.datas ?? new RecordItem[0];
             string[] aguments = responPack.commandArgs;
             // The check reads commandArgs[0] without a length test, so an empty argument array
             // throws here rather than being reported as an error.
@@ -39,8 +39,7 @@ namespace HJBusiness.HJBusinessFunLab
             }
             else
             {
-                // When the pack carries no records, the controller is never called on success, so
-                // a caller waiting for completion gets no reply at all.
+                // A pack that carries no records is reported as an empty table.
                 if (records != null)
                 {
                     DataSetClientInfor.ClientInforDataTable clientInfos = new DataSetClientInfor.ClientInforDataTable();

@@ -1240,9 +1240,8 @@ namespace HJMainUI.SectionClientManage
             string Url = textBoxUrl.Text.Trim();
             string Assignor = "";
             string SNID = _clientInforRow.SNID.ToString();
-            // Value is the selected item's code ("0"/"1"/"2"). If nothing is selected, Value is
-            // null and ToString throws.
-            string Sex = hjComBoxSex.Value.ToString();
+            // Value is the selected item's code ("0"/"1"/"2"); with nothing selected, "0" (不详).
+            string Sex = hjComBoxSex.Value == null ? "0" : hjComBoxSex.Value.ToString();
             string Duty = textBoxDuty.Text.Trim();
             string Country = "";
             // Each region is sent as its area code only when an item is selected. Free text typed
@@ -1284,7 +1283,7 @@ namespace HJMainUI.SectionClientManage
             string Url = textBoxUrl.Text.Trim();
             string Assignor = "";
             string SNID = _clientInforRow.SNID.ToString();
-            string Sex = hjComBoxSex.Value.ToString();
+            string Sex = hjComBoxSex.Value == null ? "0" : hjComBoxSex.Value.ToString();
             string Duty = textBoxDuty.Text.Trim();
             string Country = "";
             if (comboBoxCountry.SelectedIndex > -1) Country = comboBoxCountry.AreaCode;
@@ -1320,7 +1319,7 @@ namespace HJMainUI.SectionClientManage
             // Unlike the modify path, SNID is read from the read-only text box, so set ReSNID
             // before calling this.
             string SNID = textBoxSNID.Text.Trim();
-            string Sex = hjComBoxSex.Value.ToString();
+            string Sex = hjComBoxSex.Value == null ? "0" : hjComBoxSex.Value.ToString();
             string Duty = textBoxDuty.Text.Trim();
             string Country = "";
             if (comboBoxCountry.SelectedIndex > -1) Country = comboBoxCountry.AreaCode;
