@@ -104,6 +104,7 @@ namespace HJCommon
 
             if (!logined)
                 Login();
+            SetBinaryMode(true);
             // The PASV data socket must be connected before STOR is sent; the server replies
             // 125/150 only once it is ready to receive on that connection.
             Socket cSocket = createDataSocket();
@@ -158,9 +159,8 @@ namespace HJCommon
         {
             if (!logined)
                 Login();
-            // Passing false sends TYPE A, so the download runs in ASCII mode and the server may
-            // translate line endings.
-            SetBinaryMode(false);
+            // Passing true sends TYPE I, so the file arrives byte for byte.
+            SetBinaryMode(true);
 
             // An empty local name means the file is saved under the remote name, relative to the
             // current directory.
@@ -296,9 +296,8 @@ namespace HJCommon
         /// <param name="dirName"></param>
         void Changedir(string dirName)
         {
-            // "." means stay in the login directory and sends no CWD. An empty FtpFolder is not
-            // treated this way and sends a bare CWD.
-            if (dirName.Equals("."))
+            // "." or an empty FtpFolder means stay in the login directory and sends no CWD.
+            if (dirName.Equals(".") || dirName.Length == 0)
                 return;
 
             if (!logined)
