@@ -36,7 +36,7 @@ namespace HJInAutoUpdate
 			if(auto.NNeedShowInfor(localVersionNo) >0 )
 				return true;
 			else 
-				return true;
+				return false;
 		}
 
 		public string GetServerVersion()

@@ -119,7 +119,7 @@ namespace HJServer
                 case "GetLastVersion": return new List<XElement> { E("GetLastVersionResult", last) };
                 case "GetDownLoadSize": return new List<XElement> { E("GetDownLoadSizeResult", Chunk) };
                 case "NeedUpdate": return new List<XElement> { E("NeedUpdateResult", last != "" ? "true" : "false") };
-                case "NNeedShowInfor": return new List<XElement> { E("NNeedShowInforResult", NewFiles(local).Count(f => f.EndsWith("\\UpdateInfo.html"))) };
+                case "NNeedShowInfor": return new List<XElement> { E("NNeedShowInforResult", NewFiles(local).Count) };
                 case "GetNewFiles": return new List<XElement> { Strings("GetNewFilesResult", NewFiles(local)) };
                 case "GetNeedUpdateFileSize": return new List<XElement> { E("GetNeedUpdateFileSizeResult", NewFiles(local).Sum(f => new FileInfo(FilePath(f)).Length) / 1024.0) };
                 case "GetUpdateFilesPath":

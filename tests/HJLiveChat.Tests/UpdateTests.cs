@@ -30,6 +30,7 @@ namespace HJLiveChat.Tests
             Assert.Equal("6.2.0.0", load.GetServerVersion());
             Assert.True(load.DowloadFiles());
             Assert.False(File.Exists(Path.Combine(Staging, "HJUpdateProbe.txt")));
+            Assert.False(load.NeedShow("6.2.0.0"));   // the manual update answers that this is the newest version
         }
 
         [Fact]
@@ -46,6 +47,7 @@ namespace HJLiveChat.Tests
                 // Staged as the background thread does it.
                 Assert.True(new HJAutoLoad().DowloadFiles());
                 Assert.Equal("6.2.0.1", File.ReadAllText(Path.Combine(Staging, "HJUpdateProbe.txt")));
+                Assert.True(new HJAutoLoad().NeedShow("6.2.0.0"));   // the manual update offers it
 
                 // The next start of a copy of the program, with the versions SaveFiles wrote.
                 if (Directory.Exists(program)) Directory.Delete(program, true);
