@@ -45,6 +45,21 @@ namespace HJLiveChat.Tests
             File.Delete(copy);
         }
 
+        /// <summary>A notice with no time of its own (PopMessage.STtime -1) stays as long as PopWinManage says.</summary>
+        [Fact]
+        public void NoticeWithoutItsOwnTime_StaysTheManagersTime()
+        {
+            HJMainUI.POPWin.PopWinManage.PopmInstance.PopMessageWinFun(new PopMessage("notice", null, false));
+            foreach (Form f in Application.OpenForms)
+                if (f is HJMainUI.POPWin.PopWin)
+                {
+                    Assert.Equal(HJMainUI.POPWin.PopWinManage.PopmInstance.StayTime, ((HJMainUI.POPWin.PopWin)f).StayTime);
+                    f.Dispose();
+                    return;
+                }
+            Assert.True(false, "no pop-up");
+        }
+
         [Fact]
         public void MinAskWinStartsFromTheGivenModeAndGivesTheChoice()
         {

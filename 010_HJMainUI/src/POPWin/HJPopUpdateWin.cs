@@ -53,8 +53,6 @@ namespace HJMainUI.POPWin
             this.startY = this.nowY = StartY;
             this.startX = StartX;
             this.stopY = startY - this.Height;
-            // The negative fallback of 2 is overwritten, because initVars always sets stayTime to
-            // 3. A caller who wants another delay must set StayTime after construction.
             this.stayTime = StayTime >= 0 ? StayTime : 2;
             InitializeComponent();
             InitPOPtype(popImage,showDefault);
@@ -81,9 +79,6 @@ namespace HJMainUI.POPWin
             this.actTimer.Interval = 20;
             this.actTimer.Stop();
             this.actTimer.Tick += new EventHandler(this.actTimer_Tick);
-            // This overrides the constructor argument, so StayTime must be set after construction
-            // to take effect.
-            stayTime = 3;
             // VisibleChanged stands in for a Shown event; firstShow keeps the start-up work to the
             // first time the window becomes visible.
             this.VisibleChanged += new EventHandler(HJPopWin_Shown);

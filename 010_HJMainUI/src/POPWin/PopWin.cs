@@ -85,8 +85,6 @@ namespace HJMainUI.POPWin
             // run yet; initLocalStation recomputes stopY from the real height before the animation
             // starts.
             this.stopY = this.startY - base.Height;
-            // This value is overwritten by initVars, which sets stayTime to 3; only the StayTime
-            // setter changes it afterwards.
             this.stayTime = (StayTime >= 0) ? StayTime : 2;
             this.InitializeComponent();
             this.InitPOPtype(popImage, showDefault);
@@ -115,9 +113,6 @@ namespace HJMainUI.POPWin
             this.actTimer.Interval = 20;
             this.actTimer.Stop();
             this.actTimer.Tick += new EventHandler(this.actTimer_Tick);
-            // Replaces the stayTime chosen in the constructor, so every new window starts at 3
-            // seconds until StayTime is assigned.
-            this.stayTime = 3;
             // Start-up runs on VisibleChanged; firstShow in HJPopWin_Shown makes later visibility
             // changes do nothing.
             base.VisibleChanged += new EventHandler(this.HJPopWin_Shown);
