@@ -455,6 +455,32 @@ namespace HJLiveChat.Tests
             Assert.Equal("4008999999", list.Items[list.Items.Count - 1].DataValue);
         }
 
+        [Fact]
+        public void MobileNumberThatIsListed_IsRefusedAsADuplicate()
+        {
+            // stored as TelphoneForm stores a mobile number: "0" + the number typed
+            var phones = DataAccessHelper.Instance.AccessCenter.LocalVoipPhone.Telphone;
+            var phone = phones.NewTelphoneRow();
+            phone.Number800 = "4008999998";
+            phone.Telphone = "013000000003";
+            phones.AddTelphoneRow(phone);
+            var form = Show(new TelphoneForm());
+            ((HJComBox)Field(form, "cboTelType")).SelectedIndex = 0;
+            ((HJTextBox)Field(form, "txtMobileNumber")).Text = "13000000003";
+            object add = Enum.Parse(typeof(FrmUIBase).GetNestedType("EnumDoing", BindingFlags.NonPublic), "Add");
+            Assert.False((bool)typeof(TelphoneForm).GetMethod("CheckInputValue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { add, "" }));
+        }
+
+        [Fact]
+        public void TelephoneListInitializedAgain_ListsEachPhoneOnce()
+        {
+            // TelphoneControl initializes its list again on each download of the phones
+            var list = new HJMainUI.HJControls.HJUserRoleControl.HJTelphone();
+            list.InitializeTelphone();
+            list.InitializeTelphone();
+            Assert.Equal(DataAccessHelper.Instance.AccessCenter.LocalVoipPhone.Telphone.Count + 1, list.Items.Count);
+        }
+
         static void Query(TelphoneControl control, DateTime start, DateTime end)
         {
             ((DateTimePicker)Field(control, "dtStart")).Value = start;

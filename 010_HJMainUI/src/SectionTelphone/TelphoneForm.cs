@@ -692,7 +692,7 @@ namespace HJMainUI.SectionTelphone
             string checkTableName = HJCommon.Helper.DataAccessHelper.Instance.AccessCenter.LocalVoipPhone.Telphone.TelphoneColumn.ColumnName;
             string exceptTableName = HJCommon.Helper.DataAccessHelper.Instance.AccessCenter.LocalVoipPhone.Telphone.Number800Column.ColumnName;
             string telNumberTest = "";
-            string mobileValue = txtMobileNumber.Text.Trim().Replace("'", "''");
+            string mobileValue = "0" + txtMobileNumber.Text.Trim().Replace("'", "''");
             string areaValue = txtAreaCode.Text.Trim().Replace("'", "''");
             string telValue = txtTelNumber.Text.Trim().Replace("'", "''");
             string number800Value = (_number800 == null) ? null : _number800.Replace("'", "''");
@@ -700,8 +700,8 @@ namespace HJMainUI.SectionTelphone
 			{
 				if(cboTelType.SelectedIndex == 0)
 				{
-					// Duplicate lookup for an add: mobile compares the raw text with no leading
-					// "0", while landline compares "area-number". Quotes are doubled because the
+					// Duplicate lookup for an add: mobile compares "0"+text, as it is stored, while
+					// landline compares "area-number". Quotes are doubled because the
 					// result is a DataTable.Select filter.
 					telNumberTest = checkTableName+" = '"+mobileValue+"'";
 				}

@@ -39,7 +39,7 @@ namespace HJMainUI.HJControls.HJUserRoleControl
             }
             isInitialized = true;
 
-            // The list is not cleared, so each call appends every phone again.
+            Items.Clear();
             foreach (DataSetVoipPhone.TelphoneRow tel in HJCommon.Helper.DataAccessHelper.Instance.AccessCenter.LocalVoipPhone.Telphone.Rows)
             {
                 Items.Add(tel.Number800, tel.Telphone);
