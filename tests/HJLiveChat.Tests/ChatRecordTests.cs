@@ -346,15 +346,6 @@ namespace HJLiveChat.Tests
             BusinessHelper.BusinessHelperInstance.IhjBusinessControl.DownloadClientInfor += h;
             try
             {
-                Action ask = () =>
-                {
-                    card = null;
-                    MsgPack msg = new MsgPack();
-                    msg.commandCode = "9404";
-                    msg.commandArgs = new string[] { HJSession.Instance.Credential.CompanyId, snid, "ClientInfo" };
-                    CommunicationHelper.IXmlParse.SendMsg(HJSession.Instance.ServerKey.ToString(), msg.toStringPack(CommunicationHelper.IXmlParse));
-                    PumpUntil(() => card != null);
-                };
                 MsgPack none = new MsgPack();
                 none.commandCode = "9400";
                 none.commandArgs = new string[] { "0", "ClientInfo" };
@@ -368,7 +359,12 @@ namespace HJLiveChat.Tests
                 form.ReSNID = snid;
                 ((Control)Get(form, "textBoxRealName")).Text = "Zhang";
                 form.addClientInfor();
-                ask();
+                card = null;
+                MsgPack msg = new MsgPack();
+                msg.commandCode = "9404";
+                msg.commandArgs = new string[] { HJSession.Instance.Credential.CompanyId, snid, "ClientInfo" };
+                CommunicationHelper.IXmlParse.SendMsg(HJSession.Instance.ServerKey.ToString(), msg.toStringPack(CommunicationHelper.IXmlParse));
+                PumpUntil(() => card != null);
                 Assert.Equal(1, card.Rows.Count);
                 Assert.Equal("不详", ((DataSetClientInfor.ClientInforRow)card.Rows[0]).Sex);
             }
